@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Starts one program under mono: scripts/start.sh VKeyboard | NKeyboard
+source "$(dirname "$0")/env.sh"
+cd "$ROOT"
+[ -f "bin/$1.exe" ] || dotnet build Kiosk.slnx -v q -nologo
+cd bin
+exec mono "$1.exe"

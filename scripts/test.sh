@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds every part and runs the tests; ends with the line "N passed, N failed".
+source "$(dirname "$0")/env.sh"
+cd "$ROOT"
+dotnet build Kiosk.slnx -v q -nologo
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+cd bin
+set +e
+mono "$runner" Kiosk.Tests.dll -noshadow -parallel none | tee /tmp/kiosk-tests.log
+rc=${PIPESTATUS[0]}
+summary=$(grep -E "Total: [0-9]+" /tmp/kiosk-tests.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
+failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$summary")
+skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$summary")
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed"
+exit $rc
