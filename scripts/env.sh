@@ -5,6 +5,7 @@ need=""
 command -v mono >/dev/null || need="$need mono-devel"
 command -v Xvfb >/dev/null || need="$need xvfb"
 command -v openbox >/dev/null || need="$need openbox"
+command -v curl >/dev/null || need="$need curl"
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi

@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
 # Builds every part and runs the tests; ends with the line "N passed, N failed".
 source "$(dirname "$0")/env.sh"
+source "$ROOT/scripts/db.sh"
 cd "$ROOT"
 dotnet build Kiosk.slnx -v q -nologo
+source "$ROOT/scripts/api.sh"
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 cd bin
 set +e

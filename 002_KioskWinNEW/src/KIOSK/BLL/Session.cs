@@ -178,8 +178,8 @@ namespace KIOSK.BLL
         public static short KL_DUTYTIME_MARGIN_IN_MIN = 0;
         public static short KL_DUTYTIME_MARGIN_OUT_MIN = 0;
 
-        public static string SiteURL = "www.google.com";
-        public static string APIURL = "www.google.com";
+        public static string SiteURL = ConfigurationManager.AppSettings["SiteURL"] ?? "www.google.com";
+        public static string APIURL = ConfigurationManager.AppSettings["APIURL"] ?? "www.google.com";
 
         /// <summary>
         /// Shared by Refresh and GetAPIURLSYNC, and holds only the last value set.
@@ -280,7 +280,7 @@ namespace KIOSK.BLL
             try
             {
                 // The prefix ends in an underscore, so callers append the endpoint name directly.
-                UrlType = "http://cms-kioskapi_sync.example/api/SWS_Sync_";
+                UrlType = ConfigurationManager.AppSettings["APIURLSYNC"] ?? "http://cms-kioskapi_sync.example/api/SWS_Sync_";
 
                 return UrlType;
             }
