@@ -11,8 +11,6 @@ using KIOSK.CS;
 using RALBERO;
 using Kiosk_Win_NEW.CS;
 using SecuGen.FDxSDKPro.Windows;
-using Kiosk_Win_NEW.BLL;
-using Kiosk_Win_NEW.Properties;
 
 
 namespace Kiosk_Win_NEW

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 using KIOSK.DAL;
 using KIOSK.BLL;
-using CConvert;
 using System.IO;
 using System.Net.Http;
 using RALBERO;
 using System.Drawing.Printing;
-using AForge.Video;
-using AForge.Video.DirectShow;
 
 namespace Kiosk_Win_NEW
 {

@@ -17,7 +17,7 @@ namespace Kiosk_Win_NEW
     public partial class FrmTestingLine : Form
     {
         private MsgBox MsgBox = new MsgBox();
-        private CS.Common cn = new CS.Common();
+        private KIOSK.CS.Common cn = new KIOSK.CS.Common();
         byte Success_flag = 0;
         string SqlQry = "";
         byte ErrFlag = 0;

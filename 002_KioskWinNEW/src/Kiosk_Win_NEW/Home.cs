@@ -148,7 +148,7 @@ namespace Kiosk_Win_NEW
         string ErrDesc = "";
         Byte ErrFlag = 0;
         int RowAffected = 0;
-        CS.Common cn = new KIOSK.CS.Common();
+        KIOSK.CS.Common cn = new KIOSK.CS.Common();
         Byte Success_flag = 0;
         private DateTime CrDate;
         bool IsNetworkAvailable = false;

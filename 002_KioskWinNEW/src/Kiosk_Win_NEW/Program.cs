@@ -3,18 +3,10 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using System.Threading;
-using static Kiosk_Win_NEW.FrmLoad;
 using RALBERO;
-using static Kiosk_Win_NEW.Tools;
 using System.Net.Http;
-using Kiosk_Win_NEW.topup_report;
-using static Kiosk_Win_NEW.FrmMaintainance;
-using static Kiosk_Win_NEW.FrmDashboardAdmin;
 using MySql.Data.MySqlClient;
-using Kiosk_Win_NEW.journeytype;
-using static ProjectCombinedSalesCountingV2.uilogic;
 using System.Data.Common;
-using ProjectCombinedSalesCountingV2;
 
 namespace Kiosk_Win_NEW
 {

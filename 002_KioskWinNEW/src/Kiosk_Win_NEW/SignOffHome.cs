@@ -6,10 +6,8 @@ using KIOSK.BLL;
 using RALBERO;
 using System.IO;
 using System.Drawing;
-using RALBERO.CS;
 using KIOSK.DAL;
 using Kiosk_Win_NEW.CS;
-using Kiosk_Win_NEW.DAL;
 
 namespace Kiosk_Win_NEW
 {

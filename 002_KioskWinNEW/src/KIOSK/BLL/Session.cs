@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using KIOSK.CS;
 using System.Data.SqlClient;
 using RALBERO;
-using AForge.Video.DirectShow;
 using KIOSK.DAL;
 using System.Drawing;
 using System.Net.Http;
