@@ -75,6 +75,7 @@ namespace System.Data.OleDb
         public override UpdateRowSource UpdatedRowSource { get; set; }
         public new OleDbConnection Connection { get { return connection; } set { connection = value; inner.Connection = value?.Inner; } }
         protected override DbConnection DbConnection { get { return connection; } set { Connection = (OleDbConnection)value; } }
+        public new MySqlParameterCollection Parameters => inner.Parameters;
         protected override DbParameterCollection DbParameterCollection => inner.Parameters;
         protected override DbTransaction DbTransaction { get { return inner.Transaction; } set { inner.Transaction = (MySqlTransaction)value; } }
 

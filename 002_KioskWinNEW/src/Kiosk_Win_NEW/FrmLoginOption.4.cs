@@ -591,7 +591,7 @@ namespace Kiosk_Win_NEW
                 BtnLogin.Enabled = false;
                 // StopSync runs before the availability check, whatever that check returns.
                 KIOSK.CS.Common.StopSync();
-                IsNetworkAvailable = cn.GetIsNetworkAvailable_withSyncApi(Globals.SiteURL);
+                IsNetworkAvailable = cn.GetIsNetworkAvailable_withapi(Globals.SiteURL);
                 if (IsNetworkAvailable)
                 {
                     // DoSync is called directly from this click handler, so the controls are

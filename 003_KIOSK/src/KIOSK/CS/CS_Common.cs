@@ -431,6 +431,128 @@ namespace KIOSK.CS
 
         }
 
+        public void GetData_access(string Sql_Str, ref RALBERO.Recordset RS_DEFULT, ref byte ErrFlag, ref string ErrDesc)
+        {
+            DAL_PRILEREN.FireAccess_Off(Sql_Str, ref RS_DEFULT, ref ErrFlag, ref ErrDesc);
+        }
+
+        public void GetData_access_kiosk(string Sql_Str, ref RALBERO.Recordset RS_DEFULT, ref byte ErrFlag, ref string ErrDesc)
+        {
+            DAL_PRILEREN.FireAccess_Off_kiosk(Sql_Str, ref RS_DEFULT, ref ErrFlag, ref ErrDesc);
+        }
+
+        // Runs an online update statement through the API.
+        public void Update_Statement(string Sql_Str, ref byte ErrFlag)
+        {
+            DAL_PRILEREN.FireSql_On(Sql_Str, ref rowEffected, ref ErrFlag, ref Err_Desc);
+        }
+
+        // The API half of GetIsNetworkAvailable_withapi: the sync API's gettest answers, no ping.
+        public bool GetIsNetworkAvailableByOnlyapi(string URL)
+        {
+            try
+            {
+                HttpClient client = new HttpClient();
+                HttpResponseMessage respons = client.GetAsync(Globals.GetAPIURLSYNC() + "gettest").Result;
+                return respons.IsSuccessStatusCode;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        #region OpenForm
+        public void OpenFormChk(string FormName, ref bool IsOpen)
+        {
+            IsOpen = Application.OpenForms[FormName] != null;
+        }
+
+        public void OpenFormClose(string FormName)
+        {
+            Form frm = Application.OpenForms[FormName];
+            if (frm != null)
+            {
+                frm.Close();
+                frm.Dispose();
+            }
+        }
+        #endregion
+
+        #region OSK and Sync
+        // Starts a program beside the kiosk's exe, as NKeyboard.StartOSK starts VKeyboard.exe.
+        private static Process StartExe(string ExeName)
+        {
+            Process prc = new Process();
+            try
+            {
+                prc.StartInfo.UseShellExecute = true;
+                prc.StartInfo.FileName = Application.StartupPath + "\\" + ExeName;
+                prc.StartInfo.Verb = "runas";
+                prc.Start();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            return prc;
+        }
+
+        private static bool StopExe(string ProcessName)
+        {
+            bool OK = false;
+            foreach (Process p in Process.GetProcessesByName(ProcessName))
+            {
+                try
+                {
+                    p.Kill();
+                    p.Dispose();
+                    OK = true;
+                }
+                catch { }
+            }
+            return OK;
+        }
+
+        // The full keyboard.
+        public static void StartOSK()
+        {
+            StopOSK();
+            _p = StartExe("VKeyboard.exe");
+        }
+
+        // The numeric keypad.
+        public static void StartOSKN()
+        {
+            StopOSK();
+            _p = StartExe("NKeyboard.exe");
+        }
+
+        // The full keyboard for the user ID, left running when one is already up.
+        public static void StartOSKU()
+        {
+            if (Process.GetProcessesByName("VKeyboard").Length == 0 && Process.GetProcessesByName("NKeyboard").Length == 0)
+                _p = StartExe("VKeyboard.exe");
+        }
+
+        public static void StopOSK()
+        {
+            StopExe("VKeyboard");
+            StopExe("NKeyboard");
+        }
+
+        public static void StartSync()
+        {
+            if (Process.GetProcessesByName("KioskSync").Length == 0)
+                StartExe("KioskSync.exe");
+        }
+
+        public static void StopSync()
+        {
+            StopExe("KioskSync");
+        }
+        #endregion
+
 
 
 
