@@ -39,7 +39,7 @@ namespace Kiosk_Win_NEW
             btnSave.BackColor = Color.FromArgb(20, 79, 160);
             BindStartLocation();
             BindEndLocation();
-            CS.Common.StopOSK();
+            KIOSK.CS.Common.StopOSK();
             cn.make_user_log(out operator_log);
             CrDate = cn.GetCrDate();
             txtStrDate.MaxDate = CrDate;
@@ -287,7 +287,7 @@ namespace Kiosk_Win_NEW
                             this.MsgBox.Show_Hide(" Trip Deleted " + "");
                             btnSave.Enabled = true;
                             btnSave.BackColor = Color.FromArgb(20, 79, 160);
-                            CS.Common.StopOSK();
+                            KIOSK.CS.Common.StopOSK();
                             
                             SignOffHome frm1 = (SignOffHome)Application.OpenForms["SignOffHome"];
                             frm1.BtnDeviation.ForeColor = Color.Orange;
@@ -764,7 +764,7 @@ namespace Kiosk_Win_NEW
                             btnSave.Enabled = true;
                             btnSave.BackColor = Color.FromArgb(20, 79, 160);
                             this.MsgBox.Show_Hide(" Trip Inserted " + "");
-                            CS.Common.StopOSK();
+                            KIOSK.CS.Common.StopOSK();
                         }
 
 
@@ -891,7 +891,7 @@ namespace Kiosk_Win_NEW
 
         private void cmbStartLoc_Click(object sender, EventArgs e)
         {
-            CS.Common.StartOSK();
+            KIOSK.CS.Common.StartOSK();
         }
 
         private void cmbEndLoc_SelectedIndexChanged(object sender, EventArgs e)
@@ -965,17 +965,17 @@ namespace Kiosk_Win_NEW
         private void txtStrDate_Enter(object sender, EventArgs e)
         {
            
-            CS.Common.StartOSKN();
+            KIOSK.CS.Common.StartOSKN();
         }
 
         private void txtTrainNo_Click(object sender, EventArgs e)
         {
-            CS.Common.StartOSKN(); this.Focus();
+            KIOSK.CS.Common.StartOSKN(); this.Focus();
         }
 
         private void txtRem_Click(object sender, EventArgs e)
         {
-            CS.Common.StartOSK(); this.Focus();
+            KIOSK.CS.Common.StartOSK(); this.Focus();
         }
     }
 }
