@@ -5,7 +5,6 @@
 // into MariaDB SQL first: #date# literals, & concatenation, TOP n, Format, CInt, CStr, CDate, Switch.
 // The server is set by the OLEDB_SERVER environment variable (default: local MariaDB, user kiosk).
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
