@@ -10,12 +10,14 @@ if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 export MONO_IOMAP=all
-if [ -z "$DISPLAY" ]; then
+d=${DISPLAY#*:}
+if [ -z "$DISPLAY" ] || ! [ -e "/tmp/.X11-unix/X${d%%.*}" ]; then
   export DISPLAY=:99
   if ! [ -e /tmp/.X11-unix/X99 ]; then
-    (Xvfb :99 -screen 0 1920x1080x24 >/dev/null 2>&1 &)
-    sleep 1
+    rm -f /tmp/.X99-lock
+    (Xvfb :99 -screen 0 1920x1080x24 -nolisten tcp >/dev/null 2>&1 &)
   fi
+  for i in $(seq 30); do [ -e /tmp/.X11-unix/X99 ] && break; sleep 0.5; done
 fi
 # SendKeys reaches the focused text box only while a window manager runs.
 pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
