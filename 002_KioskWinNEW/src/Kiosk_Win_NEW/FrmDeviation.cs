@@ -923,7 +923,7 @@ namespace Kiosk_Win_NEW
 
             frm.BtnLineDef.FlatAppearance.BorderColor = Color.White;
             frm.BtnLineDef.FlatAppearance.BorderSize = 2;
-            FrmLineDef objFrm = new FrmLineDef();
+            FrmSelfLineDef objFrm = new FrmSelfLineDef();
             objFrm.MdiParent = this.MdiParent;
             objFrm.Dock = DockStyle.Fill;
             objFrm.StartPosition = FormStartPosition.Manual;

@@ -60,8 +60,8 @@ namespace Kiosk_Win_NEW
                 }
                 else
                 {
-                    KIOSK.BLL.Globals.Kiosk_Line_Code = Convert.ToInt16(Rs_Machine["KL_LINE"]);
-                    KIOSK.BLL.Globals.Kiosk_Location_Type_Code = Convert.ToInt16(Rs_Machine["KL_LOC_TYPE"]);
+                    KIOSK.BLL.Globals.Kiosk_Line_Code = Convert.ToInt16(Rs_Machine["KL_LINE"].value);
+                    KIOSK.BLL.Globals.Kiosk_Location_Type_Code = Convert.ToInt16(Rs_Machine["KL_LOC_TYPE"].value);
                     Kiosk_Version = Rs_Machine;
                     // The default screen is borderless, and only location type 4 gets a framed,
                     // movable window.
@@ -99,22 +99,22 @@ namespace Kiosk_Win_NEW
                     {
                         // Every location type other than 4 takes its offline flag from the machine
                         // row.
-                        KIOSK.BLL.Globals.KL_OFFLINE_FLAG = Convert.ToInt16(Rs_Machine["KL_OFFLINE_FLAG"]);
+                        KIOSK.BLL.Globals.KL_OFFLINE_FLAG = Convert.ToInt16(Rs_Machine["KL_OFFLINE_FLAG"].value);
                     }
                     // This read must stay gated on IsNetworkAvailable because the offline
                     // recordset has no update-minute columns. When the flag is off or the kiosk is
                     // offline, the globals keep their earlier values.
                     if (KIOSK.BLL.Globals.KL_OFFLINE_FLAG == 1 && IsNetworkAvailable)
                     {
-                        KIOSK.BLL.Globals.KL_MASTER_UPDATE_MIN = Convert.ToInt16(Rs_Machine["KL_MASTER_UPDATE_MIN"]);
-                        KIOSK.BLL.Globals.KL_TRAN_UPDATE_MIN = Convert.ToInt16(Rs_Machine["KL_TRAN_UPDATE_MIN"]);
+                        KIOSK.BLL.Globals.KL_MASTER_UPDATE_MIN = Convert.ToInt16(Rs_Machine["KL_MASTER_UPDATE_MIN"].value);
+                        KIOSK.BLL.Globals.KL_TRAN_UPDATE_MIN = Convert.ToInt16(Rs_Machine["KL_TRAN_UPDATE_MIN"].value);
                     }
                     // A zero interval, either never loaded or stored as zero, falls back to 180
                     // for master and 60 for transaction updates.
                     if (KIOSK.BLL.Globals.KL_MASTER_UPDATE_MIN == 0) KIOSK.BLL.Globals.KL_MASTER_UPDATE_MIN = 180;
                     if (KIOSK.BLL.Globals.KL_TRAN_UPDATE_MIN == 0) KIOSK.BLL.Globals.KL_TRAN_UPDATE_MIN = 60;
 
-                    KIOSK.BLL.Globals.Kiosk_Location_Code = Convert.ToInt16(Rs_Machine["KL_LOC"]);
+                    KIOSK.BLL.Globals.Kiosk_Location_Code = Convert.ToInt16(Rs_Machine["KL_LOC"].value);
                     KIOSK.BLL.Globals.Kiosk_MachineName = (string)Rs_Machine["KL_NAME"];
                     KIOSK.BLL.Globals.Kiosk_BIO_ACK = 0;
                     KIOSK.BLL.Globals.Kiosk_BA_ACK = 0;
@@ -123,7 +123,7 @@ namespace Kiosk_Win_NEW
                     // queries convert these columns to integers so the direct cast can unbox them.
                     if ((int)Rs_Machine["BIO_ACK"] == 0) KIOSK.BLL.Globals.Kiosk_BIO_ACK = 1;
                     if ((int)Rs_Machine["BA_ACK"] == 0) KIOSK.BLL.Globals.Kiosk_BA_ACK = 1;
-                    KIOSK.BLL.Globals.Kiosk_CHK_DUTY = Convert.ToInt16(Rs_Machine["KL_CHK_DUTY"]);
+                    KIOSK.BLL.Globals.Kiosk_CHK_DUTY = Convert.ToInt16(Rs_Machine["KL_CHK_DUTY"].value);
 
                     // A BIO_ACK of 1 hides the fingerprint option and its "or" label, which leaves
                     // ID and password as the only sign-in.
@@ -155,7 +155,7 @@ namespace Kiosk_Win_NEW
                 {
                     myprocess.StartInfo.UseShellExecute = true;
                     myprocess.StartInfo.WorkingDirectory = "c:\\";
-                    myprocess.StartInfo.FileName = Path + @"\KioskSoft.exe";
+                    myprocess.StartInfo.FileName = Application.StartupPath + @"\KioskSoft.exe";
                     // The runas verb asks for elevation, and it takes effect only with
                     // UseShellExecute set to true.
                     myprocess.StartInfo.Verb = "runas";
@@ -245,7 +245,7 @@ namespace Kiosk_Win_NEW
                         }
                         // A USER_ACTIVE value of 0 means active, and any other value blocks
                         // sign-in.
-                        if (Convert.ToInt32(Rs_UserActive["USER_ACTIVE"]) != 0)
+                        if (Convert.ToInt32(Rs_UserActive["USER_ACTIVE"].value) != 0)
                         {
                             this.MsgBox.Show_Hide("User is inavtive");
                             BtnLogin.Enabled = true;
@@ -254,7 +254,7 @@ namespace Kiosk_Win_NEW
                         }
                         // The employee's line must equal the kiosk's line code loaded in
                         // KisokRefresh.
-                        if (Convert.ToInt32(Rs_UserActive["EMP_PRO_LINECODE_CODE"]) != KIOSK.BLL.Globals.Kiosk_Line_Code)
+                        if (Convert.ToInt32(Rs_UserActive["EMP_PRO_LINECODE_CODE"].value) != KIOSK.BLL.Globals.Kiosk_Line_Code)
                         {
                             this.MsgBox.Show_Hide("User is not authorized for this line ");
                             BtnLogin.Enabled = true;
@@ -269,8 +269,8 @@ namespace Kiosk_Win_NEW
                         // The line comes from the kiosk, while the location type and location come
                         // from the employee record.
                         KIOSK.BLL.Globals.Line_Code = KIOSK.BLL.Globals.Kiosk_Line_Code;
-                        KIOSK.BLL.Globals.Location_Type_Code = Convert.ToInt16(Rs_UserActive["EMP_PRO_LOC_TYPECODE"]);
-                        KIOSK.BLL.Globals.Location_Code = Convert.ToInt16(Rs_UserActive["EMP_PRO_LOCCODE"]);
+                        KIOSK.BLL.Globals.Location_Type_Code = Convert.ToInt16(Rs_UserActive["EMP_PRO_LOC_TYPECODE"].value);
+                        KIOSK.BLL.Globals.Location_Code = Convert.ToInt16(Rs_UserActive["EMP_PRO_LOCCODE"].value);
                     }
                     KIOSK.BLL.Globals.LoginBy = "CREDENTIALS";
                     KIOSK.BLL.Globals.LoginStatus = 0;

@@ -62,6 +62,8 @@ namespace Kiosk_Win_NEW
         RALBERO.Recordset Kiosk_Version = new Recordset();
         string CN_KIOSK_VERSION;
         bool IsNetworkAvailable = false;
+        string appPath = Application.StartupPath, rootPath = Application.StartupPath, ConType = "";
+        string[] lines;
         public FrmLoginOption()
         {
             try
@@ -511,6 +513,22 @@ namespace Kiosk_Win_NEW
             {
                 MessageBox.Show("Failed to get local conn string");
                 return null;
+            }
+        }
+        void WriteTimeFile(DateTime Time) { KIOSK.CS.Common.WriteTimeFile(Time); }
+        void WriteTrnTime(DateTime Time) { KIOSK.CS.Common.WriteTimeFile(Time); }
+        // Sends a base64 image to the server under the given name (the API's GetImage).
+        public void UploadImage(string file, string LocationName, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Recordset RsResult = new Recordset();
+            string API_TYPE = "";
+            KIOSK.DAL.DAL_PRILEREN.getDatSetForImageUpload("{\"ImageStr\":\"" + file + "\",\"Name\":\"" + LocationName + "\"}", "GetImage", ref RsResult, ref API_TYPE);
+            Err_Flag = 9;
+            Err_Desc = "Network is not available - 3";
+            if (!RsResult.EOF)
+            {
+                Err_Flag = (byte)RsResult["errorflag"];
+                Err_Desc = (string)RsResult["errormessage"];
             }
         }
         #region CompareExE

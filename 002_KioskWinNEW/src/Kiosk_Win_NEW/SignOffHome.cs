@@ -346,7 +346,7 @@ namespace Kiosk_Win_NEW
             btnclose.Visible = true;
             pnlTesTr.Visible = false;
             panel2.Controls.Clear();
-            FrmLineDef FrmLineDef = new FrmLineDef();
+            FrmSelfLineDef FrmLineDef = new FrmSelfLineDef();
             FrmLineDef.MdiParent = this.MdiParent;
             FrmLineDef.Dock = DockStyle.Fill;
             FrmLineDef.StartPosition = System.Windows.Forms.FormStartPosition.Manual;

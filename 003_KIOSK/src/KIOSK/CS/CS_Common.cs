@@ -100,6 +100,12 @@ namespace KIOSK.CS
             }
             catch { }
         }
+        // The time of the last offline data sync (ldb\OfflTrnUpdTm.txt), read back by SignON_OFF.
+        public static void WriteTimeFile(DateTime Time)
+        {
+            Directory.CreateDirectory(Location + "\\ldb");
+            File.WriteAllText(Location + "\\ldb\\OfflTrnUpdTm.txt", Time.ToString("yyyy-MM-dd HH:mm:ss"));
+        }
         public void GetMachineDetails()
         {
             Globals.Refresh();
@@ -476,6 +482,278 @@ namespace KIOSK.CS
                 frm.Close();
                 frm.Dispose();
             }
+        }
+        #endregion
+
+        #region Employee, sign ON and sign OFF records
+        // Online the query goes to the server through the API, offline to the kiosk's Access store.
+        private void Select(string Sql, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Rs = new Recordset();
+            if (Globals.MODE) DAL_PRILEREN.FireSql_On(Sql, ref Rs, ref rowEffected, ref Err_Flag, ref Err_Desc);
+            else DAL_PRILEREN.FireAccess_Off(Sql, ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        private int Fire(string Sql, ref byte Err_Flag)
+        {
+            rowEffected = 0;
+            if (Globals.MODE) DAL_PRILEREN.FireSql_On(Sql, ref rowEffected, ref Err_Flag, ref Err_Desc);
+            else DAL_PRILEREN.FireAccess_Off(Sql, ref rowEffected, ref Err_Flag, ref Err_Desc);
+            return rowEffected;
+        }
+
+        private static string SqlDate(DateTime Date, string Format = "yyyy-MM-dd")
+        {
+            return Globals.MODE ? "'" + Date.ToString(Format) + "'" : "#" + Date.ToString(Format) + "#";
+        }
+
+        private const string EmpSql = "select EMP_PER_CODE, EMP_PER_PELTATIA_CODE, USER_ACTIVE, EMP_PRO_LINECODE_CODE, EMP_PRO_LOC_TYPECODE, EMP_PRO_LOCCODE, DESIG_TYPE, DESIG_NAME, " +
+            "EMP_PER_FULL_NAME AS NAME, EMP_PER_PHOTO AS PHOTO, EMP_PRO_PME_DUE_DT, EMP_PRO_SCH_REST, EMP_PRO_NOMNT_LS, EMP_COMP_VALIDITY_EXPR_DATE, LINE_NAME AS Line, LOC_NAME AS Location " +
+            "from ((((users inner join EMPLOYEEPERSONAL on EMP_PER_CODE = USER_EMP_CODE) inner join EMPLOYEE_PROFESSIONAL on EMP_PRO_PER_CODE = EMP_PER_CODE) " +
+            "inner join DESIGNATION on DESIG_CODE = EMP_PRO_DESIGCODE) left join LINE on LINE_CODE = EMP_PRO_LINECODE_CODE) left join LOCATION on LOC_CODE = EMP_PRO_LOCCODE ";
+
+        // The login (employee number) typed at the kiosk, looked up in the offline store.
+        public void GetUserDetails(string UserLogin, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Rs = new Recordset();
+            DAL_PRILEREN.FireAccess_Off(EmpSql + "where USER_LOGIN = '" + SqlEscape(UserLogin) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetUserDetails_Online(string UserLogin, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Rs = new Recordset();
+            DAL_PRILEREN.FireSql_On_Online(EmpSql + "where USER_LOGIN = '" + SqlEscape(UserLogin) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetEmpDetails(string EmpCode, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Select(EmpSql + "where EMP_PER_CODE = '" + SqlEscape(EmpCode) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetOtherEmpDetails(string EmpCode, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Select("select EMP_PER_FULL_NAME, EMP_PER_PELTATIA_CODE from EMPLOYEEPERSONAL where EMP_PER_CODE = '" + SqlEscape(EmpCode) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetGenricDetails(short Code, int TypeCode, ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Select("select GEN_TYPE_DTL_CODE, GEN_TYPE_DTL_NAME from GENERIC_TYPE_DTL where GEN_TYPE_DTL_CODE = " + Code + " and GEN_TYPE_CODE = " + TypeCode, ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetLoadSignon_Data(ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            GetEmpDetails(Globals.LoggedInEmployee, ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        public void GetLoadSignOFF_Data(ref Recordset Rs, ref byte Err_Flag, ref string Err_Desc)
+        {
+            GetEmpDetails(Globals.LoggedInEmployee, ref Rs, ref Err_Flag, ref Err_Desc);
+        }
+
+        // The sign OFF record in progress.
+        public void GetLoadSignOFF(ref Recordset Rs)
+        {
+            Select("select * from SIGN_OFF_DETAIL where SIGN_OFF_CODE = " + SqlNumber(Globals.SignOff_Code) + " and SIGN_OFF_EMP_CODE = '" + SqlEscape(Globals.LoggedInEmployee) + "'", ref Rs, ref ErrFlag, ref ErrDesc);
+        }
+
+        private static string SqlNumber(string Value)
+        {
+            long n;
+            return long.TryParse(Value, out n) ? n.ToString() : "0";
+        }
+
+        private static List<byte[]> Fingers(Recordset Rs, bool Base64)
+        {
+            List<byte[]> list = new List<byte[]>();
+            if (Rs.EOF) return list;
+            foreach (string col in new[] { "EMP_PER_FIRST_FING", "EMP_PER_SEC_FING", "EMP_PER_THIRED_FING", "EMP_PER_FOURTH_FING", "EMP_PER_FIFTH_FING" })
+            {
+                object v = Rs[col].value;
+                byte[] b = v as byte[] ?? new byte[0];
+                if (Base64 && v != null && v != DBNull.Value)
+                {
+                    try { b = Convert.FromBase64String(v.ToString()); } catch (FormatException) { b = new byte[0]; }
+                }
+                list.Add(b);
+            }
+            return list.Any(b => b.Length > 0) ? list : new List<byte[]>();
+        }
+
+        // The five registered finger templates of the employee; none when nothing is registered.
+        public List<byte[]> GetEmployeeFingerPrints(string EmpCode, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Recordset Rs = new Recordset();
+            DAL_PRILEREN.FireAccess_Off("select EMP_PER_FIRST_FING, EMP_PER_SEC_FING, EMP_PER_THIRED_FING, EMP_PER_FOURTH_FING, EMP_PER_FIFTH_FING from EMPLOYEEPERSONAL where EMP_PER_CODE = '" + SqlEscape(EmpCode) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+            return Err_Flag != 0 ? null : Fingers(Rs, false);
+        }
+
+        public List<byte[]> GetEmployeeFingerPrintsInOnline(string EmpCode, ref byte Err_Flag, ref string Err_Desc)
+        {
+            Recordset Rs = new Recordset();
+            DAL_PRILEREN.FireSql_On_Online("select CONVERT(EMP_PER_FIRST_FING USING utf8) as EMP_PER_FIRST_FING, CONVERT(EMP_PER_SEC_FING USING utf8) as EMP_PER_SEC_FING, CONVERT(EMP_PER_THIRED_FING USING utf8) as EMP_PER_THIRED_FING, " +
+                "CONVERT(EMP_PER_FOURTH_FING USING utf8) as EMP_PER_FOURTH_FING, CONVERT(EMP_PER_FIFTH_FING USING utf8) as EMP_PER_FIFTH_FING from EMPLOYEEPERSONAL where EMP_PER_CODE = '" + SqlEscape(EmpCode) + "'", ref Rs, ref Err_Flag, ref Err_Desc);
+            return Err_Flag != 0 ? null : Fingers(Rs, true);
+        }
+
+        // The employee's latest sign ON: its status, date, code and duty. A record still in
+        // progress becomes the session's record.
+        public void ChkSignonPending(ref int Status, ref DateTime Date, ref long Code, ref string DutyNo)
+        {
+            Recordset Rs = new Recordset();
+            Select("select SIGN_ON_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = '" + SqlEscape(Globals.LoggedInEmployee) + "' order by SIGN_ON_DATE desc, SIGN_ON_CODE desc", ref Rs, ref ErrFlag, ref ErrDesc);
+            if (ErrFlag != 0 || Rs.EOF) return;
+            Status = Rs["SIGN_ON_STATUS"];
+            Date = Rs["SIGN_ON_DATE"];
+            Code = Rs["SIGN_ON_CODE"];
+            DutyNo = Rs["SIGN_ON_DUTY_NO"].ToString();
+            if (Status < 9) SetSignOn(Code.ToString(), Date, DutyNo, Status);
+        }
+
+        public void ChkSignOffPending(ref int Status, ref DateTime Date, ref long SignOnCode, ref long Code)
+        {
+            Recordset Rs = new Recordset();
+            Select("select SIGN_OFF_CODE, SIGN_OFF_ON_CODE, SIGN_OFF_DATE, SIGN_OFF_STATUS, SIGN_OFF_DUTY_NO from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = '" + SqlEscape(Globals.LoggedInEmployee) + "' order by SIGN_OFF_DATE desc, SIGN_OFF_CODE desc", ref Rs, ref ErrFlag, ref ErrDesc);
+            if (ErrFlag != 0 || Rs.EOF) return;
+            Status = Rs["SIGN_OFF_STATUS"];
+            Date = Rs["SIGN_OFF_DATE"];
+            SignOnCode = Rs["SIGN_OFF_ON_CODE"];
+            Code = Rs["SIGN_OFF_CODE"];
+            if (Status < 9) SetSignOff(Code.ToString(), Rs["SIGN_OFF_DUTY_NO"].ToString(), Status);
+        }
+
+        // A status only moves forward: one reached in this session (the fingerprint at login) stays.
+        private static void SetSignOn(string Code, DateTime Date, string DutyNo, int Status)
+        {
+            Globals.SIGN_ON_CODE = Code;
+            Globals.SIGN_ON_DATE = Date.ToString("yyyy-MM-dd");
+            Globals.DutyNo = DutyNo;
+            Globals.SignON_statusCode = Math.Max(Globals.SignON_statusCode, Status);
+        }
+
+        private static void SetSignOff(string Code, string DutyNo, int Status)
+        {
+            Globals.SignOff_Code = Code;
+            Globals.DutyNo = DutyNo;
+            Globals.Signoff_statusCode = Math.Max(Globals.Signoff_statusCode, Status);
+        }
+
+        private long NextCode(string Column, string Table)
+        {
+            Recordset Rs = new Recordset();
+            Select("select max(" + Column + ") as MAXCODE from " + Table, ref Rs, ref ErrFlag, ref ErrDesc);
+            return (Rs.EOF || string.IsNullOrEmpty(Rs["MAXCODE"].ToString()) ? 0 : (long)Rs["MAXCODE"]) + 1;
+        }
+
+        // Starts today's sign ON record (status 0) unless one is in progress, and makes it the
+        // session's record. Offline records wait in the store for the sync (LOCAL_TO_SERVER 0).
+        public void Def_Val_ONSignON(string EmpCode, ref byte Success_Flag)
+        {
+            Success_Flag = 0;
+            CrDate = GetCrDate();
+            Recordset Rs = new Recordset();
+            Select("select SIGN_ON_CODE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = '" + SqlEscape(EmpCode) + "' and SIGN_ON_DATE = " + SqlDate(CrDate) + " and SIGN_ON_STATUS < 9", ref Rs, ref ErrFlag, ref ErrDesc);
+            if (ErrFlag != 0) return;
+            if (!Rs.EOF)
+            {
+                SetSignOn(Rs["SIGN_ON_CODE"].ToString(), CrDate, Rs["SIGN_ON_DUTY_NO"].ToString(), Rs["SIGN_ON_STATUS"]);
+                Success_Flag = 1;
+                return;
+            }
+            string DutyNo = "0";
+            GetDutyNo(EmpCode, ref DutyNo);
+            long Code = NextCode("SIGN_ON_CODE", "SIGN_ON_DETAIL");
+            int mode = Globals.MODE ? 1 : 0;
+            string Sql = "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, SIGN_ON_LINE_NUMBER, SIGN_ON_LOC_TYPE, SIGN_ON_LOCATION, " +
+                "SIGN_ON_USER_LOC_TYPE, SIGN_ON_USER_LOCATION, SIGN_ON_MODE, SIGN_ON_KIOSK_CODE, SIGN_ON_KL_LINE, SIGN_ON_KL_LOC_TYPE, SIGN_ON_KL_LOC, LOCAL_TO_SERVER, TRANS_MODE, TRANS_TIME) values (" +
+                Code + ", '" + SqlEscape(EmpCode) + "', " + SqlDate(CrDate) + ", 0, '" + SqlEscape(DutyNo) + "', " + Globals.Kiosk_Line_Code + ", " + Globals.Kiosk_Location_Type_Code + ", '" + Globals.Kiosk_Location_Code + "', " +
+                Globals.Location_Type_Code + ", '" + Globals.Location_Code + "', " + mode + ", " + Globals.Machine_Code + ", " + Globals.Kiosk_Line_Code + ", " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " + mode + ", " + mode + ", '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "')";
+            if (Fire(Sql, ref ErrFlag) > 0 && ErrFlag == 0)
+            {
+                SetSignOn(Code.ToString(), CrDate, DutyNo, 0);
+                Success_Flag = 1;
+            }
+        }
+
+        // Starts the sign OFF record of a completed sign ON, unless one is in progress.
+        public void Def_Val_ONSignoff(string EmpCode, long SignOnCode, string DutyNo, ref byte Success_Flag)
+        {
+            Success_Flag = 0;
+            CrDate = GetCrDate();
+            Recordset Rs = new Recordset();
+            Select("select SIGN_OFF_CODE, SIGN_OFF_STATUS from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = '" + SqlEscape(EmpCode) + "' and SIGN_OFF_ON_CODE = " + SignOnCode + " and SIGN_OFF_STATUS < 9", ref Rs, ref ErrFlag, ref ErrDesc);
+            if (ErrFlag != 0) return;
+            if (!Rs.EOF)
+            {
+                SetSignOff(Rs["SIGN_OFF_CODE"].ToString(), DutyNo, Rs["SIGN_OFF_STATUS"]);
+                Success_Flag = 1;
+                return;
+            }
+            long Code = NextCode("SIGN_OFF_CODE", "SIGN_OFF_DETAIL");
+            int mode = Globals.MODE ? 1 : 0;
+            string Sql = "insert into SIGN_OFF_DETAIL (SIGN_OFF_CODE, SIGN_OFF_ON_CODE, SIGN_OFF_EMP_CODE, SIGN_OFF_DATE, SIGN_OFF_STATUS, SIGN_OFF_DUTY_NO, SIGN_OFF_LINE_NO, SIGN_OFF_LOC_TYPE, SIGN_OFF_LOC, " +
+                "SIGN_OFF_USER_LOC_TYPE, SIGN_OFF_USER_LOCATION, SIGN_OFF_MODE, SIGN_OFF_KIOSK_CODE, SIGN_OFF_KL_LINE, SIGN_OFF_KL_LOC_TYPE, SIGN_OFF_KL_LOC, LOCAL_TO_SERVER, TRANS_MODE, TRANS_TIME) values (" +
+                Code + ", " + SignOnCode + ", '" + SqlEscape(EmpCode) + "', " + SqlDate(CrDate) + ", 0, '" + SqlEscape(DutyNo) + "', " + Globals.Kiosk_Line_Code + ", " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " +
+                Globals.Location_Type_Code + ", '" + Globals.Location_Code + "', " + mode + ", " + Globals.Machine_Code + ", " + Globals.Kiosk_Line_Code + ", " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " + mode + ", " + mode + ", '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "')";
+            if (Fire(Sql, ref ErrFlag) > 0 && ErrFlag == 0)
+            {
+                SetSignOff(Code.ToString(), DutyNo, 0);
+                Success_Flag = 1;
+            }
+        }
+
+        // Sign ON is allowed from the duty's start less the kiosk's margin; sign OFF from its end.
+        private void CheckInDuty(string EmpCode, string TimeColumn, short Margin, string Word, ref byte Success_Flag, ref string Msg)
+        {
+            Success_Flag = 0;
+            CrDate = GetCrDate();
+            Recordset Rs = new Recordset();
+            Select("select RT_DUTYNO, " + TimeColumn + " as DUTYTIME from TO_ROSTER where RT_EMPLOYEE_CODE = '" + SqlEscape(EmpCode) + "' and RT_TRAN_DATE = " + SqlDate(CrDate) + " and RT_STATUS = 1 and RT_FLAG = 0", ref Rs, ref ErrFlag, ref ErrDesc);
+            if (ErrFlag != 0) { Msg = ErrDesc; return; }
+            if (Rs.EOF) { Msg = "No duty found for today"; return; }
+            string tm = Rs["DUTYTIME"].ToString().PadLeft(4, '0');
+            DateTime DutyTime = CrDate.Date.AddHours(Convert.ToInt32(tm.Substring(0, 2))).AddMinutes(Convert.ToInt32(tm.Substring(2, 2))).AddMinutes(-Margin);
+            if (CrDate < DutyTime) { Msg = "Sign " + Word + " is allowed from " + DutyTime.ToString("HH:mm"); return; }
+            Success_Flag = 1;
+        }
+
+        public void CheckSignON_InDuty(string EmpCode, ref byte Success_Flag, ref string Msg)
+        {
+            CheckInDuty(EmpCode, "RT_FROM_START_TM", Globals.KL_DUTYTIME_MARGIN_IN_MIN, "ON", ref Success_Flag, ref Msg);
+        }
+
+        public void CheckSignOFF_InDuty(string EmpCode, ref byte Success_Flag, ref string Msg)
+        {
+            CheckInDuty(EmpCode, "RT_FROM_END_TM", Globals.KL_DUTYTIME_MARGIN_OUT_MIN, "OFF", ref Success_Flag, ref Msg);
+        }
+
+        public void UpdateSignOn_StatusCode(int Status, string EmpCode, ref byte Success_Flag)
+        {
+            Success_Flag = (byte)(Fire("update SIGN_ON_DETAIL set SIGN_ON_STATUS = " + Status + " where SIGN_ON_CODE = " + SqlNumber(Globals.SIGN_ON_CODE) + " and SIGN_ON_EMP_CODE = '" + SqlEscape(EmpCode) + "'", ref ErrFlag) > 0 && ErrFlag == 0 ? 1 : 0);
+        }
+
+        public void UpdateSignof_StatusCode(int Status, string EmpCode, ref byte Success_Flag)
+        {
+            Success_Flag = (byte)(Fire("update SIGN_OFF_DETAIL set SIGN_OFF_STATUS = " + Status + " where SIGN_OFF_CODE = " + SqlNumber(Globals.SignOff_Code) + " and SIGN_OFF_EMP_CODE = '" + SqlEscape(EmpCode) + "'", ref ErrFlag) > 0 && ErrFlag == 0 ? 1 : 0);
+        }
+
+        // Marks one confirmation column of the sign OFF record as done.
+        public void UpdateSignOFAcknowldge(string Column, string EmpCode, ref byte Success_Flag)
+        {
+            Success_Flag = (byte)(Fire("update SIGN_OFF_DETAIL set " + Column + " = 'Y' where SIGN_OFF_CODE = " + SqlNumber(Globals.SignOff_Code) + " and SIGN_OFF_EMP_CODE = '" + SqlEscape(EmpCode) + "'", ref ErrFlag) > 0 && ErrFlag == 0 ? 1 : 0);
+        }
+
+        // The kilometres of the line's route between two locations (0 when none is known).
+        public void getKmVIARouteID(short LineCode, int StartLoc, int EndLoc, ref double Km)
+        {
+            Recordset Rs = new Recordset();
+            Select("select ROUTE_KM from ROUTE where ROUTE_LINE = " + LineCode + " and ((ROUTE_START_LOC = " + StartLoc + " and ROUTE_END_LOC = " + EndLoc + ") or (ROUTE_START_LOC = " + EndLoc + " and ROUTE_END_LOC = " + StartLoc + "))", ref Rs, ref ErrFlag, ref ErrDesc);
+            Km = ErrFlag != 0 || Rs.EOF ? 0 : (double)Rs["ROUTE_KM"];
+        }
+
+        // Checks the network again and sets the kiosk's mode from it.
+        public void check()
+        {
+            Globals.MODE = GetIsNetworkAvailable_withapi(Globals.SiteURL);
         }
         #endregion
 

@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+using KIOSK.BLL;
+using RALBERO;
+
+namespace Kiosk_Win_NEW
+{
+    // An additional trip of the duty (FrmDeviation), added to TO_ROSTER_DETAIL for approval.
+    public class FrmAddDeviationtrip : StepForm
+    {
+        public FrmAddDeviationtrip() : base("Additional Trip", true)
+        {
+            Ask("Trip KM");
+            chkConfirm.Text = "Add the trip for approval";
+        }
+
+        protected override string Values()
+        {
+            double Km;
+            if (!double.TryParse(txtValue.Text.Trim(), out Km))
+            {
+                MsgBox.Show_Hide("Enter the trip KM");
+                return null;
+            }
+            Recordset Rs = new Recordset();
+            string Sql = "select max(RTD_TRIPNO) as TRIPNO from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = '" + Q(Globals.LoggedInEmployee) + "'";
+            if (Globals.MODE) cn.GetData(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            else cn.GetData_access(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            long TripNo = (Rs.EOF || string.IsNullOrEmpty(Rs["TRIPNO"].ToString()) ? 0 : (long)Rs["TRIPNO"]) + 1;
+            DateTime Now = cn.GetCrDate();
+            int Mode = Globals.MODE ? 1 : 0;
+            string Date = Globals.MODE ? "'" + Now.ToString("yyyy-MM-dd") + "'" : "#" + Now.ToString("yyyy-MM-dd") + "#";
+            if (!Fire("insert into TO_ROSTER_DETAIL (RTD_EMPLOYEE_CODE, RTD_DUTYNO, RTD_DATE, RTD_TRIPNO, RTD_SRNO, RTD_TRIP_TYPE, RTD_FLAG, RTD_TRIP_KM, RTD_TIME, RTD_LOC_TYPE, RTD_LOC_CODE, LOCAL_TO_SERVER, TRANS_MODE) values ('" +
+                Q(Globals.LoggedInEmployee) + "', " + Convert.ToInt64("0" + Globals.DutyNo) + ", " + Date + ", " + TripNo + ", 1, 1, 1, '" + Km + "', '" + Now.ToString("HH:mm") + "', " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " + Mode + ", " + Mode + ")")) return null;
+            return "";
+        }
+
+        protected override void Done()
+        {
+            SignOffHome Host = (SignOffHome)Application.OpenForms["SignOffHome"];
+            base.Done();
+            if (Host == null) return;
+            FrmDeviation Dev = new FrmDeviation { TopLevel = false, Dock = DockStyle.Fill, FormBorderStyle = FormBorderStyle.None };
+            Host.panel2.Controls.Add(Dev);
+            Dev.Show();
+        }
+    }
+}

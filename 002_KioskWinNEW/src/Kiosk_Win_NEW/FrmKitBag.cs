@@ -1,0 +1,20 @@
+using System;
+using KIOSK.BLL;
+using RALBERO;
+
+namespace Kiosk_Win_NEW
+{
+    // Sign ON step "Kit Bag Confirmation".
+    public class FrmKitBag : StepForm
+    {
+        public FrmKitBag() : base("Kit Bag Confirmation", false)
+        {
+            chkConfirm.Text = "I carry my kit bag";
+        }
+
+        protected override string Values()
+        {
+            return "SIGN_ON_KIT_BAG_CONF = 'Y'";
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using KIOSK.BLL;
+using RALBERO;
+
+namespace Kiosk_Win_NEW
+{
+    // "Submit Sign OFF Req": completes the sign OFF and returns to the login screen.
+    public class FrmSignOffComp : StepForm
+    {
+        public FrmSignOffComp() : base("Submit Sign OFF Req", true)
+        {
+            chkConfirm.Text = "All sign OFF steps are done";
+        }
+
+        protected override string Values()
+        {
+            return "SIGN_OFF_STATUS = 9";
+        }
+
+        protected override void Done()
+        {
+            BackToLogin();
+        }
+    }
+}
