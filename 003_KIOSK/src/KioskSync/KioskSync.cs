@@ -14,7 +14,6 @@ using System.Linq;
 using System.Transactions;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using KIOSK;
-using ResourceAllocation.BLL;
 using System.Drawing.Text;
 
 namespace KioskSync

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using System.IO;
 using System.Globalization;
-using Convert_JSON;
 using System.Net.Http;
 
 using KIOSK.DAL;

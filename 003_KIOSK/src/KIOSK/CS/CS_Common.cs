@@ -765,7 +765,7 @@ namespace KIOSK.CS
             try
             {
                 prc.StartInfo.UseShellExecute = true;
-                prc.StartInfo.FileName = Application.StartupPath + "\\" + ExeName;
+                prc.StartInfo.FileName = Path.Combine(Application.StartupPath, ExeName);
                 prc.StartInfo.Verb = "runas";
                 prc.Start();
             }
