@@ -10,6 +10,8 @@ if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 export MONO_IOMAP=all
+# The kiosk's date text assumes the Indian culture (dd-MM-yyyy, "-" as date separator).
+export LANG=en_IN.UTF-8
 d=${DISPLAY#*:}
 if [ -z "$DISPLAY" ] || ! [ -e "/tmp/.X11-unix/X${d%%.*}" ]; then
   export DISPLAY=:99

@@ -5,10 +5,15 @@ source "$ROOT/scripts/db.sh"
 cd "$ROOT"
 dotnet build Kiosk.slnx -v q -nologo
 source "$ROOT/scripts/api.sh"
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+for db in kiosk KioskDB; do mariadb -u root "$db" < db/try.sql; done
+# The runner sits beside the programs and runs the tests in its own AppDomain with the kiosk's
+# settings, so StartupPath, the entry assembly and App.config are as when the kiosk runs.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit* bin/
+cp bin/Kiosk.Tests.dll.config bin/xunit.console.exe.config
+runner=xunit.console.exe
 cd bin
 set +e
-mono "$runner" Kiosk.Tests.dll -noshadow -parallel none | tee /tmp/kiosk-tests.log
+mono "$runner" Kiosk.Tests.dll -noshadow -noappdomain -parallel none | tee /tmp/kiosk-tests.log
 rc=${PIPESTATUS[0]}
 summary=$(grep -E "Total: [0-9]+" /tmp/kiosk-tests.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")

@@ -1,0 +1,100 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using KIOSK.BLL;
+using Kiosk_Win_NEW;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+/// <summary>
+/// Reaches the kiosk's forms as the program does, against the try rows of db/try.sql (kiosk 901,
+/// employee 1001 / E1001) in the central database and the offline store. The kiosk's own message
+/// boxes are answered by a timer, and the last text they showed is kept.
+/// </summary>
+static class Kiosk
+{
+    public static string LastMessage = "";
+    static readonly Timer Answer = new Timer { Interval = 100 };
+
+    static Kiosk()
+    {
+        Answer.Tick += (s, e) =>
+        {
+            foreach (Form f in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                if (f is MsgBox box && box.Visible)
+                {
+                    LastMessage = ((Label)Field(box, "lblMsg")).Text;
+                    box.DialogResult = DialogResult.OK;
+                }
+                else if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                {
+                    LastMessage = "MessageBox";
+                    f.DialogResult = DialogResult.OK;
+                }
+        };
+        Answer.Start();
+    }
+
+    public static object Field(object o, string name)
+    {
+        return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
+    public static void Call(object o, string handler)
+    {
+        o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+    }
+
+    public static object Scalar(string db, string sql, params object[] values)
+    {
+        using (var con = new MySqlConnection("Server=127.0.0.1;Database=" + db + ";Uid=kiosk;Pwd=kiosk;SslMode=Disabled"))
+        {
+            con.Open();
+            var cmd = new MySqlCommand(sql, con);
+            for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            return cmd.ExecuteScalar();
+        }
+    }
+
+    /// <summary>No sign ON / OFF records for E1001 anywhere; a fresh session.</summary>
+    public static void Reset()
+    {
+        foreach (string db in new[] { "kiosk", "KioskDB" })
+        {
+            Scalar(db, "delete from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001'");
+            Scalar(db, "delete from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'");
+        }
+        Globals.Refresh();
+        Globals.SignON_statusCode = Globals.Signoff_statusCode = 0;
+        foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) f.Close();
+        LastMessage = "";
+    }
+
+    /// <summary>The login screen as Program.Main opens it, then ID 1001 / "pass".</summary>
+    public static FrmLoginOption Login()
+    {
+        Reset();
+        var login = new FrmLoginOption();
+        KIOSK.CS.Common.StopSync();
+        login.Show();
+        login.txtUserID.Text = "1001";
+        Call(login, "BtnLogin_Click");
+        ((TextBox)Field(login, "txtPassword")).Text = "pass";
+        Call(login, "btnCredential_Click_1");
+        KIOSK.CS.Common.StopOSK();
+        return login;
+    }
+}
+
+public class KioskLoginTests
+{
+    [Fact]
+    public void IdAndPasswordOpenTheDashboardWithTodaysSignOnStarted()
+    {
+        Kiosk.Login();
+        Assert.Equal("E1001", Globals.LoggedInEmployee);
+        Assert.NotNull(Application.OpenForms["SelfDashboard"]);
+        Assert.Equal(1, Globals.LoginStatus);
+        Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar("kiosk", "select SIGN_ON_STATUS from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE)));
+    }
+}
