@@ -35,6 +35,9 @@ static class Kiosk
         Answer.Start();
     }
 
+    /// <summary>Where the kiosk keeps its records now: the server online, the offline store offline.</summary>
+    public static string Store => Globals.MODE ? "kiosk" : "KioskDB";
+
     public static object Field(object o, string name)
     {
         return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
@@ -95,6 +98,86 @@ public class KioskLoginTests
         Assert.Equal("E1001", Globals.LoggedInEmployee);
         Assert.NotNull(Application.OpenForms["SelfDashboard"]);
         Assert.Equal(1, Globals.LoginStatus);
-        Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar("kiosk", "select SIGN_ON_STATUS from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE)));
+        Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar(Kiosk.Store, "select SIGN_ON_STATUS from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE)));
+    }
+}
+
+public class KioskSignOnTests
+{
+    static void Submit(Form step)
+    {
+        step.Show();
+        ((CheckBox)Kiosk.Field(step, "chkConfirm")).Checked = true;
+        ((Button)Kiosk.Field(step, "btnSubmit")).PerformClick();
+    }
+
+    static string SignOn(string column)
+    {
+        return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE));
+    }
+
+    /// <summary>A finger picture for the reader stand-in; the same seed gives the same finger.</summary>
+    public static string Finger(int seed)
+    {
+        string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "finger" + seed + ".png");
+        using (var bmp = new System.Drawing.Bitmap(32, 32))
+        {
+            var random = new Random(seed);
+            for (int x = 0; x < 32; x++) for (int y = 0; y < 32; y++) bmp.SetPixel(x, y, System.Drawing.Color.FromArgb(random.Next(256), 0, 0));
+            bmp.Save(path);
+        }
+        return path;
+    }
+
+    [Fact]
+    public void FingerBreathTestStepsAndSubmitCompleteTheSignOn()
+    {
+        Kiosk.Login();
+        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
+        Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(1));
+        var register = new BIOMETRIC_LOGIN();
+        ((TextBox)Kiosk.Field(register, "txtValue")).Text = "1001";
+        Submit(register);
+        Assert.Equal("Finger registered", Kiosk.LastMessage);
+
+        Kiosk.Call(dash, "btnSignOn_Click");
+        var bio = (FrmLoginByBioMetric)Application.OpenForms["FrmLoginByBioMetric"];
+        Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(2));
+        Submit(bio);
+        Assert.Equal("Finger print is not valid", Kiosk.LastMessage);
+        Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(1));
+        Submit(bio);
+        Assert.Equal("2", SignOn("SIGN_ON_STATUS"));
+
+        Environment.SetEnvironmentVariable("BA_RESULT", "0.000");
+        Submit((Form)Application.OpenForms["BA_Process"]);
+        Assert.Equal("5", SignOn("SIGN_ON_STATUS"));
+        Assert.Equal("0.000", SignOn("SIGN_ON_BA_RESULT"));
+        Assert.NotNull(Application.OpenForms["Home"]);
+
+        Submit(new FrmMobilePouch());
+        Submit(new FrmKitBag());
+        var tetra = new FrmTetra();
+        ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
+        Submit(tetra);
+        Assert.Equal("Y|Y|55", SignOn("SIGN_ON_MOBILE_POUCH_CONF") + "|" + SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
+
+        Submit(new FrmSignComp());
+        Assert.Equal("9", SignOn("SIGN_ON_STATUS"));
+        Assert.Null(Application.OpenForms["Home"]);
+    }
+
+    [Fact]
+    public void BreathOverTheLimitIsRefused()
+    {
+        Kiosk.Login();
+        Globals.LoginStatus = 1;
+        Environment.SetEnvironmentVariable("BA_RESULT", "0.050");
+        var ba = new BA_Process();
+        ba.Show();
+        Submit(ba);
+        Assert.StartsWith("Breath analyser test failed (0.050)", Kiosk.LastMessage);
+        Assert.Equal("0|0.050", SignOn("SIGN_ON_STATUS") + "|" + SignOn("SIGN_ON_BA_RESULT"));
+        Assert.Null(Application.OpenForms["Home"]);
     }
 }

@@ -21,8 +21,7 @@ namespace Kiosk_Win_NEW
             if (double.Parse(R.Result, System.Globalization.CultureInfo.InvariantCulture) > Globals.BA_Min_Value)
             {
                 Save(P + "BA_RESULT = '" + R.Result + "', " + P + "RES_CHAR = '" + R.ResChar + "'");
-                MsgBox.Show_Hide("Breath analyser test failed (" + R.Result + "): sign " + (SignOff ? "OFF" : "ON") + " is refused");
-                BackToLogin();
+                BackToLogin("Breath analyser test failed (" + R.Result + "): sign " + (SignOff ? "OFF" : "ON") + " is refused");
                 return null;
             }
             return P + "BA_RESULT = '" + R.Result + "', " + P + "RES_CHAR = '" + R.ResChar + "', " + P + "BA_RECORD_NO = " + R.RecordNo + ", " + P + "BA_SRNO = " + R.SerialNo +

@@ -16,7 +16,7 @@ namespace Kiosk_Win_NEW
         {
             Ask("Employee No.", "First finger", "Second finger", "Third finger", "Fourth finger", "Fifth finger");
             chkConfirm.Text = "Finger on the scanner";
-            FormClosed += (s, e) => BackToLogin();
+            FormClosed += (s, e) => BackToLogin("Logged out");
         }
 
         protected override string Values()

@@ -19,7 +19,7 @@ namespace Kiosk_Win_NEW
 
         protected override void Done()
         {
-            BackToLogin();
+            BackToLogin("Sign ON request submitted");
         }
     }
 }

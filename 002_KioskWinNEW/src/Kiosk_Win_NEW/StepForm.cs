@@ -131,9 +131,9 @@ namespace Kiosk_Win_NEW
         }
 
         // The session ends: back to the login screen.
-        protected void BackToLogin()
+        protected void BackToLogin(string Message)
         {
-            MsgBox.Show_Hide("Thank you");
+            MsgBox.Show_Hide(Message);
             foreach (Form frm in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
             {
                 if (frm is FrmLoginOption login)

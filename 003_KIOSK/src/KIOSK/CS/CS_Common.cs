@@ -595,15 +595,16 @@ namespace KIOSK.CS
             return Err_Flag != 0 ? null : Fingers(Rs, true);
         }
 
-        // The employee's latest sign ON: its status, date, code and duty. A record still in
+        // The employee's latest sign ON: its status, time, code and duty. A record still in
         // progress becomes the session's record.
         public void ChkSignonPending(ref int Status, ref DateTime Date, ref long Code, ref string DutyNo)
         {
             Recordset Rs = new Recordset();
-            Select("select SIGN_ON_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = '" + SqlEscape(Globals.LoggedInEmployee) + "' order by SIGN_ON_DATE desc, SIGN_ON_CODE desc", ref Rs, ref ErrFlag, ref ErrDesc);
+            Select("select SIGN_ON_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = '" + SqlEscape(Globals.LoggedInEmployee) + "' order by SIGN_ON_DATE desc, SIGN_ON_CODE desc", ref Rs, ref ErrFlag, ref ErrDesc);
             if (ErrFlag != 0 || Rs.EOF) return;
             Status = Rs["SIGN_ON_STATUS"];
-            Date = Rs["SIGN_ON_DATE"];
+            // The time of the sign ON (its record's TRANS_TIME): sign OFF is open for 12 hours from it.
+            Date = string.IsNullOrEmpty(Rs["TRANS_TIME"].ToString()) ? (DateTime)Rs["SIGN_ON_DATE"] : (DateTime)Rs["TRANS_TIME"];
             Code = Rs["SIGN_ON_CODE"];
             DutyNo = Rs["SIGN_ON_DUTY_NO"].ToString();
             if (Status < 9) SetSignOn(Code.ToString(), Date, DutyNo, Status);
