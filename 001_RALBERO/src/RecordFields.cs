@@ -87,22 +87,22 @@ namespace RALBERO
 
         public static RecordFields operator +(RecordFields r1, RecordFields r2)
         {
-            return r1 + r2;
+            return new RecordFields(r1.ToString() + r2.ToString());
         }
 
         public static RecordFields operator +(RecordFields r1, object r2)
         {
-            return r1 + r2;
+            return new RecordFields(r1.ToString() + r2);
         }
 
         public static RecordFields operator &(RecordFields r1, RecordFields r2)
         {
-            return r1 & r2;
+            return new RecordFields(r1.ToString() + r2.ToString());
         }
 
         public static RecordFields operator &(RecordFields r1, object r2)
         {
-            return r1 & r2;
+            return new RecordFields(r1.ToString() + r2);
         }
     }
 }

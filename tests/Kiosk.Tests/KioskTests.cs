@@ -73,10 +73,9 @@ static class Kiosk
         LastMessage = "";
     }
 
-    /// <summary>The login screen as Program.Main opens it, then ID 1001 / "pass".</summary>
+    /// <summary>The login screen as Program.Main opens it, then ID 1001 / "pass" (after Reset).</summary>
     public static FrmLoginOption Login()
     {
-        Reset();
         var login = new FrmLoginOption();
         KIOSK.CS.Common.StopSync();
         login.Show();
@@ -94,6 +93,7 @@ public class KioskLoginTests
     [Fact]
     public void IdAndPasswordOpenTheDashboardWithTodaysSignOnStarted()
     {
+        Kiosk.Reset();
         Kiosk.Login();
         Assert.Equal("E1001", Globals.LoggedInEmployee);
         Assert.NotNull(Application.OpenForms["SelfDashboard"]);
@@ -104,14 +104,14 @@ public class KioskLoginTests
 
 public class KioskSignOnTests
 {
-    static void Submit(Form step)
+    public static void Submit(Form step)
     {
         step.Show();
         ((CheckBox)Kiosk.Field(step, "chkConfirm")).Checked = true;
         ((Button)Kiosk.Field(step, "btnSubmit")).PerformClick();
     }
 
-    static string SignOn(string column)
+    public static string SignOn(string column)
     {
         return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE));
     }
@@ -132,6 +132,7 @@ public class KioskSignOnTests
     [Fact]
     public void FingerBreathTestStepsAndSubmitCompleteTheSignOn()
     {
+        Kiosk.Reset();
         Kiosk.Login();
         var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
         Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(1));
@@ -170,6 +171,7 @@ public class KioskSignOnTests
     [Fact]
     public void BreathOverTheLimitIsRefused()
     {
+        Kiosk.Reset();
         Kiosk.Login();
         Globals.LoginStatus = 1;
         Environment.SetEnvironmentVariable("BA_RESULT", "0.050");
@@ -179,5 +181,42 @@ public class KioskSignOnTests
         Assert.StartsWith("Breath analyser test failed (0.050)", Kiosk.LastMessage);
         Assert.Equal("0|0.050", SignOn("SIGN_ON_STATUS") + "|" + SignOn("SIGN_ON_BA_RESULT"));
         Assert.Null(Application.OpenForms["Home"]);
+    }
+}
+
+public class KioskSignOffTests
+{
+    static string SignOff(string column)
+    {
+        return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001' and SIGN_OFF_CODE = @p0", Globals.SignOff_Code));
+    }
+
+    [Fact]
+    public void AfterACompletedSignOnTheDashboardLeadsThroughSignOff()
+    {
+        Kiosk.Reset();
+        foreach (string db in new[] { "kiosk", "KioskDB" })
+            Kiosk.Scalar(db, "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME) values (41, 'E1001', CURDATE(), 9, '7', @p0)", DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+        Kiosk.Login();
+        Assert.Equal(2, Globals.LoginStatus);
+        Assert.Equal("41|0", SignOff("SIGN_OFF_ON_CODE") + "|" + SignOff("SIGN_OFF_STATUS"));
+
+        Environment.SetEnvironmentVariable("FINGER_IMAGE", KioskSignOnTests.Finger(1));
+        var register = new BIOMETRIC_LOGIN();
+        ((TextBox)Kiosk.Field(register, "txtValue")).Text = "1001";
+        KioskSignOnTests.Submit(register);
+        Kiosk.Call(Application.OpenForms["SelfDashboard"], "btnSignOff_Click");
+        KioskSignOnTests.Submit((Form)Application.OpenForms["FrmLoginByBioMetric"]);
+        Environment.SetEnvironmentVariable("BA_RESULT", "0.000");
+        KioskSignOnTests.Submit((Form)Application.OpenForms["BA_Process"]);
+        Assert.Equal("5|0.000", SignOff("SIGN_OFF_STATUS") + "|" + SignOff("SIGN_OFF_BA_RESULT"));
+        Assert.NotNull(Application.OpenForms["SignOffHome"]);
+
+        var tetra = new FrmTetraSignOff();
+        ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
+        KioskSignOnTests.Submit(tetra);
+        KioskSignOnTests.Submit(new FrmSignOffComp());
+        Assert.Equal("55|9", SignOff("SIGN_OFF_TETRA_ID") + "|" + SignOff("SIGN_OFF_STATUS"));
+        Assert.Null(Application.OpenForms["SignOffHome"]);
     }
 }

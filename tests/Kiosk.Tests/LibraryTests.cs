@@ -82,6 +82,9 @@ public class RecordsetTests
         Assert.Throws<InvalidCastException>(() => { int n = rs["N"]; });
         t.Rows[0]["V"] = "yes";
         Assert.Throws<FormatException>(() => { long n = rs["V"]; });
+        string joined = rs["V"] + " - " + rs["V"];
+        Assert.Equal("yes - yes", joined);
+        Assert.Equal("yes&", (string)(rs["V"] & "&"));
     }
 }
 
