@@ -13,8 +13,11 @@ cp bin/Kiosk.Tests.dll.config bin/xunit.console.exe.config
 runner=xunit.console.exe
 cd bin
 set +e
-mono "$runner" Kiosk.Tests.dll -noshadow -noappdomain -parallel none | tee /tmp/kiosk-tests.log
-rc=${PIPESTATUS[0]}
+# Into a file, not a pipe: the programs the kiosk starts (keyboards, KioskSync) outlive the run.
+mono "$runner" Kiosk.Tests.dll -noshadow -noappdomain -parallel none > /tmp/kiosk-tests.log 2>&1 < /dev/null
+rc=$?
+pkill -f "KioskSync.exe|Keyboard.exe"
+grep -v "Gtk-WARNING\|fallback 'C' locale\|X locale modifiers" /tmp/kiosk-tests.log
 summary=$(grep -E "Total: [0-9]+" /tmp/kiosk-tests.log | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")

@@ -104,6 +104,8 @@ namespace KioskApi
             using (var command = new MySqlCommand(sql, connection))
             {
                 connection.Open();
+                // The kiosk's SQL assumes a server without strict mode ('' into a number column is 0).
+                new MySqlCommand("SET SESSION sql_mode = ''", connection).ExecuteNonQuery();
                 var rows = new JArray();
                 using (var reader = command.ExecuteReader())
                 {

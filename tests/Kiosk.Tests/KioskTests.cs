@@ -70,6 +70,8 @@ static class Kiosk
         Globals.Refresh();
         Globals.SignON_statusCode = Globals.Signoff_statusCode = 0;
         foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) f.Close();
+        KIOSK.CS.Common.StopSync();
+        KIOSK.CS.Common.StopOSK();
         LastMessage = "";
     }
 
@@ -88,8 +90,10 @@ static class Kiosk
     }
 }
 
-public class KioskLoginTests
+public class KioskLoginTests : IDisposable
 {
+    public void Dispose() => Kiosk.Reset();
+
     [Fact]
     public void IdAndPasswordOpenTheDashboardWithTodaysSignOnStarted()
     {
@@ -102,8 +106,10 @@ public class KioskLoginTests
     }
 }
 
-public class KioskSignOnTests
+public class KioskSignOnTests : IDisposable
 {
+    public void Dispose() => Kiosk.Reset();
+
     public static void Submit(Form step)
     {
         step.Show();
@@ -164,7 +170,7 @@ public class KioskSignOnTests
         Assert.Equal("Y|Y|55", SignOn("SIGN_ON_MOBILE_POUCH_CONF") + "|" + SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
 
         Submit(new FrmSignComp());
-        Assert.Equal("9", SignOn("SIGN_ON_STATUS"));
+        Assert.Equal("7", SignOn("SIGN_ON_STATUS"));
         Assert.Null(Application.OpenForms["Home"]);
     }
 
@@ -184,8 +190,10 @@ public class KioskSignOnTests
     }
 }
 
-public class KioskSignOffTests
+public class KioskSignOffTests : IDisposable
 {
+    public void Dispose() => Kiosk.Reset();
+
     static string SignOff(string column)
     {
         return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001' and SIGN_OFF_CODE = @p0", Globals.SignOff_Code));
@@ -216,7 +224,7 @@ public class KioskSignOffTests
         ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
         KioskSignOnTests.Submit(tetra);
         KioskSignOnTests.Submit(new FrmSignOffComp());
-        Assert.Equal("55|9", SignOff("SIGN_OFF_TETRA_ID") + "|" + SignOff("SIGN_OFF_STATUS"));
+        Assert.Equal("55|6", SignOff("SIGN_OFF_TETRA_ID") + "|" + SignOff("SIGN_OFF_STATUS"));
         Assert.Null(Application.OpenForms["SignOffHome"]);
     }
 }

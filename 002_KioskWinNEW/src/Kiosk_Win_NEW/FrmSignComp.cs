@@ -4,7 +4,8 @@ using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
-    // "Submit Sign ON Req": completes the sign ON and returns to the login screen.
+    // "Submit Sign ON Req": the completed sign ON waits for approval (status 7, 9 once approved);
+    // back to the login screen.
     public class FrmSignComp : StepForm
     {
         public FrmSignComp() : base("Submit Sign ON Req", false)
@@ -14,7 +15,7 @@ namespace Kiosk_Win_NEW
 
         protected override string Values()
         {
-            return "SIGN_ON_STATUS = 9";
+            return "SIGN_ON_STATUS = 7";
         }
 
         protected override void Done()

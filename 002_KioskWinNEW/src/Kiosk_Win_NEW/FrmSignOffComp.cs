@@ -4,7 +4,8 @@ using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
-    // "Submit Sign OFF Req": completes the sign OFF and returns to the login screen.
+    // "Submit Sign OFF Req": the completed sign OFF waits for approval (status 6, 9 once approved);
+    // back to the login screen.
     public class FrmSignOffComp : StepForm
     {
         public FrmSignOffComp() : base("Submit Sign OFF Req", true)
@@ -14,7 +15,7 @@ namespace Kiosk_Win_NEW
 
         protected override string Values()
         {
-            return "SIGN_OFF_STATUS = 9";
+            return "SIGN_OFF_STATUS = 6";
         }
 
         protected override void Done()
