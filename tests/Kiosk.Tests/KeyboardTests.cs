@@ -23,9 +23,13 @@ public class KeyboardTests
             var box = new TextBox();
             target.Controls.Add(box);
             target.Show();
-            target.Activate();
-            box.Focus();
-            for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            for (var i = 0; i < 100 && (i < 20 || !box.Focused); i++)
+            {
+                target.Activate();
+                box.Focus();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
             keys(keyboard);
             return box.Text;
         }

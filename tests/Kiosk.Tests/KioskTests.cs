@@ -228,3 +228,94 @@ public class KioskSignOffTests : IDisposable
         Assert.Null(Application.OpenForms["SignOffHome"]);
     }
 }
+
+public class KioskSelfServiceTests : IDisposable
+{
+    public void Dispose() => Kiosk.Reset();
+
+    static Form Opened(SelfDashboard dash, string button)
+    {
+        Kiosk.Call(dash, button);
+        var panel = (Panel)Kiosk.Field(dash, "panel3");
+        return (Form)panel.Controls[panel.Controls.Count - 1];
+    }
+
+    [Fact]
+    public void LeaveRequestIsStoredOnTheServerAndListedBack()
+    {
+        Kiosk.Reset();
+        Kiosk.Scalar("kiosk", "delete from LEAVE_REQUEST where LR_EMP_CODE = 'E1001'");
+        Kiosk.Login();
+        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
+        var leave = Opened(dash, "BtnLeaveReq_Click");
+        Assert.IsType<FrmSelfLeaveReq>(leave);
+        ((TextBox)Kiosk.Field(leave, "txtValue")).Text = "31-12-2026";
+        ((ComboBox)Kiosk.Field(leave, "cmbStatus")).SelectedIndex = 1;
+        KioskSignOnTests.Submit(leave);
+        Assert.Equal("Sick Leave|Pending", Kiosk.Scalar("kiosk", "select concat(LR_TYPE, '|', LR_STATUS) from LEAVE_REQUEST where LR_EMP_CODE = 'E1001' and LR_DATE = '2026-12-31'"));
+        Assert.Single(((DataGridView)Kiosk.Field(leave, "dgvData")).Rows);
+
+        ((TextBox)Kiosk.Field(leave, "txtValue")).Text = "2026-12-31";
+        KioskSignOnTests.Submit(leave);
+        Assert.Equal("Enter the date as dd-MM-yyyy", Kiosk.LastMessage);
+    }
+}
+
+public class KioskRuleTests : IDisposable
+{
+    public void Dispose() => Kiosk.Reset();
+
+    /// <summary>The kiosk's machine details read, working on the offline store (allowed for kiosk 901).</summary>
+    static KIOSK.CS.Common Offline()
+    {
+        Kiosk.Reset();
+        var cn = new KIOSK.CS.Common();
+        cn.GetMachineDetails();
+        Globals.MODE = false;
+        Globals.KL_OFFLINE_FLAG = 1;
+        return cn;
+    }
+
+    [Fact]
+    public void SignOnOpensAtTheDutyStartLessTheKiosksMargin()
+    {
+        var cn = Offline();
+        byte ok = 9; string msg = "";
+        Kiosk.Scalar("KioskDB", "update TO_ROSTER set RT_FROM_START_TM = '2359', RT_TRAN_DATE = CURDATE() where RT_EMPLOYEE_CODE = 'E1001'");
+        Globals.KL_DUTYTIME_MARGIN_IN_MIN = 0;
+        cn.CheckSignON_InDuty("E1001", ref ok, ref msg);
+        Assert.Equal("0|Sign ON is allowed from 23:59", ok + "|" + msg);
+        Globals.KL_DUTYTIME_MARGIN_IN_MIN = 1440;
+        cn.CheckSignON_InDuty("E1001", ref ok, ref msg);
+        Assert.Equal((byte)1, ok);
+        cn.CheckSignON_InDuty("NOBODY", ref ok, ref msg);
+        Assert.Equal("0|No duty found for today", ok + "|" + msg);
+        Kiosk.Scalar("KioskDB", "update TO_ROSTER set RT_FROM_START_TM = '0000' where RT_EMPLOYEE_CODE = 'E1001'");
+    }
+
+    [Fact]
+    public void RouteKilometresAreFoundInEitherDirection()
+    {
+        var cn = Offline();
+        double km = 0;
+        cn.getKmVIARouteID(3, 12, 11, ref km);
+        Assert.Equal(12.5, km);
+        cn.getKmVIARouteID(3, 11, 99, ref km);
+        Assert.Equal(0, km);
+    }
+
+    [Fact]
+    public void ATodaysSignOnInProgressIsResumedNotStartedAgain()
+    {
+        var cn = Offline();
+        Globals.LoggedInEmployee = "E1001";
+        byte ok = 0;
+        cn.Def_Val_ONSignON("E1001", ref ok);
+        string first = Globals.SIGN_ON_CODE;
+        Globals.SignON_statusCode = 0;
+        Kiosk.Scalar("KioskDB", "update SIGN_ON_DETAIL set SIGN_ON_STATUS = 5 where SIGN_ON_EMP_CODE = 'E1001'");
+        cn.Def_Val_ONSignON("E1001", ref ok);
+        Assert.Equal((1, first, 5), ((int)ok, Globals.SIGN_ON_CODE, Globals.SignON_statusCode));
+        Assert.Equal(1L, Convert.ToInt64(Kiosk.Scalar("KioskDB", "select count(*) from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001'")));
+    }
+}

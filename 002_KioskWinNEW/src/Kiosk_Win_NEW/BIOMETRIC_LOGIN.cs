@@ -32,7 +32,7 @@ namespace Kiosk_Win_NEW
                 return null;
             }
             string Column = Columns[cmbStatus.SelectedIndex], EmpNo = txtValue.Text.Trim();
-            if (!Fire("update EMPLOYEEPERSONAL set " + Column + " = '" + Convert.ToBase64String(Template) + "' where EMP_PER_PELTATIA_CODE = '" + Q(EmpNo) + "'")) return null;
+            if (!Fire("update EMPLOYEEPERSONAL set " + Column + " = '" + Convert.ToBase64String(Template) + "' where EMP_PER_PELTATIA_CODE = '" + Q(EmpNo) + "'", true)) return null;
             using (var Con = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source='" + Globals.OFFlineDtl + "'"))
             {
                 var Cmd = new System.Data.OleDb.OleDbCommand("update EMPLOYEEPERSONAL set " + Column + " = @finger where EMP_PER_PELTATIA_CODE = @emp", Con);

@@ -23,7 +23,7 @@ namespace Kiosk_Win_NEW
                 MsgBox.Show_Hide("The password needs at least 4 characters");
                 return null;
             }
-            if (!Fire("update users set USER_PWD = '" + Q(txtValue.Text.Trim()) + "' where USER_EMP_CODE = '" + Q(Globals.LoggedInEmployee) + "'")) return null;
+            if (!Fire("update users set USER_PWD = '" + Q(txtValue.Text.Trim()) + "' where USER_EMP_CODE = '" + Q(Globals.LoggedInEmployee) + "'", true)) return null;
             MsgBox.Show_Hide("Password changed");
             return "";
         }

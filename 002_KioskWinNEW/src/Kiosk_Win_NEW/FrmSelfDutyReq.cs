@@ -19,7 +19,7 @@ namespace Kiosk_Win_NEW
         private void ShowRequests()
         {
             Recordset Rs = new Recordset();
-            cn.GetData("select DR_DATE, DR_TYPE, DR_STATUS, DR_ENTRY_TIME from DUTY_REQUEST where DR_EMP_CODE = '" + Q(Globals.LoggedInEmployee) + "' order by DR_ENTRY_TIME desc", ref Rs, ref ErrFlag, ref ErrDesc);
+            Online("select DR_DATE, DR_TYPE, DR_STATUS, DR_ENTRY_TIME from DUTY_REQUEST where DR_EMP_CODE = '" + Q(Globals.LoggedInEmployee) + "' order by DR_ENTRY_TIME desc", ref Rs);
             ShowRows(Rs);
         }
 
@@ -31,7 +31,7 @@ namespace Kiosk_Win_NEW
                 MsgBox.Show_Hide("Enter the date as dd-MM-yyyy");
                 return null;
             }
-            if (!Fire("insert into DUTY_REQUEST (DR_EMP_CODE, DR_DATE, DR_TYPE, DR_STATUS, DR_ENTRY_TIME) values ('" + Q(Globals.LoggedInEmployee) + "', '" + Date.ToString("yyyy-MM-dd") + "', '" + Q(cmbStatus.Text) + "', 'Pending', '" + cn.GetCrDate().ToString("yyyy-MM-dd HH:mm:ss") + "')")) return null;
+            if (!Fire("insert into DUTY_REQUEST (DR_EMP_CODE, DR_DATE, DR_TYPE, DR_STATUS, DR_ENTRY_TIME) values ('" + Q(Globals.LoggedInEmployee) + "', '" + Date.ToString("yyyy-MM-dd") + "', '" + Q(cmbStatus.Text) + "', 'Pending', '" + cn.GetCrDate().ToString("yyyy-MM-dd HH:mm:ss") + "')", true)) return null;
             MsgBox.Show_Hide("Request sent");
             ShowRequests();
             txtValue.Text = "";

@@ -12,10 +12,7 @@ namespace Kiosk_Win_NEW
         {
             Recordset Rs = new Recordset();
             DateTime Today = cn.GetCrDate().Date;
-            string From = Globals.MODE ? "'" + Today.ToString("yyyy-MM-01") + "'" : "#" + Today.ToString("yyyy-MM-01") + "#";
-            string Sql = "select RTD_DATE, RTD_DUTYNO, RTD_TRIPNO, RTD_TRIP_TYPE, RTD_TRIP_KM from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = '" + Q(Globals.LoggedInEmployee) + "' and RTD_DATE >= " + From + " and RTD_FLAG = 0 order by RTD_DATE";
-            if (Globals.MODE) cn.GetData(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
-            else cn.GetData_access(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            Online("select RTD_DATE, RTD_DUTYNO, RTD_TRIPNO, RTD_TRIP_TYPE, RTD_TRIP_KM from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = '" + Q(Globals.LoggedInEmployee) + "' and RTD_DATE >= '" + Today.ToString("yyyy-MM-01") + "' and RTD_FLAG = 0 order by RTD_DATE", ref Rs);
             ShowRows(Rs);
             double Total = 0, Km;
             if (Rs.BaseDataSet != null && Rs.BaseDataSet.Tables.Count > 0)

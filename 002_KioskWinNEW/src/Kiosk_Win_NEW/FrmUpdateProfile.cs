@@ -12,7 +12,7 @@ namespace Kiosk_Win_NEW
         public FrmUpdateProfile() : base("Update Profile", false)
         {
             Recordset Rs = new Recordset();
-            cn.GetData("select EMP_PER_PELTATIA_CODE, EMP_PER_FULL_NAME, EMP_PER_CONT_PRIM, EMP_PER_EMAIL_PER, EMP_PER_CURR_ADD from EMPLOYEEPERSONAL where EMP_PER_CODE = '" + Q(Globals.LoggedInEmployee) + "'", ref Rs, ref ErrFlag, ref ErrDesc);
+            Online("select EMP_PER_PELTATIA_CODE, EMP_PER_FULL_NAME, EMP_PER_CONT_PRIM, EMP_PER_EMAIL_PER, EMP_PER_CURR_ADD from EMPLOYEEPERSONAL where EMP_PER_CODE = '" + Q(Globals.LoggedInEmployee) + "'", ref Rs);
             ShowRows(Rs);
             Ask("Mobile No.");
             if (!Rs.EOF) txtValue.Text = Rs["EMP_PER_CONT_PRIM"].ToString();
@@ -27,7 +27,7 @@ namespace Kiosk_Win_NEW
                 MsgBox.Show_Hide("Enter the mobile number");
                 return null;
             }
-            Fire("update EMPLOYEEPERSONAL set EMP_PER_CONT_PRIM = '" + Mobile + "' where EMP_PER_CODE = '" + Q(Globals.LoggedInEmployee) + "'");
+            Fire("update EMPLOYEEPERSONAL set EMP_PER_CONT_PRIM = '" + Mobile + "' where EMP_PER_CODE = '" + Q(Globals.LoggedInEmployee) + "'", true);
             return ErrFlag == 0 ? "" : null;
         }
     }

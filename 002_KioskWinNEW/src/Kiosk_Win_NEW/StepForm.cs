@@ -59,15 +59,22 @@ namespace Kiosk_Win_NEW
             if (Statuses.Length > 0) cmbStatus.SelectedIndex = 0;
         }
 
-        // Runs a statement online through the API or on the offline store, as the mode says.
-        protected bool Fire(string Sql)
+        // Runs a statement online through the API or on the offline store, as the mode says; the
+        // self-service screens, opened only while the API answers, always go online.
+        protected bool Fire(string Sql, bool Online = false)
         {
             rowEffected = 0;
             cn.GetIsNetworkAvailable_single(Globals.SiteURL);
-            if (Globals.MODE) DAL_PRILEREN.FireSql_On(Sql, ref rowEffected, ref ErrFlag, ref ErrDesc);
+            if (Online) DAL_PRILEREN.FireSql_On_Online(Sql, ref rowEffected, ref ErrFlag, ref ErrDesc);
+            else if (Globals.MODE) DAL_PRILEREN.FireSql_On(Sql, ref rowEffected, ref ErrFlag, ref ErrDesc);
             else DAL_PRILEREN.FireAccess_Off(Sql, ref rowEffected, ref ErrFlag, ref ErrDesc);
             if (ErrFlag != 0) MsgBox.Show_Hide(ErrDesc);
             return ErrFlag == 0;
+        }
+
+        protected void Online(string Sql, ref Recordset Rs)
+        {
+            DAL_PRILEREN.FireSql_On_Online(Sql, ref Rs, ref rowEffected, ref ErrFlag, ref ErrDesc);
         }
 
         protected bool Save(string SetClause)
