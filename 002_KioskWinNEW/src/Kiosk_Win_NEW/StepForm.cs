@@ -29,7 +29,7 @@ namespace Kiosk_Win_NEW
 
         protected StepForm(string Title, bool SignOff) : this()
         {
-            lblTitle.Text = Title;
+            Text = lblTitle.Text = Title;
             this.SignOff = SignOff;
         }
 
