@@ -319,3 +319,92 @@ public class KioskRuleTests : IDisposable
         Assert.Equal(1L, Convert.ToInt64(Kiosk.Scalar("KioskDB", "select count(*) from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001'")));
     }
 }
+
+public class KioskHomeStepTests : IDisposable
+{
+    public void Dispose() => Kiosk.Reset();
+
+    [Theory]
+    [InlineData("rdBtnMobilePouch_CheckedChanged", "SIGN_ON_MOBILE_POUCH_CONF", null, "Y")]
+    [InlineData("BtnKitBag_Click", "SIGN_ON_KIT_BAG_CONF", null, "Y")]
+    [InlineData("BtnDailyObs_Click", "SIGN_ON_DLY_OBS", null, "Y")]
+    [InlineData("BtnSafty_Click", "SIGN_ON_SAFETY_EVENTS_DAY", null, "Y")]
+    [InlineData("BtnCau_Click", "SIGN_ON_CUTION_ORDER_ASSU", null, "Y")]
+    [InlineData("BtnCir_Click", "SIGN_ON_CIRCULAR_ASSU", null, "Y")]
+    [InlineData("radioButton9_CheckedChanged", "SIGN_ON_TETRA_ID", "55", "55")]
+    [InlineData("radioButton9_CheckedChanged", "SIGN_ON_TETRA_ID", "", "")]
+    [InlineData("btnSignComp_Click", "SIGN_ON_STATUS", null, "7")]
+    public void EachStepOpensFromHomeAndFillsItsColumn(string handler, string column, string entry, string expected)
+    {
+        Kiosk.Reset();
+        Kiosk.Login();
+        var home = new Home();
+        home.Show();
+        Kiosk.Call(home, handler);
+        var step = (Form)home.panel2.Controls[0];
+        if (entry != null) ((TextBox)Kiosk.Field(step, "txtValue")).Text = entry;
+        KioskSignOnTests.Submit(step);
+        Assert.Equal(expected, KioskSignOnTests.SignOn(column));
+        if (entry == "") Assert.Equal("Enter the Tetra ID", Kiosk.LastMessage);
+    }
+}
+
+public class KioskSelfScreenTests : IDisposable
+{
+    public void Dispose() => Kiosk.Reset();
+
+    static Form Open(string handler)
+    {
+        Kiosk.Reset();
+        Kiosk.Login();
+        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
+        Kiosk.Call(dash, handler);
+        var panel = (Panel)Kiosk.Field(dash, "panel3");
+        return (Form)panel.Controls[panel.Controls.Count - 1];
+    }
+
+    static void Enter(Form screen, string field, string text)
+    {
+        ((TextBox)Kiosk.Field(screen, field)).Text = text;
+    }
+
+    [Fact]
+    public void PasswordChangeNeedsTheOldPasswordAndTheSameNewOneTwice()
+    {
+        var screen = Open("BtnCngPwd_Click");
+        Enter(screen, "txtOld", "wrong");
+        Enter(screen, "txtValue", "pass2");
+        Enter(screen, "txtConfirm", "pass2");
+        KioskSignOnTests.Submit(screen);
+        Assert.Equal("Old password is wrong", Kiosk.LastMessage);
+        Enter(screen, "txtOld", "pass");
+        Enter(screen, "txtConfirm", "pass3");
+        KioskSignOnTests.Submit(screen);
+        Assert.Equal("Enter the new password twice", Kiosk.LastMessage);
+        Enter(screen, "txtConfirm", "pass2");
+        KioskSignOnTests.Submit(screen);
+        Assert.Equal("pass2", Kiosk.Scalar("kiosk", "select USER_PWD from users where USER_LOGIN = '1001'"));
+        Kiosk.Scalar("kiosk", "update users set USER_PWD = 'pass' where USER_LOGIN = '1001'");
+    }
+
+    [Fact]
+    public void ProfileKeepsTheNewMobileNumber()
+    {
+        var screen = Open("BtnSignON_OFF_Details_Click");
+        Assert.IsType<FrmUpdateProfile>(screen);
+        Enter(screen, "txtValue", "9000000002");
+        KioskSignOnTests.Submit(screen);
+        Assert.Equal("9000000002", Kiosk.Scalar("kiosk", "select EMP_PER_CONT_PRIM from EMPLOYEEPERSONAL where EMP_PER_CODE = 'E1001'"));
+        Kiosk.Scalar("kiosk", "update EMPLOYEEPERSONAL set EMP_PER_CONT_PRIM = '9000000001' where EMP_PER_CODE = 'E1001'");
+    }
+
+    [Fact]
+    public void AllowancesAddUpTheMonthsApprovedTripKilometres()
+    {
+        Kiosk.Scalar("kiosk", "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'");
+        Kiosk.Scalar("kiosk", "insert into TO_ROSTER_DETAIL (RTD_EMPLOYEE_CODE, RTD_DATE, RTD_TRIPNO, RTD_TRIP_KM, RTD_FLAG) values ('E1001', CURDATE(), 1, '12.5', 0), ('E1001', CURDATE(), 2, '7', 0), ('E1001', CURDATE(), 3, '100', 1)");
+        var screen = Open("Btnkms_Click");
+        Assert.Equal("19.5", ((TextBox)Kiosk.Field(screen, "txtValue")).Text);
+        Kiosk.Scalar("kiosk", "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'");
+    }
+}
