@@ -180,7 +180,7 @@ namespace System.Data.OleDb
                 case "SWITCH":
                     var cases = new StringBuilder("CASE");
                     for (int i = 0; i + 1 < a.Count; i += 2) cases.Append(" WHEN ").Append(a[i]).Append(" THEN ").Append(a[i + 1]);
-                    return cases.Append(" END").ToString();
+                    return cases.Append(" END ").ToString();
                 default:
                     var format = a[1].Trim().Trim('\'');
                     if (Regex.IsMatch(format, "^0+$")) return "LPAD(" + a[0] + ", " + format.Length + ", '0')";

@@ -408,3 +408,57 @@ public class KioskSelfScreenTests : IDisposable
         Kiosk.Scalar("kiosk", "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'");
     }
 }
+
+public class KioskSignOffStepTests : IDisposable
+{
+    public void Dispose() => Kiosk.Reset();
+
+    /// <summary>SignOffHome after an approved sign ON of today's duty 7 and the login.</summary>
+    static SignOffHome Open()
+    {
+        Kiosk.Reset();
+        foreach (string db in new[] { "kiosk", "KioskDB" })
+        {
+            Kiosk.Scalar(db, "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'");
+            Kiosk.Scalar(db, "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME) values (41, 'E1001', CURDATE(), 9, '7', @p0)", DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+        }
+        Kiosk.Login();
+        var home = new SignOffHome();
+        home.Show();
+        return home;
+    }
+
+    [Fact]
+    public void AnAddedTripIsListedBackOnTheDeviationStep()
+    {
+        var home = Open();
+        Kiosk.Call(home, "BtnDeviation_Click");
+        Kiosk.Call(home.panel2.Controls[0], "btnAdd_Click");
+        var trip = (Form)home.panel2.Controls[0];
+        Assert.IsType<FrmAddDeviationtrip>(trip);
+        ((TextBox)Kiosk.Field(trip, "txtValue")).Text = "8.5";
+        KioskSignOnTests.Submit(trip);
+        Assert.Equal("8.5|1", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select concat(RTD_TRIP_KM, '|', RTD_FLAG) from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIP_TYPE = 1")));
+        Assert.IsType<FrmDeviation>(home.panel2.Controls[0]);
+    }
+
+    [Theory]
+    [InlineData("BtnTrain_Click", "FrmNextDuty", null, null, null)]
+    [InlineData("BtnDeviation_Click", "FrmDeviation", null, null, null)]
+    [InlineData("BtnLineDef_Click", "FrmSelfLineDef", null, null, null)]
+    [InlineData("BtnBA_Click", "FrmSignOffBA_Result", null, null, null)]
+    [InlineData("BtnTetra_Click", "FrmTetraSignOff", "55", "SIGN_OFF_TETRA_ID", "55")]
+    [InlineData("btnSignComp_Click", "FrmSignOffComp", null, "SIGN_OFF_STATUS", "6")]
+    public void EachStepOpensFromSignOffHome(string handler, string screen, string entry, string column, string expected)
+    {
+        var home = Open();
+        Kiosk.Call(home, handler);
+        var step = (Form)home.panel2.Controls[0];
+        Assert.Equal(screen, step.GetType().Name);
+        Assert.Equal("", Kiosk.LastMessage);
+        if (column == null) return;
+        if (entry != null) ((TextBox)Kiosk.Field(step, "txtValue")).Text = entry;
+        KioskSignOnTests.Submit(step);
+        Assert.Equal(expected, Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001' and SIGN_OFF_CODE = @p0", Globals.SignOff_Code)));
+    }
+}

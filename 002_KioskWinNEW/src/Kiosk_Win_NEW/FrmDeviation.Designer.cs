@@ -147,7 +147,7 @@ namespace Kiosk_Win_NEW
             // 
             // ClmSelect
             // 
-            this.ClmSelect.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.ClmSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat; // Mono refuses Popup on a grid check box cell
             this.ClmSelect.HeaderText = "Select";
             this.ClmSelect.Name = "ClmSelect";
             this.ClmSelect.Width = 85;
