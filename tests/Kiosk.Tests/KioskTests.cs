@@ -79,8 +79,8 @@ static class Kiosk
     public static FrmLoginOption Login()
     {
         var login = new FrmLoginOption();
-        KIOSK.CS.Common.StopSync();
         login.Show();
+        KIOSK.CS.Common.StopSync();
         login.txtUserID.Text = "1001";
         Call(login, "BtnLogin_Click");
         ((TextBox)Field(login, "txtPassword")).Text = "pass";
