@@ -104,6 +104,16 @@ public class KioskLoginTests : IDisposable
         Assert.Equal(1, Globals.LoginStatus);
         Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar(Kiosk.Store, "select SIGN_ON_STATUS from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE = @p0", Globals.SIGN_ON_CODE)));
     }
+
+    [Fact]
+    public void AnEmployeeNotYetOnThisKioskIsCopiedFromTheServerAtLogin()
+    {
+        Kiosk.Reset();
+        foreach (string table in new[] { "users", "EMPLOYEEPERSONAL", "EMPLOYEE_PROFESSIONAL" }) Kiosk.Scalar("KioskDB", "delete from " + table);
+        Kiosk.Login();
+        Assert.NotNull(Application.OpenForms["SelfDashboard"]);
+        Assert.Equal("E1001|E1001", Kiosk.Scalar("KioskDB", "select concat(USER_EMP_CODE, '|', EMP_PRO_PER_CODE) from users, EMPLOYEE_PROFESSIONAL where USER_LOGIN = '1001'"));
+    }
 }
 
 public class KioskSignOnTests : IDisposable
