@@ -344,6 +344,8 @@ public class KioskHomeStepTests : IDisposable
     [InlineData("radioButton9_CheckedChanged", "SIGN_ON_TETRA_ID", "55", "55")]
     [InlineData("radioButton9_CheckedChanged", "SIGN_ON_TETRA_ID", "", "")]
     [InlineData("btnSignComp_Click", "SIGN_ON_STATUS", null, "7")]
+    [InlineData("button1_Click", "SIGN_ON_BIOMETRIC_CHECK", null, "")]
+    [InlineData("BtnBA_Click", "SIGN_ON_BA_RESULT", null, "")]
     public void EachStepOpensFromHomeAndFillsItsColumn(string handler, string column, string entry, string expected)
     {
         Kiosk.Reset();
@@ -376,6 +378,18 @@ public class KioskSelfScreenTests : IDisposable
     static void Enter(Form screen, string field, string text)
     {
         ((TextBox)Kiosk.Field(screen, field)).Text = text;
+    }
+
+    [Theory]
+    [InlineData("BtnCir_Click", "FrmSelfCirculer")]
+    [InlineData("BtnNextDuty_Click", "FrmSelfNextDuty")]
+    [InlineData("BtnLeave_Click", "FrmSelfDutyReq")]
+    [InlineData("button4_Click", "FrmHoroniumAllowance")]
+    [InlineData("BtnLineDef_Click", "FrmSelfLineDef")]
+    public void EachScreenOpensFromItsDashboardButton(string handler, string screen)
+    {
+        Assert.Equal(screen, Open(handler).GetType().Name);
+        Assert.Equal("", Kiosk.LastMessage);
     }
 
     [Fact]
@@ -436,6 +450,21 @@ public class KioskSignOffStepTests : IDisposable
         var home = new SignOffHome();
         home.Show();
         return home;
+    }
+
+    [Theory]
+    [InlineData("btnTesting_Click", true, "FrmTestingLine")]
+    [InlineData("btnTesting_Click", false, "FrmTesting")]
+    [InlineData("btntraing_Click", true, "FrmTrainingLine")]
+    [InlineData("btntraing_Click", false, "FrmTraining")]
+    public void TestingAndTrainingOpenOnLineOrInDepotFromTheDeviationStep(string button, bool line, string screen)
+    {
+        var home = Open();
+        Kiosk.Call(home, "BtnDeviation_Click");
+        Kiosk.Call(home.panel2.Controls[0], button);
+        (line ? home.rbLine : home.rbDipot).Checked = true;
+        Assert.Equal(screen, home.panel2.Controls[0].GetType().Name);
+        Assert.Equal("", Kiosk.LastMessage);
     }
 
     [Fact]
