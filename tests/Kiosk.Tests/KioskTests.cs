@@ -348,6 +348,7 @@ public class KioskHomeStepTests : IDisposable
     [InlineData("BtnBA_Click", "SIGN_ON_BA_RESULT", null, "")]
     public void EachStepOpensFromHomeAndFillsItsColumn(string handler, string column, string entry, string expected)
     {
+        Environment.SetEnvironmentVariable("FINGER_IMAGE", null);
         Kiosk.Reset();
         Kiosk.Login();
         var home = new Home();
