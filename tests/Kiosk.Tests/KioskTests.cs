@@ -64,15 +64,23 @@ static class Kiosk
     {
         foreach (string db in new[] { "kiosk", "KioskDB" })
         {
+            Scalar(db, "delete from MOBILE_POUCH_STATUS where MP_EMP = 'E1001'");
             Scalar(db, "delete from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001'");
             Scalar(db, "delete from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'");
         }
         Globals.Refresh();
         Globals.SignON_statusCode = Globals.Signoff_statusCode = 0;
         foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms))) f.Close();
-        KIOSK.CS.Common.StopSync();
+        StopSync();
         KIOSK.CS.Common.StopOSK();
         LastMessage = "";
+    }
+
+    /// <summary>No KioskSync syncs behind a test: the login screen starts one as it loads.</summary>
+    static void StopSync()
+    {
+        System.Threading.Thread.Sleep(300);
+        System.Diagnostics.Process.Start("pkill", "-f KioskSync.exe").WaitForExit();
     }
 
     /// <summary>The login screen as Program.Main opens it, then ID 1001 / "pass" (after Reset).</summary>
@@ -80,7 +88,7 @@ static class Kiosk
     {
         var login = new FrmLoginOption();
         login.Show();
-        KIOSK.CS.Common.StopSync();
+        StopSync();
         login.txtUserID.Text = "1001";
         Call(login, "BtnLogin_Click");
         ((TextBox)Field(login, "txtPassword")).Text = "pass";
@@ -172,12 +180,11 @@ public class KioskSignOnTests : IDisposable
         Assert.Equal("0.000", SignOn("SIGN_ON_BA_RESULT"));
         Assert.NotNull(Application.OpenForms["Home"]);
 
-        Submit(new FrmMobilePouch());
         Submit(new FrmKitBag());
         var tetra = new FrmTetra();
         ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
         Submit(tetra);
-        Assert.Equal("Y|Y|55", SignOn("SIGN_ON_MOBILE_POUCH_CONF") + "|" + SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
+        Assert.Equal("Y|55", SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
 
         Submit(new FrmSignComp());
         Assert.Equal("7", SignOn("SIGN_ON_STATUS"));
@@ -335,7 +342,7 @@ public class KioskHomeStepTests : IDisposable
     public void Dispose() => Kiosk.Reset();
 
     [Theory]
-    [InlineData("rdBtnMobilePouch_CheckedChanged", "SIGN_ON_MOBILE_POUCH_CONF", null, "Y")]
+    [InlineData("rdBtnMobilePouch_CheckedChanged", "SIGN_ON_MOBILE_POUCH_CONF", "12", "Y")]
     [InlineData("BtnKitBag_Click", "SIGN_ON_KIT_BAG_CONF", null, "Y")]
     [InlineData("BtnDailyObs_Click", "SIGN_ON_DLY_OBS", null, "Y")]
     [InlineData("BtnSafty_Click", "SIGN_ON_SAFETY_EVENTS_DAY", null, "Y")]
@@ -359,6 +366,7 @@ public class KioskHomeStepTests : IDisposable
         KioskSignOnTests.Submit(step);
         Assert.Equal(expected, KioskSignOnTests.SignOn(column));
         if (entry == "") Assert.Equal("Enter the Tetra ID", Kiosk.LastMessage);
+        if (entry == "12") Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar(Kiosk.Store, "select MP_STATUS_FLG from MOBILE_POUCH_STATUS where MP_EMP = 'E1001' and MP_POUCH_NO = 12")));
     }
 }
 

@@ -24,8 +24,7 @@ namespace Kiosk_Win_NEW
             }
             Recordset Rs = new Recordset();
             string Sql = "select max(RTD_TRIPNO) as TRIPNO from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = '" + Q(Globals.LoggedInEmployee) + "'";
-            if (Globals.MODE) cn.GetData(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
-            else cn.GetData_access(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            Select(Sql, ref Rs);
             long TripNo = (Rs.EOF || string.IsNullOrEmpty(Rs["TRIPNO"].ToString()) ? 0 : (long)Rs["TRIPNO"]) + 1;
             DateTime Now = cn.GetCrDate();
             int Mode = Globals.MODE ? 1 : 0;

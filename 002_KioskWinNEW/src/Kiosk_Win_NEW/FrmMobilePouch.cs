@@ -4,16 +4,33 @@ using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
-    // Sign ON step "Mobile Declaration": the mobile is in its pouch.
+    // Sign ON step "Mobile Declaration": the mobile sealed in a pouch (MOBILE_POUCH_STATUS, flag 0
+    // while sealed: SelfDashboard refuses the sign OFF until staff open it).
     public class FrmMobilePouch : StepForm
     {
         public FrmMobilePouch() : base("Mobile Declaration", false)
         {
+            Ask("Pouch No.");
             chkConfirm.Text = "My mobile is sealed in the pouch";
         }
 
         protected override string Values()
         {
+            int PouchNo;
+            if (!int.TryParse(txtValue.Text.Trim(), out PouchNo))
+            {
+                MsgBox.Show_Hide("Enter the pouch number");
+                return null;
+            }
+            Recordset Rs = new Recordset();
+            Select("select max(MP_NO) as MP_NO from MOBILE_POUCH_STATUS", ref Rs);
+            long No = (Rs.EOF || string.IsNullOrEmpty(Rs["MP_NO"].ToString()) ? 0 : (long)Rs["MP_NO"]) + 1;
+            DateTime Now = cn.GetCrDate();
+            int Mode = Globals.MODE ? 1 : 0;
+            string Date = Globals.MODE ? "'" + Now.ToString("yyyy-MM-dd") + "'" : "#" + Now.ToString("yyyy-MM-dd") + "#";
+            if (!Fire("insert into MOBILE_POUCH_STATUS (MP_NO, MP_EMP, MP_POUCH_NO, MP_SEAL_LINE, MP_SEAL_LOCTYPE, MP_SEAL_LOC, MP_SEAL_DATE, MP_SEAL_TIME, MP_SEAL_USER, MP_STATUS, MP_STATUS_FLG, LOCAL_TO_SERVER, TRANS_MODE, TRANS_TIME) values (" +
+                No + ", '" + Q(Globals.LoggedInEmployee) + "', " + PouchNo + ", " + Globals.Kiosk_Line_Code + ", '" + Globals.Kiosk_Location_Type_Code + "', " + Globals.Kiosk_Location_Code + ", " + Date + ", '" + Now.ToString("HH:mm:ss") + "', '" +
+                Q(Globals.LoggedInEmployee) + "', 0, 0, " + Mode + ", " + Mode + ", '" + Now.ToString("yyyy-MM-dd HH:mm:ss") + "')")) return null;
             return "SIGN_ON_MOBILE_POUCH_CONF = 'Y'";
         }
     }

@@ -11,8 +11,7 @@ namespace Kiosk_Win_NEW
         {
             Recordset Rs = new Recordset();
             string Sql = "select SIGN_ON_BA_RESULT, SIGN_ON_BA_RECORD_NO, SIGN_ON_BA_SRNO, SIGN_ON_EXHALE_VOL, SIGN_ON_EXHALE_TIME, SIGN_ON_RES_CHAR, SIGN_ON_BATIME from SIGN_ON_DETAIL where SIGN_ON_CODE = " + Convert.ToInt64("0" + Globals.SIGN_ON_CODE) + " and SIGN_ON_EMP_CODE = '" + Q(Globals.LoggedInEmployee) + "'";
-            if (Globals.MODE) cn.GetData(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
-            else cn.GetData_access(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            Select(Sql, ref Rs);
             ShowRows(Rs);
         }
     }

@@ -72,6 +72,13 @@ namespace Kiosk_Win_NEW
             return ErrFlag == 0;
         }
 
+        // A query on the server when the kiosk is online, else on the offline store.
+        protected void Select(string Sql, ref Recordset Rs)
+        {
+            if (Globals.MODE) cn.GetData(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+            else cn.GetData_access(Sql, ref Rs, ref ErrFlag, ref ErrDesc);
+        }
+
         protected void Online(string Sql, ref Recordset Rs)
         {
             DAL_PRILEREN.FireSql_On_Online(Sql, ref Rs, ref rowEffected, ref ErrFlag, ref ErrDesc);
