@@ -183,8 +183,9 @@ public class KioskSignOnTests : IDisposable
         Submit(new FrmKitBag());
         var tetra = new FrmTetra();
         ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
+        ((CheckedListBox)Kiosk.Field(tetra, "lstKeys")).SetItemChecked(2, true);
         Submit(tetra);
-        Assert.Equal("Y|55", SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
+        Assert.Equal("Y|55|PSL|1|0", SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID") + "|" + SignOn("SIGN_ON_KEY_DESC") + "|" + SignOn("SIGN_ON_PSL_KEY_FLAG") + "|" + SignOn("SIGN_ON_ATP_KEY_FLAG"));
 
         Submit(new FrmSignComp());
         Assert.Equal("7", SignOn("SIGN_ON_STATUS"));

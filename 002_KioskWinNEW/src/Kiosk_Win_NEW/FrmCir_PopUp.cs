@@ -4,13 +4,17 @@ using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
-    // Sign ON step "Circulars": the circulars not yet acknowledged; a row opens FrmCirAck.
+    // Sign ON step "Document's Assurance": the circulars not yet acknowledged (else those due for
+    // this year's assurance); a double-click opens one in FrmCirAck.
     public class FrmCir_PopUp : StepForm
     {
-        public FrmCir_PopUp() : base("Circulars", false)
+        public FrmCir_PopUp() : base("Document's Assurance", false)
         {
             Recordset Rs = new Recordset();
-            new CS.Transaction().GetDocDetails(Globals.LoggedInEmployee, Globals.Line_Code.ToString(), Globals.Kiosk_Location_Type_Code.ToString(), Globals.Kiosk_Location_Code.ToString(), "CIRCULAR", ref Rs, ref ErrFlag, ref ErrDesc);
+            var Tran = new CS.Transaction();
+            Tran.GetDocDetails(Globals.LoggedInEmployee, Globals.Line_Code.ToString(), Globals.Kiosk_Location_Type_Code.ToString(), Globals.Kiosk_Location_Code.ToString(), "CIRCULAR", ref Rs, ref ErrFlag, ref ErrDesc);
+            // With nothing new to acknowledge, the documents still due for this year's assurance.
+            if (Rs.EOF) Tran.GetDocPartBDetails(Globals.LoggedInEmployee, Globals.Line_Code.ToString(), Globals.Kiosk_Location_Type_Code.ToString(), Globals.Kiosk_Location_Code.ToString(), "CIRCULAR", ref Rs, ref ErrFlag, ref ErrDesc);
             ErrFlag = 0;
             ShowRows(Rs);
             dgvData.CellDoubleClick += (s, e) =>
