@@ -403,6 +403,34 @@ public class KioskSelfScreenTests : IDisposable
     }
 
     [Fact]
+    public void LogoutReturnsToTheLoginScreen()
+    {
+        Kiosk.Reset();
+        var login = Kiosk.Login();
+        Kiosk.Call(Application.OpenForms["SelfDashboard"], "button1_Click");
+        Assert.Null(Application.OpenForms["SelfDashboard"]);
+        Assert.True(login.Visible);
+    }
+
+    [Fact]
+    public void OnARestDayTheDashboardOffersNoSignOn()
+    {
+        Kiosk.Reset();
+        Kiosk.Scalar("kiosk", "insert into EMPLOYEE_REST (ER_EMP_CD, ER_DATE) values ('E1001', CURDATE())");
+        try
+        {
+            Kiosk.Login();
+            var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
+            Assert.Equal("Today is your rest", ((Label)Kiosk.Field(dash, "lblStatus")).Text);
+            Assert.Equal(0, Globals.LoginStatus);
+        }
+        finally
+        {
+            Kiosk.Scalar("kiosk", "delete from EMPLOYEE_REST where ER_EMP_CD = 'E1001'");
+        }
+    }
+
+    [Fact]
     public void PasswordChangeNeedsTheOldPasswordAndTheSameNewOneTwice()
     {
         var screen = Open("BtnCngPwd_Click");
