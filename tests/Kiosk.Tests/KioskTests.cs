@@ -413,6 +413,23 @@ public class KioskSelfScreenTests : IDisposable
     }
 
     [Fact]
+    public void APartialSignOnIsShownAndAcknowledged()
+    {
+        Kiosk.Reset();
+        Kiosk.Scalar("kiosk", "delete from PARTIAL_SIGN_ON where PR_EMP_CODE = 'E1001'");
+        Kiosk.Scalar("kiosk", "insert into PARTIAL_SIGN_ON (PR_CODE, PR_SIGN_ON_CODE, PR_TYPE, PR_EMP_CODE, PR_LINE_NUMBER, PR_DATE, PR_STATUS, PR_MOBILE_POUCH_CONF, PR_TETRA_ID, PR_TETRA_REMARK, PR_TETRA_LOCATION, PR_TETRA_STATUS, " +
+            "PR_MASCON_KEY_FLAG, PR_MASCON_KEY1, PR_MASCON_KEY2, PR_SQUARE_KEY_FLAG, PR_SQUARE_KEY1, PR_PSL_KEY_FLAG, PR_PSL_KEY1, PR_ATP_KEY_FLAG, PR_ATP_KEY1, PR_ISCARRYING_LOGBOOK, PR_REMARK) " +
+            "values (5, 1, 1, 'E1001', 3, CURDATE(), 0, 'Y', 55, '', '11', 0, 1, 'M1', '', 0, '', 0, '', 0, '', 'Y', 'handed over')");
+        Kiosk.Login();
+        Kiosk.Call(Application.OpenForms["SelfDashboard"], "BtnAck_Click");
+        var partial = Application.OpenForms["PartialSign"];
+        Assert.NotNull(partial);
+        Kiosk.Call(partial, "BtnAck_Click");
+        Assert.Equal("Acknowledgement successfully done", Kiosk.LastMessage);
+        Assert.Equal(7, Convert.ToInt32(Kiosk.Scalar("kiosk", "select PR_STATUS from PARTIAL_SIGN_ON where PR_CODE = 5")));
+    }
+
+    [Fact]
     public void OnARestDayTheDashboardOffersNoSignOn()
     {
         Kiosk.Reset();
