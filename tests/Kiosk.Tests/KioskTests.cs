@@ -403,6 +403,24 @@ public class KioskSelfScreenTests : IDisposable
     }
 
     [Fact]
+    public void AnIdleDashboardOrHomeReturnsToTheLoginScreen()
+    {
+        Kiosk.Reset();
+        var login = Kiosk.Login();
+        var dash = Application.OpenForms["SelfDashboard"];
+        dash.GetType().GetField("Start_Time", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dash, DateTime.Now.AddMinutes(-2));
+        Kiosk.Call(dash, "timer3_Tick");
+        Assert.Null(Application.OpenForms["SelfDashboard"]);
+        var home = new Home();
+        home.Show();
+        home.Start_Time = DateTime.Now.AddMinutes(-3);
+        Kiosk.Call(home, "timer1_Tick");
+        Assert.Equal("System is idle from 120 sec. in sign ON process", Kiosk.LastMessage);
+        Assert.Null(Application.OpenForms["Home"]);
+        Assert.True(login.Visible);
+    }
+
+    [Fact]
     public void LogoutReturnsToTheLoginScreen()
     {
         Kiosk.Reset();
