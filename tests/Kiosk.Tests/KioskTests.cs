@@ -369,6 +369,33 @@ public class KioskHomeStepTests : IDisposable
         if (entry == "") Assert.Equal("Enter the Tetra ID", Kiosk.LastMessage);
         if (entry == "12") Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar(Kiosk.Store, "select MP_STATUS_FLG from MOBILE_POUCH_STATUS where MP_EMP = 'E1001' and MP_POUCH_NO = 12")));
     }
+
+    [Fact]
+    public void ACircularIsAcknowledgedFromTheAssuranceStep()
+    {
+        Kiosk.Reset();
+        Kiosk.Scalar("KioskDB", "delete from DOCUMENT_ACKNOWLEDGE where DA_EMPCODE = 'E1001'");
+        Kiosk.Scalar("KioskDB", "delete from DOCUMENT_UPLOAD where DU_ID = 9");
+        Kiosk.Scalar("KioskDB", "delete from DOCUMENT_PUBLISH where DP_ID = 3");
+        Kiosk.Scalar("KioskDB", "delete from DOCUMENT_PUBLISH_DTL where DTL_DP_ID = 3");
+        Kiosk.Scalar("KioskDB", "delete from DOCUMENTTYPE where DOC_TYPE_CODE = 1");
+        Kiosk.Scalar("KioskDB", "insert into DOCUMENTTYPE values (1, 'CIRCULAR')");
+        Kiosk.Scalar("KioskDB", "insert into DOCUMENT_UPLOAD (DU_ID, DU_ACK, DU_ASS, DU_DATE, DU_DOC_NAME, DU_DOC_TYPE, DU_STATUS, DU_SUB_LINE, DU_UPL_DOCU) values (9, 1, 2, CURDATE(), 'Speed limits', 1, 0, 3, 'about:blank')");
+        Kiosk.Scalar("KioskDB", "insert into DOCUMENT_PUBLISH (DP_ID, DP_DOC_UPLOAD_ID, DP_PUB_DATE, DP_STATUS) values (3, '9', CURDATE(), 0)");
+        Kiosk.Scalar("KioskDB", "insert into DOCUMENT_PUBLISH_DTL values (3, 3, 11, 1)");
+        Kiosk.Login();
+        var home = new Home();
+        home.Show();
+        Kiosk.Call(home, "BtnCir_Click");
+        var step = (Form)home.panel2.Controls[0];
+        var grid = (DataGridView)Kiosk.Field(step, "dgvData");
+        Assert.Equal("Speed limits", grid.Rows[0].Cells["DU_DOC_NAME"].Value);
+        typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+        ((CheckBox)Kiosk.Field(Application.OpenForms["FrmCirAck"], "chkAck")).Checked = true;
+        Assert.Equal("1|2", Kiosk.Scalar("KioskDB", "select concat(DA_ACK, '|', DA_ASS) from DOCUMENT_ACKNOWLEDGE where DA_EMPCODE = 'E1001' and DA_DOCID = 9"));
+        KioskSignOnTests.Submit(step);
+        Assert.Equal("Y", KioskSignOnTests.SignOn("SIGN_ON_CIRCULAR_ASSU"));
+    }
 }
 
 public class KioskSelfScreenTests : IDisposable
