@@ -14,7 +14,7 @@ runner=xunit.console.exe
 cd bin
 set +e
 # Into a file, not a pipe: the programs the kiosk starts (keyboards, KioskSync) outlive the run.
-mono "$runner" Kiosk.Tests.dll -noshadow -noappdomain -parallel none > /tmp/kiosk-tests.log 2>&1 < /dev/null
+mono --debug "$runner" Kiosk.Tests.dll -noshadow -noappdomain -parallel none > /tmp/kiosk-tests.log 2>&1 < /dev/null
 rc=$?
 pkill -f "KioskSync.exe|Keyboard.exe"
 grep -v "Gtk-WARNING\|fallback 'C' locale\|X locale modifiers" /tmp/kiosk-tests.log
