@@ -493,6 +493,25 @@ public class KioskSelfScreenTests : IDisposable
     }
 
     [Fact]
+    public void DutyDetailsShowTodaysRosterDuty()
+    {
+        var grid = (DataGridView)Kiosk.Field(Open("BtnNextDuty_Click"), "dgvData");
+        Assert.Equal("7|Passenger|Try Depot", grid.Rows[0].Cells["RT_DUTYNO"].Value + "|" + grid.Rows[0].Cells["DUTY_NAME"].Value + "|" + grid.Rows[0].Cells["From_Loc"].Value);
+    }
+
+    [Fact]
+    public void CircularsListTheDocumentsPublishedForTheKiosk()
+    {
+        foreach (string sql in new[] { "delete from DOCUMENT_UPLOAD where DU_ID = 8", "delete from DOCUMENT_PUBLISH where DP_ID = 4", "delete from DOCUMENT_PUBLISH_DTL where DTL_DP_ID = 4",
+            "delete from DOCUMENTTYPE where DOC_TYPE_CODE = 1", "insert into DOCUMENTTYPE values (1, 'CIRCULAR')",
+            "insert into DOCUMENT_UPLOAD (DU_ID, DU_ACK, DU_ASS, DU_DATE, DU_DOC_NAME, DU_DOC_TYPE, DU_STATUS, DU_SUB_LINE) values (8, 1, 2, CURDATE(), 'Fog working', 1, 0, 3)",
+            "insert into DOCUMENT_PUBLISH (DP_ID, DP_DOC_UPLOAD_ID, DP_PUB_DATE, DP_STATUS) values (4, '8', CURDATE(), 0)", "insert into DOCUMENT_PUBLISH_DTL values (4, 3, 11, 1)" })
+            Kiosk.Scalar("kiosk", sql);
+        var grid = (DataGridView)Kiosk.Field(Open("BtnCir_Click"), "dgvData");
+        Assert.Equal("Fog working", grid.Rows[0].Cells["DU_DOC_NAME"].Value);
+    }
+
+    [Fact]
     public void PasswordChangeNeedsTheOldPasswordAndTheSameNewOneTwice()
     {
         var screen = Open("BtnCngPwd_Click");
