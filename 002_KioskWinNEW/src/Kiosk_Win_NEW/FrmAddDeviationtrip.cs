@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using KIOSK.BLL;
-using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
@@ -22,15 +21,11 @@ namespace Kiosk_Win_NEW
                 MsgBox.Show_Hide("Enter the trip KM");
                 return null;
             }
-            Recordset Rs = new Recordset();
-            string Sql = "select max(RTD_TRIPNO) as TRIPNO from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = '" + Q(Globals.LoggedInEmployee) + "'";
-            Select(Sql, ref Rs);
-            long TripNo = (Rs.EOF || string.IsNullOrEmpty(Rs["TRIPNO"].ToString()) ? 0 : (long)Rs["TRIPNO"]) + 1;
+            long TripNo = cn.NextCode("RTD_TRIPNO", "TO_ROSTER_DETAIL");
             DateTime Now = cn.GetCrDate();
             int Mode = Globals.MODE ? 1 : 0;
-            string Date = Globals.MODE ? "'" + Now.ToString("yyyy-MM-dd") + "'" : "#" + Now.ToString("yyyy-MM-dd") + "#";
             if (!Fire("insert into TO_ROSTER_DETAIL (RTD_EMPLOYEE_CODE, RTD_DUTYNO, RTD_DATE, RTD_TRIPNO, RTD_SRNO, RTD_TRIP_TYPE, RTD_FLAG, RTD_TRIP_KM, RTD_TIME, RTD_LOC_TYPE, RTD_LOC_CODE, LOCAL_TO_SERVER, TRANS_MODE) values ('" +
-                Q(Globals.LoggedInEmployee) + "', " + Convert.ToInt64("0" + Globals.DutyNo) + ", " + Date + ", " + TripNo + ", 1, 1, 1, '" + Km + "', '" + Now.ToString("HH:mm") + "', " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " + Mode + ", " + Mode + ")")) return null;
+                Q(Globals.LoggedInEmployee) + "', " + Convert.ToInt64("0" + Globals.DutyNo) + ", " + KIOSK.CS.Common.SqlDate(Now) + ", " + TripNo + ", 1, 1, 1, '" + Km + "', '" + Now.ToString("HH:mm") + "', " + Globals.Kiosk_Location_Type_Code + ", " + Globals.Kiosk_Location_Code + ", " + Mode + ", " + Mode + ")")) return null;
             return "";
         }
 

@@ -1,6 +1,5 @@
 using System;
 using KIOSK.BLL;
-using RALBERO;
 
 namespace Kiosk_Win_NEW
 {
@@ -22,14 +21,11 @@ namespace Kiosk_Win_NEW
                 MsgBox.Show_Hide("Enter the pouch number");
                 return null;
             }
-            Recordset Rs = new Recordset();
-            Select("select max(MP_NO) as MP_NO from MOBILE_POUCH_STATUS", ref Rs);
-            long No = (Rs.EOF || string.IsNullOrEmpty(Rs["MP_NO"].ToString()) ? 0 : (long)Rs["MP_NO"]) + 1;
+            long No = cn.NextCode("MP_NO", "MOBILE_POUCH_STATUS");
             DateTime Now = cn.GetCrDate();
             int Mode = Globals.MODE ? 1 : 0;
-            string Date = Globals.MODE ? "'" + Now.ToString("yyyy-MM-dd") + "'" : "#" + Now.ToString("yyyy-MM-dd") + "#";
             if (!Fire("insert into MOBILE_POUCH_STATUS (MP_NO, MP_EMP, MP_POUCH_NO, MP_SEAL_LINE, MP_SEAL_LOCTYPE, MP_SEAL_LOC, MP_SEAL_DATE, MP_SEAL_TIME, MP_SEAL_USER, MP_STATUS, MP_STATUS_FLG, LOCAL_TO_SERVER, TRANS_MODE, TRANS_TIME) values (" +
-                No + ", '" + Q(Globals.LoggedInEmployee) + "', " + PouchNo + ", " + Globals.Kiosk_Line_Code + ", '" + Globals.Kiosk_Location_Type_Code + "', " + Globals.Kiosk_Location_Code + ", " + Date + ", '" + Now.ToString("HH:mm:ss") + "', '" +
+                No + ", '" + Q(Globals.LoggedInEmployee) + "', " + PouchNo + ", " + Globals.Kiosk_Line_Code + ", '" + Globals.Kiosk_Location_Type_Code + "', " + Globals.Kiosk_Location_Code + ", " + KIOSK.CS.Common.SqlDate(Now) + ", '" + Now.ToString("HH:mm:ss") + "', '" +
                 Q(Globals.LoggedInEmployee) + "', 0, 0, " + Mode + ", " + Mode + ", '" + Now.ToString("yyyy-MM-dd HH:mm:ss") + "')")) return null;
             return "SIGN_ON_MOBILE_POUCH_CONF = 'Y'";
         }

@@ -16,16 +16,7 @@ namespace Kiosk_Win_NEW
             ShowRows(Rs);
             chkConfirm.Visible = false;
             btnSubmit.Text = "Close";
-            dgvData.CellDoubleClick += (s, e) =>
-            {
-                if (e.RowIndex < 0) return;
-                var Row = dgvData.Rows[e.RowIndex];
-                Globals.DocumentID = Row.Cells["DU_ID"].Value.ToString();
-                Globals.DU_ACK = Row.Cells["DU_ACK"].Value.ToString();
-                Globals.DU_ASS = Row.Cells["DU_ASS"].Value.ToString();
-                Globals.PDFPath = Row.Cells["DU_UPL_DOCU"].Value.ToString();
-                new FrmCirAck().Show();
-            };
+            dgvData.CellDoubleClick += OpenDocument;
         }
     }
 }

@@ -50,6 +50,18 @@ namespace Kiosk_Win_NEW
             else if (Rs.BaseDataSet != null && Rs.BaseDataSet.Tables.Count > 0) dgvData.DataSource = Rs.BaseDataSet.Tables[0];
         }
 
+        // A document row of the grid opened in FrmCirAck for its acknowledgement.
+        protected void OpenDocument(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0) return;
+            var Row = dgvData.Rows[e.RowIndex];
+            Globals.DocumentID = Row.Cells["DU_ID"].Value.ToString();
+            Globals.DU_ACK = Row.Cells["DU_ACK"].Value.ToString();
+            Globals.DU_ASS = Row.Cells["DU_ASS"].Value.ToString();
+            Globals.PDFPath = Row.Cells["DU_UPL_DOCU"].Value.ToString();
+            new FrmCirAck().Show();
+        }
+
         protected void Ask(string Caption, params string[] Statuses)
         {
             lblValue.Text = Caption;

@@ -502,9 +502,9 @@ namespace KIOSK.CS
             return rowEffected;
         }
 
-        private static string SqlDate(DateTime Date, string Format = "yyyy-MM-dd")
+        public static string SqlDate(DateTime Date)
         {
-            return Globals.MODE ? "'" + Date.ToString(Format) + "'" : "#" + Date.ToString(Format) + "#";
+            return Globals.MODE ? "'" + Date.ToString("yyyy-MM-dd") + "'" : "#" + Date.ToString("yyyy-MM-dd") + "#";
         }
 
         private const string EmpSql = "select EMP_PER_CODE, EMP_PER_PELTATIA_CODE, USER_ACTIVE, EMP_PRO_LINECODE_CODE, EMP_PRO_LOC_TYPECODE, EMP_PRO_LOCCODE, DESIG_TYPE, DESIG_NAME, " +
@@ -638,7 +638,7 @@ namespace KIOSK.CS
             Globals.Signoff_statusCode = Math.Max(Globals.Signoff_statusCode, Status);
         }
 
-        private long NextCode(string Column, string Table)
+        public long NextCode(string Column, string Table)
         {
             Recordset Rs = new Recordset();
             Select("select max(" + Column + ") as MAXCODE from " + Table, ref Rs, ref ErrFlag, ref ErrDesc);
