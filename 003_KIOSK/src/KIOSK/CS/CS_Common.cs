@@ -777,10 +777,26 @@ namespace KIOSK.CS
             return prc;
         }
 
+        // Under Mono a program runs as mono-sgen: there its command line names the exe.
+        private static Process[] Running(string ProcessName)
+        {
+            List<Process> found = new List<Process>();
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (p.ProcessName == ProcessName || (File.Exists("/proc/" + p.Id + "/cmdline") && File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(ProcessName + ".exe")))
+                        found.Add(p);
+                }
+                catch { }
+            }
+            return found.ToArray();
+        }
+
         private static bool StopExe(string ProcessName)
         {
             bool OK = false;
-            foreach (Process p in Process.GetProcessesByName(ProcessName))
+            foreach (Process p in Running(ProcessName))
             {
                 try
                 {
@@ -810,7 +826,7 @@ namespace KIOSK.CS
         // The full keyboard for the user ID, left running when one is already up.
         public static void StartOSKU()
         {
-            if (Process.GetProcessesByName("VKeyboard").Length == 0 && Process.GetProcessesByName("NKeyboard").Length == 0)
+            if (Running("VKeyboard").Length == 0 && Running("NKeyboard").Length == 0)
                 _p = StartExe("VKeyboard.exe");
         }
 
@@ -822,7 +838,7 @@ namespace KIOSK.CS
 
         public static void StartSync()
         {
-            if (Process.GetProcessesByName("KioskSync").Length == 0)
+            if (Running("KioskSync").Length == 0)
                 StartExe("KioskSync.exe");
         }
 
