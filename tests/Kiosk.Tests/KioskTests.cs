@@ -562,7 +562,8 @@ public class KioskSignOffStepTests : IDisposable
         Kiosk.Reset();
         foreach (string db in new[] { "kiosk", "KioskDB" })
         {
-            Kiosk.Scalar(db, "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'");
+            Kiosk.Scalar(db, "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIP_TYPE <> 0");
+            Kiosk.Scalar(db, "update TO_ROSTER_DETAIL set RTD_FLAG = 0 where RTD_EMPLOYEE_CODE = 'E1001'");
             Kiosk.Scalar(db, "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME) values (41, 'E1001', CURDATE(), 9, '7', @p0)", DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"));
         }
         Kiosk.Login();
@@ -571,19 +572,50 @@ public class KioskSignOffStepTests : IDisposable
         return home;
     }
 
-    [Theory]
-    [InlineData("btnTesting_Click", true, "FrmTestingLine")]
-    [InlineData("btnTesting_Click", false, "FrmTesting")]
-    [InlineData("btntraing_Click", true, "FrmTrainingLine")]
-    [InlineData("btntraing_Click", false, "FrmTraining")]
-    public void TestingAndTrainingOpenOnLineOrInDepotFromTheDeviationStep(string button, bool line, string screen)
+    static string Trips(string column)
+    {
+        return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select group_concat(distinct " + column + " order by " + column + ") from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001'"));
+    }
+
+    /// <summary>Acknowledge the next duty, add a testing or training trip on line and in depot, confirm the trips.</summary>
+    [Fact]
+    public void TheDutyIsAcknowledgedTripsAddedAndConfirmedForTheLineDefectStep()
     {
         var home = Open();
-        Kiosk.Call(home, "BtnDeviation_Click");
-        Kiosk.Call(home.panel2.Controls[0], button);
-        (line ? home.rbLine : home.rbDipot).Checked = true;
-        Assert.Equal(screen, home.panel2.Controls[0].GetType().Name);
-        Assert.Equal("", Kiosk.LastMessage);
+        Kiosk.Call(home, "BtnTrain_Click");
+        Assert.Single(((DataGridView)Kiosk.Field(home.panel2.Controls[0], "dgtraindetails")).Rows);
+        Kiosk.Call(home.panel2.Controls[0], "BtnNext_Click_1");
+        Assert.Equal("Y", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select SIGN_OFF_DUTY_DTL_CONF from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'")));
+        var deviation = home.panel2.Controls[0];
+        Assert.Equal("Total = 12.5 Kms.", ((Label)Kiosk.Field(deviation, "lblTotKm")).Text);
+
+        var trips = new[] { ("btnTesting_Click", true, "btnSave_Click"), ("btnTesting_Click", false, "btnTesting_Click"), ("btntraing_Click", true, "button1_Click"), ("btntraing_Click", false, "btnTRAIing_Click") };
+        for (int i = 0; i < trips.Length; i++)
+        {
+            var (button, line, save) = trips[i];
+            Kiosk.Call(home.panel2.Controls[0], button);
+            (line ? home.rbLine : home.rbDipot).Checked = true;
+            var screen = home.panel2.Controls[0];
+            foreach (var (name, value) in new (string, object)[] { ("cmbStartLoc", 11), ("cmbEndLoc", 12), ("cmbLoc", 13), ("CmbTrainingType", 1), ("txtKm", "5"), ("txtTrainNo", "303"), ("txtBatchNo", "B1"), ("txtNo", "4"),
+                ("txtStrDate", DateTime.Today.AddHours(i + 1)), ("TxtEndtime", DateTime.Today.AddHours(i + 1).AddMinutes(30)) })
+            {
+                var control = screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(screen);
+                if (control is ComboBox combo) combo.SelectedValue = value;
+                else if (control is DateTimePicker time) time.Value = (DateTime)value;
+                else if (control != null) ((Control)control).Text = (string)value;
+            }
+            Kiosk.Call(screen, save);
+            Assert.Contains("Trip", Kiosk.LastMessage, StringComparison.OrdinalIgnoreCase);
+            Assert.IsType<FrmDeviation>(home.panel2.Controls[0]);
+        }
+        Assert.Equal("0,2,3,4,5", Trips("RTD_TRIP_TYPE"));
+        Assert.Equal("1|1|1|1", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select concat_ws('|', SIGN_OFF_TEST_LINE, SIGN_OFF_TEST_DEPO, SIGN_OFF_TRAI_LINE, SIGN_OFF_TRAI_DEPO) from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'")));
+        Assert.Equal(5, ((DataGridView)Kiosk.Field(home.panel2.Controls[0], "dgtraindetails")).Rows.Count);
+
+        Kiosk.Call(home.panel2.Controls[0], "BtnNext_Click_1");
+        Assert.Equal("1", Trips("RTD_FLAG"));
+        Assert.Equal("Y", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select SIGN_OFF_PLA_TRIP_DTL from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'")));
+        Assert.IsType<FrmSelfLineDef>(home.panel2.Controls[0]);
     }
 
     [Fact]
@@ -598,6 +630,7 @@ public class KioskSignOffStepTests : IDisposable
         KioskSignOnTests.Submit(trip);
         Assert.Equal("8.5|1", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select concat(RTD_TRIP_KM, '|', RTD_FLAG) from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIP_TYPE = 1")));
         Assert.IsType<FrmDeviation>(home.panel2.Controls[0]);
+        Assert.Equal("Total = 21 Kms.", ((Label)Kiosk.Field(home.panel2.Controls[0], "lblTotKm")).Text);
     }
 
     [Theory]

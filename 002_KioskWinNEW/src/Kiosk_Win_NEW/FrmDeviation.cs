@@ -830,6 +830,8 @@ namespace Kiosk_Win_NEW
                     row.Cells[1] = btn;
                     row.Cells[1].Style = StyRej;
                 }
+                // Mono inserts on Cells[1] = cell instead of replacing; its old cell then stands one column on.
+                if (row.Cells.Count > dgtraindetails.Columns.Count) row.Cells.RemoveAt(2);
             }
         }
 
