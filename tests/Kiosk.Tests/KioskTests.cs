@@ -178,16 +178,23 @@ public class KioskSignOnTests : IDisposable
         Submit((Form)Application.OpenForms["BA_Process"]);
         Assert.Equal("5", SignOn("SIGN_ON_STATUS"));
         Assert.Equal("0.000", SignOn("SIGN_ON_BA_RESULT"));
-        Assert.NotNull(Application.OpenForms["Home"]);
 
-        Submit(new FrmKitBag());
-        var tetra = new FrmTetra();
-        ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
-        ((CheckedListBox)Kiosk.Field(tetra, "lstKeys")).SetItemChecked(2, true);
-        Submit(tetra);
-        Assert.Equal("Y|55|PSL|1|0", SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID") + "|" + SignOn("SIGN_ON_KEY_DESC") + "|" + SignOn("SIGN_ON_PSL_KEY_FLAG") + "|" + SignOn("SIGN_ON_ATP_KEY_FLAG"));
-
-        Submit(new FrmSignComp());
+        // Home's side buttons open nothing: each step hands on to the next.
+        var home = (Home)Application.OpenForms["Home"];
+        Form Step() => (Form)home.panel2.Controls[0];
+        Submit(Step());
+        Assert.IsType<FrmBioResult>(Step());
+        Submit(Step());
+        Assert.Equal("Y", SignOn("SIGN_ON_BIOMETRIC_CHECK"));
+        Kiosk.Call(Step(), "BtnAck_Click");
+        foreach (var entry in new[] { null, null, null, null, null, "12", "55" })
+        {
+            if (entry != null) ((TextBox)Kiosk.Field(Step(), "txtValue")).Text = entry;
+            Submit(Step());
+        }
+        Assert.Equal("Y|Y|55", SignOn("SIGN_ON_KIT_BAG_CONF") + "|" + SignOn("SIGN_ON_MOBILE_POUCH_CONF") + "|" + SignOn("SIGN_ON_TETRA_ID"));
+        Assert.IsType<FrmSignComp>(Step());
+        Submit(Step());
         Assert.Equal("7", SignOn("SIGN_ON_STATUS"));
         Assert.Null(Application.OpenForms["Home"]);
     }
@@ -236,12 +243,18 @@ public class KioskSignOffTests : IDisposable
         Environment.SetEnvironmentVariable("BA_RESULT", "0.000");
         KioskSignOnTests.Submit((Form)Application.OpenForms["BA_Process"]);
         Assert.Equal("5|0.000", SignOff("SIGN_OFF_STATUS") + "|" + SignOff("SIGN_OFF_BA_RESULT"));
-        Assert.NotNull(Application.OpenForms["SignOffHome"]);
 
-        var tetra = new FrmTetraSignOff();
-        ((TextBox)Kiosk.Field(tetra, "txtValue")).Text = "55";
-        KioskSignOnTests.Submit(tetra);
-        KioskSignOnTests.Submit(new FrmSignOffComp());
+        var home = (SignOffHome)Application.OpenForms["SignOffHome"];
+        Form Step() => (Form)home.panel2.Controls[0];
+        KioskSignOnTests.Submit(Step());
+        KioskSignOnTests.Submit(Step());
+        Assert.Equal("Y", SignOff("SIGN_OFF_BIO_CHECK"));
+        Assert.IsType<FrmNextDuty>(Step());
+
+        StepForm.Hand(home.panel2, new FrmTetraSignOff());
+        ((TextBox)Kiosk.Field(Step(), "txtValue")).Text = "55";
+        KioskSignOnTests.Submit(Step());
+        KioskSignOnTests.Submit(Step());
         Assert.Equal("55|6", SignOff("SIGN_OFF_TETRA_ID") + "|" + SignOff("SIGN_OFF_STATUS"));
         Assert.Null(Application.OpenForms["SignOffHome"]);
     }

@@ -29,14 +29,9 @@ namespace Kiosk_Win_NEW
             return "";
         }
 
-        protected override void Done()
+        protected override Form NextStep()
         {
-            SignOffHome Host = (SignOffHome)Application.OpenForms["SignOffHome"];
-            base.Done();
-            if (Host == null) return;
-            FrmDeviation Dev = new FrmDeviation { TopLevel = false, Dock = DockStyle.Fill, FormBorderStyle = FormBorderStyle.None };
-            Host.panel2.Controls.Add(Dev);
-            Dev.Show();
+            return new FrmDeviation();
         }
     }
 }

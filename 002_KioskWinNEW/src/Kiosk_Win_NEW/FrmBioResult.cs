@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -18,6 +19,11 @@ namespace Kiosk_Win_NEW
             if (Matched == null) return null;
             if (Matched == false) MsgBox.Show_Hide("Finger print is not valid");
             return Matched == true ? "SIGN_ON_BIOMETRIC_CHECK = 'Y', SIGN_ON_THUMBIMG_PATH = '" + Q(Globals.LoggedInEmployee + "_ON_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".jpg") + "'" : null;
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmTripDetails();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -18,6 +19,11 @@ namespace Kiosk_Win_NEW
         protected override string Values()
         {
             return "SIGN_ON_CUTION_ORDER_ASSU = 'Y'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new Frm_Safty_event();
         }
     }
 }

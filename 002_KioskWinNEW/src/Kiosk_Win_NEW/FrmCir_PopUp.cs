@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -23,6 +24,11 @@ namespace Kiosk_Win_NEW
         protected override string Values()
         {
             return "SIGN_ON_CIRCULAR_ASSU = 'Y'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmCau_order_pop_pup();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -17,6 +18,11 @@ namespace Kiosk_Win_NEW
         protected override string Values()
         {
             return "SIGN_ON_DLY_OBS = 'Y'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmKitBag();
         }
     }
 }

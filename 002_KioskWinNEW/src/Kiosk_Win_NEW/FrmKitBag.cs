@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -15,6 +16,11 @@ namespace Kiosk_Win_NEW
         protected override string Values()
         {
             return "SIGN_ON_KIT_BAG_CONF = 'Y'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmMobilePouch();
         }
     }
 }

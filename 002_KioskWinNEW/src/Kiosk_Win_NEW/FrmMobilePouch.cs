@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 
 namespace Kiosk_Win_NEW
@@ -28,6 +29,11 @@ namespace Kiosk_Win_NEW
                 No + ", '" + Q(Globals.LoggedInEmployee) + "', " + PouchNo + ", " + Globals.Kiosk_Line_Code + ", '" + Globals.Kiosk_Location_Type_Code + "', " + Globals.Kiosk_Location_Code + ", " + KIOSK.CS.Common.SqlDate(Now) + ", '" + Now.ToString("HH:mm:ss") + "', '" +
                 Q(Globals.LoggedInEmployee) + "', 0, 0, " + Mode + ", " + Mode + ", '" + Now.ToString("yyyy-MM-dd HH:mm:ss") + "')")) return null;
             return "SIGN_ON_MOBILE_POUCH_CONF = 'Y'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmTetra();
         }
     }
 }

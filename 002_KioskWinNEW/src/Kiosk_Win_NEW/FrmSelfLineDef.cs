@@ -268,7 +268,8 @@ namespace Kiosk_Win_NEW
                     txtTime.MaxDate = DateTime.Now;
                     txtTime.Text = System.DateTime.Now.ToString("HH:mm");
                     txtDesc.Text = ""; TxtRemark.Text = "";
-
+                    // At sign OFF the step hands on to the items handed back.
+                    if (Fr != null) StepForm.Hand(Fr.panel2, new FrmTetraSignOff());
                 }
                 btnLineDEf.Enabled = true;
                 btnLineDEf.BackColor = Color.FromArgb(20, 79, 160);

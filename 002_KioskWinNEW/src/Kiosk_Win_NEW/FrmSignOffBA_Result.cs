@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -12,6 +13,11 @@ namespace Kiosk_Win_NEW
             Recordset Rs = new Recordset();
             cn.GetLoadSignOFF(ref Rs);
             ShowRows(Rs);
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmSignOffBio_result();
         }
     }
 }

@@ -33,5 +33,10 @@ namespace Kiosk_Win_NEW
             return "SIGN_ON_TETRA_ID = " + TetraId + ", SIGN_ON_TETRA_STATUS = " + cmbStatus.SelectedIndex + ", SIGN_ON_TETRA_LOCATION = '" + Globals.Kiosk_Location_Code +
                 "', SIGN_ON_ISCARRYING_LOGBOOK = 'Y', SIGN_ON_KEY_NO = " + lstKeys.CheckedItems.Count + ", SIGN_ON_KEY_DESC = '" + string.Join(", ", lstKeys.CheckedItems.Cast<string>()) + "'" + KeyFlags;
         }
+
+        protected override Form NextStep()
+        {
+            return new FrmSignComp();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using KIOSK.BLL;
 using RALBERO;
 
@@ -22,6 +23,11 @@ namespace Kiosk_Win_NEW
                 return null;
             }
             return "SIGN_OFF_TETRA_ID = " + TetraId + ", SIGN_OFF_TETRA_STATUS = " + cmbStatus.SelectedIndex + ", SIGN_OFF_TETRA_LOCATIOFF = '" + Globals.Kiosk_Location_Code + "', SIGN_OFF_TETRA_REMARK = '" + Q(cmbStatus.Text) + "'";
+        }
+
+        protected override Form NextStep()
+        {
+            return new FrmSignOffComp();
         }
     }
 }

@@ -117,11 +117,31 @@ namespace Kiosk_Win_NEW
             Done();
         }
 
-        // Back to the host screen's empty panel (or closed, for a screen of its own).
+        // The step that follows on the host screen, whose side buttons open nothing once it loads.
+        protected virtual Form NextStep()
+        {
+            return null;
+        }
+
+        // Hands the host screen's panel on to the next step (or closes a screen of its own).
         protected virtual void Done()
         {
+            Control Host = Parent;
             if (Parent != null) Parent.Controls.Remove(this);
             Close();
+            Form Next = Host == null ? null : NextStep();
+            if (Next != null) Hand(Host, Next);
+        }
+
+        // Shows a step inside a host screen's panel, as the host's own step buttons do.
+        public static void Hand(Control Panel, Form Step)
+        {
+            Panel.Controls.Clear();
+            Step.TopLevel = false;
+            Step.Dock = DockStyle.Fill;
+            Step.FormBorderStyle = FormBorderStyle.None;
+            Panel.Controls.Add(Step);
+            Step.Show();
         }
 
         // Reads the finger on the reader and matches it against the employee's registered
