@@ -2,7 +2,7 @@
 // does not implement. Compiled into the projects that use OleDb, these classes take precedence over
 // the framework's (warning CS0436). A connection opens the local MariaDB database named after the
 // .mdb file in "Data Source" (ldb\KioskDB.mdb -> KioskDB) and each command's Access SQL is turned
-// into MariaDB SQL first: #date# literals, & concatenation, TOP n, Format, CInt, CStr, CDate, Switch.
+// into MariaDB SQL first: #date# literals, & concatenation, TOP n, Format, CInt, CStr, CDate, Switch, Date().
 // The server is set by the OLEDB_SERVER environment variable (default: local MariaDB, user kiosk).
 using System.Collections.Generic;
 using System.Data.Common;
@@ -150,7 +150,7 @@ namespace System.Data.OleDb
             return sql.Length - 1;
         }
 
-        static readonly Regex Call = new Regex(@"\G(?<![\w.])(Format|CInt|CStr|CDate|Switch)\s*\(", RegexOptions.IgnoreCase);
+        static readonly Regex Call = new Regex(@"\G(?<![\w.])(Format|CInt|CStr|CDate|Switch|Date)\s*\(", RegexOptions.IgnoreCase);
 
         static string Functions(string sql)
         {
@@ -177,6 +177,7 @@ namespace System.Data.OleDb
                 case "CINT": return "CAST(" + a[0] + " AS SIGNED)";
                 case "CSTR": return "CAST(" + a[0] + " AS CHAR)";
                 case "CDATE": return "CAST(" + a[0] + " AS DATETIME)";
+                case "DATE": return a[0].Trim() == "" ? "CURDATE()" : "DATE(" + a[0] + ")";
                 case "SWITCH":
                     var cases = new StringBuilder("CASE");
                     for (int i = 0; i + 1 < a.Count; i += 2) cases.Append(" WHEN ").Append(a[i]).Append(" THEN ").Append(a[i + 1]);
@@ -191,7 +192,8 @@ namespace System.Data.OleDb
         /// <summary>VB date format to DATE_FORMAT's: m after an hour is minutes, otherwise month.</summary>
         static string DateFormat(string vb)
         {
-            if (vb.Equals("Short Date", StringComparison.OrdinalIgnoreCase)) return "%d-%m-%Y";
+            // Access reads a short date text back as the date; MariaDB does so with the ISO form.
+            if (vb.Equals("Short Date", StringComparison.OrdinalIgnoreCase)) return "%Y-%m-%d";
             var parts = new StringBuilder();
             bool afterHour = false;
             foreach (Match t in Regex.Matches(vb, @"yyyy|yy|mmmm|mmm|mm|m|dd|d|hh|h|nn|ss|.", RegexOptions.IgnoreCase))

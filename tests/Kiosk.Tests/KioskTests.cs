@@ -186,6 +186,7 @@ public class KioskSignOnTests : IDisposable
         Assert.IsType<FrmBioResult>(Step());
         Submit(Step());
         Assert.Equal("Y", SignOn("SIGN_ON_BIOMETRIC_CHECK"));
+        Assert.Single(((DataGridView)Kiosk.Field(Step(), "dgtraindetails")).Rows);
         Kiosk.Call(Step(), "BtnAck_Click");
         foreach (var entry in new[] { null, null, null, null, null, "12", "55" })
         {
