@@ -629,7 +629,17 @@ public class KioskSignOffStepTests : IDisposable
         Kiosk.Call(home.panel2.Controls[0], "BtnNext_Click_1");
         Assert.Equal("1", Trips("RTD_FLAG"));
         Assert.Equal("Y", Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select SIGN_OFF_PLA_TRIP_DTL from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001'")));
-        Assert.IsType<FrmSelfLineDef>(home.panel2.Controls[0]);
+        var defect = home.panel2.Controls[0];
+        Assert.IsType<FrmSelfLineDef>(defect);
+        foreach (var (name, value) in new[] { ("cmbLine", "3"), ("cmbTetraLocType", "1"), ("cmbTetraLoc", "11"), ("cmbDep", "1") })
+        {
+            var combo = (ComboBox)Kiosk.Field(defect, name);
+            combo.SelectedIndex = System.Linq.Enumerable.First(System.Linq.Enumerable.Range(0, combo.Items.Count), i => Convert.ToString(((System.Data.DataRowView)combo.Items[i])[combo.ValueMember]) == value);
+        }
+        ((TextBox)Kiosk.Field(defect, "txtDesc")).Text = "Door fault";
+        Kiosk.Call(defect, "btnLineDEf_Click");
+        Assert.Equal("Door fault", Kiosk.Scalar("kiosk", "select LD_DEFF_DESC from LINE_DEFFECT where LD_EMP_CODE = 'E1001' order by LD_ID desc limit 1"));
+        Assert.IsType<FrmTetraSignOff>(home.panel2.Controls[0]);
     }
 
     [Fact]
