@@ -83,10 +83,10 @@ static class Kiosk
         System.Diagnostics.Process.Start("pkill", "-f KioskSync.exe").WaitForExit();
     }
 
-    /// <summary>The login screen as Program.Main opens it, then ID 1001 / "pass" (after Reset).</summary>
+    /// <summary>The login screen as Program.Main opens it (or the one a step returned to), then ID 1001 / "pass".</summary>
     public static FrmLoginOption Login()
     {
-        var login = new FrmLoginOption();
+        var login = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<FrmLoginOption>(Application.OpenForms)) ?? new FrmLoginOption();
         login.Show();
         StopSync();
         login.txtUserID.Text = "1001";
@@ -225,20 +225,17 @@ public class KioskSignOffTests : IDisposable
         return Convert.ToString(Kiosk.Scalar(Kiosk.Store, "select " + column + " from SIGN_OFF_DETAIL where SIGN_OFF_EMP_CODE = 'E1001' and SIGN_OFF_CODE = @p0", Globals.SignOff_Code));
     }
 
+    /// <summary>The sign OFF of the record that the kiosk's own sign ON left, once the server has approved it.</summary>
     [Fact]
     public void AfterACompletedSignOnTheDashboardLeadsThroughSignOff()
     {
-        Kiosk.Reset();
-        foreach (string db in new[] { "kiosk", "KioskDB" })
-            Kiosk.Scalar(db, "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME) values (41, 'E1001', CURDATE(), 9, '7', @p0)", DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+        KioskSignOffStepTests.TryTrips();
+        new KioskSignOnTests().FingerBreathTestStepsAndSubmitCompleteTheSignOn();
+        Kiosk.Scalar(Kiosk.Store, "update SIGN_ON_DETAIL set SIGN_ON_STATUS = 9 where SIGN_ON_EMP_CODE = 'E1001'");
         Kiosk.Login();
         Assert.Equal(2, Globals.LoginStatus);
-        Assert.Equal("41|0", SignOff("SIGN_OFF_ON_CODE") + "|" + SignOff("SIGN_OFF_STATUS"));
+        Assert.Equal("7|0", SignOff("SIGN_OFF_DUTY_NO") + "|" + SignOff("SIGN_OFF_STATUS"));
 
-        Environment.SetEnvironmentVariable("FINGER_IMAGE", KioskSignOnTests.Finger(1));
-        var register = new BIOMETRIC_LOGIN();
-        ((TextBox)Kiosk.Field(register, "txtValue")).Text = "1001";
-        KioskSignOnTests.Submit(register);
         Kiosk.Call(Application.OpenForms["SelfDashboard"], "btnSignOff_Click");
         KioskSignOnTests.Submit((Form)Application.OpenForms["FrmLoginByBioMetric"]);
         Environment.SetEnvironmentVariable("BA_RESULT", "0.000");
@@ -251,8 +248,11 @@ public class KioskSignOffTests : IDisposable
         KioskSignOnTests.Submit(Step());
         Assert.Equal("Y", SignOff("SIGN_OFF_BIO_CHECK"));
         Assert.IsType<FrmNextDuty>(Step());
-
-        StepForm.Hand(home.panel2, new FrmTetraSignOff());
+        Kiosk.Call(Step(), "BtnNext_Click_1");
+        Assert.Equal("Total = 12.5 Kms.", ((Label)Kiosk.Field(Step(), "lblTotKm")).Text);
+        Kiosk.Call(Step(), "BtnNext_Click_1");
+        Assert.IsType<FrmSelfLineDef>(Step());
+        ((CheckBox)Kiosk.Field(Step(), "chkLineDefect")).Checked = true;
         ((TextBox)Kiosk.Field(Step(), "txtValue")).Text = "55";
         KioskSignOnTests.Submit(Step());
         KioskSignOnTests.Submit(Step());
@@ -574,16 +574,23 @@ public class KioskSignOffStepTests : IDisposable
     static SignOffHome Open()
     {
         Kiosk.Reset();
+        TryTrips();
         foreach (string db in new[] { "kiosk", "KioskDB" })
-        {
-            Kiosk.Scalar(db, "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIP_TYPE <> 0");
-            Kiosk.Scalar(db, "update TO_ROSTER_DETAIL set RTD_FLAG = 0 where RTD_EMPLOYEE_CODE = 'E1001'");
             Kiosk.Scalar(db, "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, TRANS_TIME) values (41, 'E1001', CURDATE(), 9, '7', @p0)", DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss"));
-        }
         Kiosk.Login();
         var home = new SignOffHome();
         home.Show();
         return home;
+    }
+
+    /// <summary>The try rows' trips alone, none confirmed.</summary>
+    public static void TryTrips()
+    {
+        foreach (string db in new[] { "kiosk", "KioskDB" })
+        {
+            Kiosk.Scalar(db, "delete from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIP_TYPE <> 0");
+            Kiosk.Scalar(db, "update TO_ROSTER_DETAIL set RTD_FLAG = 0 where RTD_EMPLOYEE_CODE = 'E1001'");
+        }
     }
 
     static string Trips(string column)

@@ -53,6 +53,7 @@ namespace Kiosk_Win_NEW
             this.lblVal4 = new System.Windows.Forms.Label();
             this.txtDesc = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
+            this.chkLineDefect = new System.Windows.Forms.CheckBox();
             this.grpLineDef.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -93,6 +94,7 @@ namespace Kiosk_Win_NEW
             this.grpLineDef.Controls.Add(this.lblVal4);
             this.grpLineDef.Controls.Add(this.txtDesc);
             this.grpLineDef.Controls.Add(this.label5);
+            this.grpLineDef.Controls.Add(this.chkLineDefect);
             this.grpLineDef.Font = new System.Drawing.Font("Verdana", 22F, System.Drawing.FontStyle.Bold);
             this.grpLineDef.Location = new System.Drawing.Point(7, 13);
             this.grpLineDef.Name = "grpLineDef";
@@ -514,6 +516,17 @@ namespace Kiosk_Win_NEW
             this.label5.TabIndex = 23;
             this.label5.Text = "Department";
             // 
+            // chkLineDefect
+            // 
+            this.chkLineDefect.Font = new System.Drawing.Font("Verdana", 12F, System.Drawing.FontStyle.Bold);
+            this.chkLineDefect.Location = new System.Drawing.Point(151, 365);
+            this.chkLineDefect.Name = "chkLineDefect";
+            this.chkLineDefect.Size = new System.Drawing.Size(200, 30);
+            this.chkLineDefect.TabIndex = 99;
+            this.chkLineDefect.Text = "No line defect";
+            this.chkLineDefect.Visible = false;
+            this.chkLineDefect.CheckedChanged += new System.EventHandler(this.chkLineDefect_CheckedChanged);
+            // 
             // FrmSelfLineDef
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -555,6 +568,7 @@ namespace Kiosk_Win_NEW
         private System.Windows.Forms.Label lblVal4;
         private System.Windows.Forms.TextBox txtDesc;
         private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.CheckBox chkLineDefect;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label16;
         private System.Windows.Forms.ComboBox cmbTetraLoc;

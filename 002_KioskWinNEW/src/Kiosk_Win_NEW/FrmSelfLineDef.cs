@@ -30,6 +30,7 @@ namespace Kiosk_Win_NEW
             BringToFront();
             txtdate.MaxDate = DateTime.Now;
             BindLine();
+            chkLineDefect.Visible = System.Windows.Forms.Application.OpenForms["SignOffHome"] != null;
             KIOSK.CS.Common.StopOSK();
         }
         #endregion FRM Events--- End---
@@ -281,7 +282,9 @@ namespace Kiosk_Win_NEW
         #region chkLineDefect_CheckedChanged
         private void chkLineDefect_CheckedChanged(object sender, EventArgs e)
         {
-
+            // At sign OFF with no defect to report, the step hands on to the items handed back.
+            SignOffHome Fr = (SignOffHome)System.Windows.Forms.Application.OpenForms["SignOffHome"];
+            if (chkLineDefect.Checked && Fr != null) StepForm.Hand(Fr.panel2, new FrmTetraSignOff());
         }
         #endregion
         #region txtlineDef_Click

@@ -660,8 +660,9 @@ namespace KIOSK.CS
                 Success_Flag = 1;
                 return;
             }
-            string DutyNo = "0";
-            GetDutyNo(EmpCode, ref DutyNo);
+            // Today's duty from the roster, online or offline (GetDutyNo asks the server alone).
+            Select("select RT_DUTYNO from TO_ROSTER where RT_EMPLOYEE_CODE = '" + SqlEscape(EmpCode) + "' and RT_TRAN_DATE = " + SqlDate(CrDate) + " and RT_STATUS = 1 and RT_FLAG = 0", ref Rs, ref ErrFlag, ref ErrDesc);
+            string DutyNo = ErrFlag == 0 && !Rs.EOF ? Rs["RT_DUTYNO"].ToString() : "0";
             long Code = NextCode("SIGN_ON_CODE", "SIGN_ON_DETAIL");
             int mode = Globals.MODE ? 1 : 0;
             string Sql = "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_DUTY_NO, SIGN_ON_LINE_NUMBER, SIGN_ON_LOC_TYPE, SIGN_ON_LOCATION, " +
