@@ -233,7 +233,7 @@ public class NKeyboard : Form
         {
             // UseShellExecute is required for Verb="runas" (UAC elevation prompt).
             process.StartInfo.UseShellExecute = true;
-            process.StartInfo.WorkingDirectory = "c:\\";
+            process.StartInfo.WorkingDirectory = startupPath;
             process.StartInfo.FileName = startupPath + "\\VKeyboard.exe";
             process.StartInfo.Verb = "runas";
             process.Start();

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -40,6 +41,18 @@ public class KeyboardTests
     {
         var keypad = new NKeyboard.NKeyboard();
         Assert.Equal("79", Typed(keypad, k => { Press(k, "button7"); Press(k, "button8"); Press(k, "BtnBkSpc"); Press(k, "button9"); }));
+    }
+
+    [Fact]
+    public void KeypadAbcStartsTheFullKeyboard()
+    {
+        using (var keyboard = NKeyboard.NKeyboard.StartOSK())
+        {
+            System.Threading.Thread.Sleep(3000);
+            var running = !keyboard.HasExited;
+            if (running) keyboard.Kill();
+            Assert.True(running);
+        }
     }
 
     [Fact]

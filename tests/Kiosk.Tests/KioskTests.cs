@@ -83,13 +83,13 @@ static class Kiosk
         System.Diagnostics.Process.Start("pkill", "-f KioskSync.exe").WaitForExit();
     }
 
-    /// <summary>The login screen as Program.Main opens it (or the one a step returned to), then ID 1001 / "pass".</summary>
-    public static FrmLoginOption Login()
+    /// <summary>The login screen as Program.Main opens it (or the one a step returned to), then the ID (1001) and "pass".</summary>
+    public static FrmLoginOption Login(string user = "1001")
     {
         var login = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<FrmLoginOption>(Application.OpenForms)) ?? new FrmLoginOption();
         login.Show();
         StopSync();
-        login.txtUserID.Text = "1001";
+        login.txtUserID.Text = user;
         Call(login, "BtnLogin_Click");
         ((TextBox)Field(login, "txtPassword")).Text = "pass";
         Call(login, "btnCredential_Click_1");
@@ -157,13 +157,16 @@ public class KioskSignOnTests : IDisposable
     public void FingerBreathTestStepsAndSubmitCompleteTheSignOn()
     {
         Kiosk.Reset();
-        Kiosk.Login();
-        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
         Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(1));
-        var register = new BIOMETRIC_LOGIN();
+        Kiosk.Login("2001");
+        Assert.Null(Application.OpenForms["SelfDashboard"]);
+        var register = (BIOMETRIC_LOGIN)Application.OpenForms["BIOMETRIC_LOGIN"];
         ((TextBox)Kiosk.Field(register, "txtValue")).Text = "1001";
         Submit(register);
         Assert.Equal("Finger registered", Kiosk.LastMessage);
+        register.Close();
+        Kiosk.Login();
+        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
 
         Kiosk.Call(dash, "btnSignOn_Click");
         var bio = (FrmLoginByBioMetric)Application.OpenForms["FrmLoginByBioMetric"];
