@@ -157,6 +157,7 @@ public class KioskSignOnTests : IDisposable
     public void FingerBreathTestStepsAndSubmitCompleteTheSignOn()
     {
         Kiosk.Reset();
+        KioskSignOffStepTests.TryTrips();
         Environment.SetEnvironmentVariable("FINGER_IMAGE", Finger(1));
         Kiosk.Login("2001");
         Assert.Null(Application.OpenForms["SelfDashboard"]);
@@ -232,7 +233,6 @@ public class KioskSignOffTests : IDisposable
     [Fact]
     public void AfterACompletedSignOnTheDashboardLeadsThroughSignOff()
     {
-        KioskSignOffStepTests.TryTrips();
         new KioskSignOnTests().FingerBreathTestStepsAndSubmitCompleteTheSignOn();
         Kiosk.Scalar(Kiosk.Store, "update SIGN_ON_DETAIL set SIGN_ON_STATUS = 9 where SIGN_ON_EMP_CODE = 'E1001'");
         Kiosk.Login();
