@@ -87,7 +87,7 @@ namespace RALBERO
                     throw new Exception("Either EOF or BOF is true");
                 // The cached wrapper is rebuilt from the row after the write, so it holds the
                 // value the column actually stored after its type conversion.
-                data.Rows[rowid-1][index] = value;
+                data.Rows[rowid-1][index] = value.value;
                 objRecordFields = new RecordFields(data.Rows[rowid-1][index]);
             }
         }
@@ -107,7 +107,7 @@ namespace RALBERO
                 if (BOF || EOF)
                     throw new Exception("Either EOF or BOF is true");
 
-                data.Rows[rowid-1][FieldName] = value;
+                data.Rows[rowid-1][FieldName] = value.value;
                 objRecordFields = new RecordFields(data.Rows[rowid-1][FieldName]);
             }
         }
@@ -395,7 +395,7 @@ namespace RALBERO
         /// </summary>
         public bool SeekAtPosition(String ColumnName, Object Key)
         {
-            if (!EOF || !BOF)
+            if (!EOF && !BOF)
             {
                 while (!EOF)
                 {
@@ -470,11 +470,10 @@ namespace RALBERO
 
         public void DeleteRow()
         {
-            // Delete only marks the row as deleted; it stays in Rows until AcceptChanges. Reading
-            // its fields through the indexer then throws DeletedRowInaccessibleException.
+            // The row is taken out of Rows; the cursor does not move.
             if (!EOF)
                 if(rowid>0)
-                    data.Rows[rowid - 1].Delete();
+                    data.Rows.RemoveAt(rowid - 1);
         }
 
         public override String ToString()
