@@ -312,6 +312,8 @@ namespace KIOSK.BLL
             // DialogResult is what makes ShowDialog return OK.
             Button OkButton = new Button() { Text = "Ok", Left = 350, Width = 100, Top = 70, DialogResult = DialogResult.OK };
             OkButton.Click += (sender, e) => { prompt.Close(); };
+            Label textLabel = new Label() { Left = 50, Top = 20, Width = 400, Text = text };
+            prompt.Controls.Add(textLabel);
             prompt.Controls.Add(OkButton);
             // Pressing Enter activates OK.
             prompt.AcceptButton = OkButton;
