@@ -62,17 +62,19 @@ namespace KIOSK.CS
                 return (data);
             }
             // Raising OnDataChange puts the cursor on row 1, or on 0 when the new table is empty.
-            // The event has no handler until one of the Recordset methods has run, so setting this
-            // first throws NullReferenceException.
             set
             {
                 data = value;
                 OnDataChange();
             }
         }
+        public RecordSet()
+        {
+            Recordset();
+        }
         /// <summary>
-        /// Ordinary method, not a constructor: data stays null until this or the overload below
-        /// runs. This one leaves the cursor at 0, so BOF stays true even if rows are added later.
+        /// Ordinary method, not a constructor, which the constructor runs. This one leaves the
+        /// cursor at 0, so BOF stays true even if rows are added later.
         /// </summary>
         public void Recordset()
         {
@@ -273,13 +275,12 @@ namespace KIOSK.CS
             BaseDataTable = data;
         }
         /// <summary>
-        /// Delete() marks the row deleted instead of taking it out, unless the row was added and
-        /// never accepted. The cursor does not move.
+        /// Takes the current row out of the table. The cursor does not move.
         /// </summary>
         public void DeleteRow()
         {
             if (EOF != true && rowid > 0)
-                data.Rows[rowid - 1].Delete();
+                data.Rows.RemoveAt(rowid - 1);
         }
         public void Sort(String[] Fields)
         {
