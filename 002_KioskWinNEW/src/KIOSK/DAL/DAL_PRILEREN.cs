@@ -565,6 +565,11 @@ namespace KIOSK.DAL
                     }
                     else Err_Flag = 79;
                 }
+                else
+                {
+                    Err_Flag = 69;
+                    Err_Desc = "Network is not available";
+                }
 
 
 
@@ -1453,7 +1458,7 @@ namespace KIOSK.DAL
                 if (!network.Equals(Globals.MODE))
                 {
 
-                    Globals.MODE = true;
+                    Globals.MODE = network;
 
                     MsgBox asd = new MsgBox();
 
