@@ -284,7 +284,8 @@ namespace KIOSK.DAL
             {
                 mariadb_current_transaction = null;
                 mariadb_current_transaction = mariadb_conn.BeginTransaction(IsolationLevel.ReadCommitted);
-                mariadb_command.Transaction = mariadb_current_transaction;
+                if (mariadb_command != null)
+                    mariadb_command.Transaction = mariadb_current_transaction;
             }
             prilerenBeginTransFlag = 1;
         }
@@ -444,7 +445,7 @@ namespace KIOSK.DAL
                 #region LIVE CODE
                 DataSet datSet = new DataSet();
                 DataSet datSet1 = new DataSet();
-                result = "{\"" + "Query" + "\":\"" + sqlstr + "\"}";//json
+                result = "{\"" + "Query" + "\":\"" + sqlstr.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";//json
                 Recordset Recset1 = new Recordset();
                 getDatSet(result, "GetWeighmentData", ref Recset1, ref errDesc);
                 if (Recset1.BaseDataSet.Tables[0].Rows.Count > 0 || Recset1.EOF)
@@ -653,7 +654,7 @@ namespace KIOSK.DAL
                             dbAdapter = new MySqlDataAdapter();
                             dbCommand.CommandText = sqlString;
                             dbCommand.CommandType = CommandType.Text;
-                            dbCommand.Connection = dbConnetion;
+                            dbCommand.Connection = mariadb_conn;
                             dbAdapter.SelectCommand = dbCommand;
                             DateTime startTime = System.DateTime.Now;
                             dbAdapter.Fill(defTable);
@@ -720,7 +721,7 @@ namespace KIOSK.DAL
                             dbAdapter = new MySqlDataAdapter();
                             dbCommand.CommandText = sqlString;
                             dbCommand.CommandType = CommandType.Text;
-                            dbCommand.Connection = dbConnetion;
+                            dbCommand.Connection = mariadb_conn;
                             dbAdapter.SelectCommand = dbCommand;
                             DateTime startTime = System.DateTime.Now;
                             dbAdapter.Fill(defTable);
