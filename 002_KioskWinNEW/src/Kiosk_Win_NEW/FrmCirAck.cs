@@ -201,7 +201,6 @@ namespace Kiosk_Win_NEW
                         {
                             this.Close();
                         }
-                        this.Close();
                     }
                 }
             }
