@@ -339,6 +339,7 @@ namespace Kiosk_Win_NEW
             int result = 0;
             byte[] buffer = new byte[m_ImageWidth * m_ImageHeight];
             int qualityImg = 0;
+            if (m_VrfMin != null) Array.Clear(m_VrfMin, 0, m_VrfMin.Length);
 
             result = m_FPM.GetImage(buffer);
 
