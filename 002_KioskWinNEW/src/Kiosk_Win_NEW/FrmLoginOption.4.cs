@@ -91,9 +91,8 @@ namespace Kiosk_Win_NEW
 
 
                     RS_Check = new Recordset();
-                    // The local lookup keys on the USER_EMP_CODE value read from the online row,
-                    // not on the login passed in.
-                    Str = " Select  USER_LOGIN  FROM  users WHERE USER_LOGIN = '" + AccessText(UserEmpCode) + "' ";
+                    // The local lookup keys on the USER_LOGIN value read from the online row.
+                    Str = " Select  USER_LOGIN  FROM  users WHERE USER_LOGIN = '" + AccessText(USER_LOGIN) + "' ";
                     DAL_PRILEREN.FireAccess_Off(Str, ref RS_Check, ref err_flag, ref err_desc);
                     if (err_flag != 0)
                     {
@@ -103,7 +102,7 @@ namespace Kiosk_Win_NEW
                     {
                         if (!RS_Check.EOF)
                         {
-                            Str = " DELETE FROM  users WHERE USER_LOGIN = '" + AccessText(UserEmpCode) + "' ";
+                            Str = " DELETE FROM  users WHERE USER_LOGIN = '" + AccessText(USER_LOGIN) + "' ";
                             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
                             if (err_flag != 0)
@@ -114,10 +113,9 @@ namespace Kiosk_Win_NEW
                         }
 
                         // Dated columns go out as yyyy-MM-dd, so any time of day is dropped: 14:30
-                        // on a day is stored as midnight of that day. TRANS_TIME uses
-                        // DateTime.ToString() with no format, so its text follows the kiosk's
-                        // current culture. LOCAL_TO_SERVER and TRANS_MODE are written as the fixed
-                        // value 1.
+                        // on a day is stored as midnight of that day. TRANS_TIME is
+                        // written as yyyy-MM-dd HH:mm:ss. LOCAL_TO_SERVER and TRANS_MODE are
+                        // written as the fixed value 1.
                         Str = " INSERT INTO users ( USER_LOGIN,USER_NAME,USER_LAST_LOGIN,USER_VALID_DATE,USER_EXPIRY_DATE,USER_PWD,USER_ACTIVE," +
                              "    USER_EMAIL,USER_LOGIN_MACHINE,USER_OTP,USER_OTP_FLAG,USER_LAST_LOGIN_IP,USER_OTP_DATETIME," +
                              "    USER_PHONE,USER_OTPVALIDITY,USER_OTP_GEN_DATETIME,USER_LOGMOD_FLAG,USER_LOGIN_IP,USER_LOGIN_IP_FLAG," +
@@ -127,7 +125,7 @@ namespace Kiosk_Win_NEW
                              "'" + AccessText(USER_EMAIL) + "','" + AccessText(USER_LOGIN_MACHINE) + "','" + AccessText(USER_OTP) + "','" + AccessText(USER_OTP_FLAG) + "','" + AccessText(USER_LAST_LOGIN_IP) + "','" + USER_OTP_DATETIME.ToString("yyyy-MM-dd") + "', " +
                              "'" + AccessText(USER_PHONE) + "','" + AccessText(USER_OTPVALIDITY) + "','" + USER_OTP_GEN_DATETIME.ToString("yyyy-MM-dd") + "','" + AccessText(USER_LOGMOD_FLAG) + "','" + AccessText(USER_LOGIN_IP) + "','" + AccessText(USER_LOGIN_IP_FLAG) + "', " +
                              "'" + AccessText(USER_TYPE) + "','" + AccessText(user_type_value) + "','" + AccessText(USER_CONNECT_DB) + "','" + AccessText(user_con_code) + "','" + AccessText(user_pwd_encr) + "','" + AccessText(USER_DIV_CODE) + "','" + AccessText(USER_DIS_CODE) + "', " +
-                             "'" + AccessText(USER_SOC_CODE) + "','" + AccessText(USER_FAC_CODE) + "','" + AccessText(UserEmpCode) + "','" + AccessText(USER_KEY) + "',1,'" + TRANS_TIME.ToString() + "',1 );";
+                             "'" + AccessText(USER_SOC_CODE) + "','" + AccessText(USER_FAC_CODE) + "','" + AccessText(UserEmpCode) + "','" + AccessText(USER_KEY) + "',1,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "',1 );";
 
                         DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
                         if (err_flag != 0)
@@ -424,12 +422,12 @@ namespace Kiosk_Win_NEW
                                             }
                                         }
                                         // As in the users insert, dates lose their time of day and
-                                        // TRANS_TIME uses the culture's default format.
+                                        // TRANS_TIME is written as yyyy-MM-dd HH:mm:ss.
                                         // LOCAL_TO_SERVER and TRANS_MODE are 1, and
                                         // EMP_PRO_LINECODE_CODE is written quoted, as text.
                                         Str = " INSERT INTO EMPLOYEE_PROFESSIONAL (EMP_PRO_PER_CODE,EMP_PRO_CODE,EMP_PRO_LINECODE_CODE,EMP_PRO_LOC_TYPECODE,EMP_PRO_LOCCODE,EMP_PRO_DEPTCODE,EMP_PRO_DESIGCODE,EMP_PRO_DOJ_PELTATIA,EMP_PRO_DOJ_CC,EMP_PRO_SCH_REST,EMP_PRO_NOMNT_LS,EMP_PRO_PME_ISSD_DT,  EMP_PRO_PME_DUE_DT,EMP_PRO_AWARDS,EMP_PRO_PENALTIES,EMP_PRO_TMP_PROFILE,EMP_PRO_PAYSCL_CODE,EMP_PRO_STATUS,OPRLOG,EMP_PRO_LV_CL_AVLD,EMP_PRO_LV_RH_AVLD,EMP_PRO_TEMP_FLG,EMP_PRO_LOCKER,EMP_PRO_CNT_CR  ,LOCAL_TO_SERVER,TRANS_TIME,TRANS_MODE) Values " +
                                             " (  '" + AccessText(EMP_PRO_PER_CODE) + "' , '" + AccessText(EMP_PRO_CODE) + "' , '" + AccessText(EMP_PRO_LINECODE_CODE) + "' , '" + AccessText(EMP_PRO_LOC_TYPECODE) + "' , '" + AccessText(EMP_PRO_LOCCODE) + "' , '" + AccessText(EMP_PRO_DEPTCODE) + "' , '" + AccessText(EMP_PRO_DESIGCODE) + "' , '" + EMP_PRO_DOJ_PELTATIA.ToString("yyyy-MM-dd") + "' , '" + EMP_PRO_DOJ_CC.ToString("yyyy-MM-dd") + "' , '" + AccessText(EMP_PRO_SCH_REST) + "' , '" + AccessText(EMP_PRO_NOMNT_LS) + "' , '" + EMP_PRO_PME_ISSD_DT.ToString("yyyy-MM-dd") + "',  " +
-                                            " '" + EMP_PRO_PME_DUE_DT.ToString("yyyy-MM-dd") + "' , '" + AccessText(EMP_PRO_AWARDS) + "' , '" + AccessText(EMP_PRO_PENALTIES) + "' , '" + AccessText(EMP_PRO_TMP_PROFILE) + "' , '" + AccessText(EMP_PRO_PAYSCL_CODE) + "' , '" + AccessText(EMP_PRO_STATUS) + "' , '" + AccessText(OPRLOG) + "' , '" + AccessText(EMP_PRO_LV_CL_AVLD) + "' , '" + AccessText(EMP_PRO_LV_RH_AVLD) + "' , '" + AccessText(EMP_PRO_TEMP_FLG) + "' , '" + AccessText(EMP_PRO_LOCKER) + "' , '" + AccessText(EMP_PRO_CNT_CR) + "',1,'" + TRANS_TIME.ToString() + "',1 );";
+                                            " '" + EMP_PRO_PME_DUE_DT.ToString("yyyy-MM-dd") + "' , '" + AccessText(EMP_PRO_AWARDS) + "' , '" + AccessText(EMP_PRO_PENALTIES) + "' , '" + AccessText(EMP_PRO_TMP_PROFILE) + "' , '" + AccessText(EMP_PRO_PAYSCL_CODE) + "' , '" + AccessText(EMP_PRO_STATUS) + "' , '" + AccessText(OPRLOG) + "' , '" + AccessText(EMP_PRO_LV_CL_AVLD) + "' , '" + AccessText(EMP_PRO_LV_RH_AVLD) + "' , '" + AccessText(EMP_PRO_TEMP_FLG) + "' , '" + AccessText(EMP_PRO_LOCKER) + "' , '" + AccessText(EMP_PRO_CNT_CR) + "',1,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "',1 );";
 
                                         DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
