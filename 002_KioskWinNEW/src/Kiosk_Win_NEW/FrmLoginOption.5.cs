@@ -191,16 +191,17 @@ namespace Kiosk_Win_NEW
                         "','" + SIGN_ON_ATP_key1 + "','" + SIGN_ON_ATP_key2 + "',  '" + SIGN_ON_SCHEDULE_ON_TIME + "','" + SIGN_ON_USER_LOC_TYPE + "','" + SIGN_ON_USER_LOCATION + "','" + SIGN_ON_Mascon_key_FLAG +
                         "',  '" + SIGN_ON_Square_key_FLAG + "','" + SIGN_ON_PSL_key_FLAG + "','" + SIGN_ON_ATP_key_FLAG + "','" + SIGN_ON_MACINE_ID + "','" + SIGN_ON_CAL_ON.ToString("yyyy-MM-dd") + "','" + SIGN_ON_BA_RECORD_NO + "','" + SIGN_ON_BA_SRNO + "',  '" + SIGN_ON_RES_CHAR +
                         "','" + SIGN_ON_EXHALE_VOL + "','" + SIGN_ON_EXHALE_TIME + "','" + SIGN_ON_FULL_RES + "','" + SIGN_ON_BA_APP_BY + "','" + SIGN_ON_BA_APP_DATETIME.ToString("yyyy-MM-dd") + "','" + SIGN_ON_REQ_APP_BY + "',  '" + SIGN_ON_REQ_APP_DATETIME.ToString("yyyy-MM-dd") +
-                        "','" + SIGN_ON_BA_REMARK + "','" + SIGN_ON_REMARK + "','" + SIGN_ON_KIOSK_CODE + "','" + SIGN_ON_KL_LINE + "','" + SIGN_ON_KL_LOC_TYPE + "','" + SIGN_ON_KL_LOC + "','" + SIGN_ON_TRAIN_FITNESS.ToString() + "',1,'" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "',0 );";
+                        "','" + SIGN_ON_BA_REMARK + "','" + SIGN_ON_REMARK + "','" + SIGN_ON_KIOSK_CODE + "','" + SIGN_ON_KL_LINE + "','" + SIGN_ON_KL_LOC_TYPE + "','" + SIGN_ON_KL_LOC + "','" + SIGN_ON_TRAIN_FITNESS.ToString("yyyy-MM-dd") + "',1,'" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "',0 );";
 
                         DAL_PRILEREN.FireSql_DataSync(Str, ref rows_effected, ref err_flag, ref err_desc);
                         if (err_flag != 0) goto errr;
                         /*=============================  Image Server move  =========================================*/
-                            if (!string.IsNullOrEmpty(SIGN_ON_BAIMG_PATH))
+                            if (!string.IsNullOrEmpty(SIGN_ON_BAIMG_PATH) && System.IO.File.Exists(KIOSK.BLL.Globals.MachineDtl[4].ToString() + SIGN_ON_BAIMG_PATH.ToString()))
                             {
                                 imageArray = System.IO.File.ReadAllBytes(KIOSK.BLL.Globals.MachineDtl[4].ToString()+SIGN_ON_BAIMG_PATH.ToString());
                                 base64ImageRepresentation = Convert.ToBase64String(imageArray);
                                 UploadImage(base64ImageRepresentation, KIOSK.BLL.Globals.MachineDtl[5].ToString() + "KioskImg/" + SIGN_ON_BAIMG_PATH.ToString(), ref err_flag, ref err_desc);
+                                if (err_flag != 0) goto errr;
                             }
                         /*=========== Update LOCAL_TO_SERVER = 1 =============*/
                         Str = " UPDATE  SIGN_ON_DETAIL SET LOCAL_TO_SERVER = 1 WHERE SIGN_ON_CODE = " + SIGN_ON_CODE + " and SIGN_ON_EMP_CODE = '" + SIGN_ON_EMP_CODE + "' ";
@@ -425,7 +426,7 @@ namespace Kiosk_Win_NEW
                         {
                             Str = "  INSERT INTO SIGN_OFF_DETAIL_LOG (SIGN_OFF_CODE ,  SIGN_OFF_EMP_CODE ,  SIGN_OFF_MODE ,  SIGN_OFF_DUTY_NO ,  SIGN_OFF_BA_RESULT ,   SIGN_OFF_DATE ,  SIGN_OFF_STATUS ,  OPRLOG ,  SIGN_OFF_BAIMG_PATH,  SIGN_OFF_BATIME ,  SIGN_OFF_ON_CODE ,   SIGN_OFF_MACINE_ID ,  SIGN_OFF_KIOSK_CODE ,  LOCAL_TO_SERVER ,  TRANS_MODE,  TRANS_TIME ,  OPRLOG_LOG )  " +
                             "  VALUES ( '" + SIGN_OFF_CODE + "','" + SIGN_OFF_EMP_CODE + "','" + SIGN_OFF_MODE + "','" + SIGN_OFF_DUTY_NO + "','" + SIGN_OFF_BA_RESULT + "',  '" + SIGN_OFF_DATE.ToString("yyyy-MM-dd HH:mm:ss") + "','" + SIGN_OFF_STATUS + "','" + Oprlog +
-                            "','" + SIGN_OFF_BAIMG_PATH + "','" + SIGN_OFF_BATIME.ToString() + "','" + SIGN_OFF_ON_CODE + "',  '" + SIGN_OFF_MACINE_ID + "','" + SIGN_OFF_KIOSK_CODE +
+                            "','" + SIGN_OFF_BAIMG_PATH + "','" + SIGN_OFF_BATIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_ON_CODE + "',  '" + SIGN_OFF_MACINE_ID + "','" + SIGN_OFF_KIOSK_CODE +
                             "',0,0,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + ", " + KIOSK.BLL.Globals.Machine_Code.ToString() + ", Offline Data delete in sync when dulicate'  )";
                             DAL_PRILEREN.FireSql_DataSync(Str, ref rows_effected, ref err_flag, ref err_desc);
                             if (err_flag != 0) goto errr;
@@ -453,7 +454,7 @@ namespace Kiosk_Win_NEW
                             "',  '" + SIGN_OFF_TRAI_TRIP_DTL + "','" + SIGN_OFF_TRAI_TRIP_LOC + "','" + SIGN_OFF_TRAI_TRIP_KM + "','" + SIGN_OFF_TETRA_DTL + "','" + SIGN_OFF_KEY_DTL + "','" + SIGN_OFF_LOG_BOOK_CONF + "','" + SIGN_OFF_TSDID +
                             "',  '" + SIGN_OFF_NEXT_DUTY_DTL_CONF + "','" + SIGN_OFF_CONF + "','" + SIGN_OFF_DATE.ToString("yyyy-MM-dd") + "','" + SIGN_OFF_STATUS + "','" + Oprlog + "','" + SIGN_OFF_DEV_STR_LOC + "','" + SIGN_OFF_DEV_END_LOC + "','" + SIGN_OFF_LINE_DEF +
                             "',  '" + SIGN_OFF_LINE_DEF_DESC + "','" + SIGN_OFF_OBSERV + "','" + SIGN_OFF_OBSERV_DESC + "','" + SIGN_OFF_LOC_TYPE + "','" + SIGN_OFF_THUMBIMG_PATH + "','" + SIGN_OFF_BAIMG_PATH +
-                            "','" + SIGN_OFF_BATIME.ToString() + "',  '" + SIGN_OFF_NEXTDUTY_ACK + "','" + SIGN_OFF_SCHEDULE_OFF_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_DEV_STR_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_DEV_END_TIME.ToString("HH:mm:ss") +
+                            "','" + SIGN_OFF_BATIME.ToString("HH:mm:ss") + "',  '" + SIGN_OFF_NEXTDUTY_ACK + "','" + SIGN_OFF_SCHEDULE_OFF_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_DEV_STR_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_DEV_END_TIME.ToString("HH:mm:ss") +
                             "','" + SIGN_OFF_TEST_LINE + "','" + SIGN_OFF_TEST_LINE_DATE.ToString("yyyy-MM-dd") + "',  '" + SIGN_OFF_TEST_LINE_STR_LOC + "','" + SIGN_OFF_TEST_LINE_END_LOC + "','" + SIGN_OFF_TEST_LINE_KM + "','" + SIGN_OFF_TEST_LINE_STR_TIME.ToString("HH:mm:ss") +
                             "','" + SIGN_OFF_TEST_LINE_END_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_TEST_DEPO + "',  '" + SIGN_OFF_TEST_DEPO_DATE.ToString("yyyy-MM-dd") + "','" + SIGN_OFF_TEST_DEPO_STR_TIME.ToString("HH:mm:ss") + "','" + SIGN_OFF_TEST_DEPO_END_TIME.ToString("HH:mm:ss") +
                             "','" + SIGN_OFF_TEST_DEPO_LOC + "','" + SIGN_OFF_TEST_DEPO_KM + "','" + SIGN_OFF_TEST_DEPO_REM + "',  '" + SIGN_OFF_TRAI_LINE + "','" + SIGN_OFF_TRAI_LINE_STR_LOC + "','" + SIGN_OFF_TRAI_LINE_END_LOC + "','" + SIGN_OFF_TRAI_LINE_KM +
@@ -470,11 +471,12 @@ namespace Kiosk_Win_NEW
                             if (err_flag != 0) goto errr;
 
                             /*=============================  Image Server move  =========================================*/
-                                if (!string.IsNullOrEmpty(SIGN_OFF_BAIMG_PATH))
+                                if (!string.IsNullOrEmpty(SIGN_OFF_BAIMG_PATH) && System.IO.File.Exists(KIOSK.BLL.Globals.MachineDtl[4].ToString() + SIGN_OFF_BAIMG_PATH.ToString()))
                                 {
                                     imageArray = System.IO.File.ReadAllBytes(KIOSK.BLL.Globals.MachineDtl[4].ToString() + SIGN_OFF_BAIMG_PATH.ToString());
                                     base64ImageRepresentation = Convert.ToBase64String(imageArray);
                                     UploadImage(base64ImageRepresentation, KIOSK.BLL.Globals.MachineDtl[5].ToString() + "KioskImg/" + SIGN_OFF_BAIMG_PATH.ToString(), ref err_flag, ref err_desc);
+                                    if (err_flag != 0) goto errr;
                                 }
                             /*=========== Update LOCAL_TO_SERVER = 1 =============*/
 
