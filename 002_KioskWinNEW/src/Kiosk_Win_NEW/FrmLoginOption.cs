@@ -184,8 +184,12 @@ namespace Kiosk_Win_NEW
 
             while (true)
             {
+                ExeString = "";
+                ReplaceExeString = "";
                 CompareExE(Runing_Date.ToString(), Runing_File_Size.ToString(), Latest_EXE_Location, ref ExeString,
                     ref ReplaceExeString, ref ErrFlag, ref ErrDesc);
+                if (string.IsNullOrEmpty(ExeString) || string.IsNullOrEmpty(ReplaceExeString))
+                    return;
 
                 byte[] data;
                 data = Convert.FromBase64String(ExeString);
@@ -238,6 +242,8 @@ namespace Kiosk_Win_NEW
                 SyncExE(path2, ref ExeString1, ref ErrFlag, ref ErrDesc);
 
                 SyncExE(lastdb, ref ExeString2, ref ErrFlag, ref ErrDesc);
+                if (string.IsNullOrEmpty(ExeString1) || string.IsNullOrEmpty(ExeString2))
+                    return;
 
                 byte[] data;
                 data = Convert.FromBase64String(ExeString1);
@@ -303,6 +309,8 @@ namespace Kiosk_Win_NEW
             if (!File.Exists(path1))
             {
                 GetAccess(path, ref AccessFileString, ref ErrFlag, ref ErrDesc);
+                if (ErrFlag != 0 || string.IsNullOrEmpty(AccessFileString))
+                    return;
                 byte[] data;
                 data = Convert.FromBase64String(AccessFileString);
                 File.WriteAllBytes(path1, data);
@@ -334,6 +342,8 @@ namespace Kiosk_Win_NEW
                 cn.GetUserDetails(txtUserID.Text.Trim(), ref Rs_UserActive, ref ErrFlag, ref ErrDesc);
                 if (ErrFlag != 0)
                 {
+                    btnBiometric.Enabled = true;
+                    panBioBtn.BackColor = Color.White;
                     MsgBox.Show_Hide(ErrDesc);
                     return;
                 }
@@ -345,6 +355,8 @@ namespace Kiosk_Win_NEW
                         cn.GetUserDetails_Online(txtUserID.Text.Trim(), ref Rs_UserActive, ref ErrFlag, ref ErrDesc);
                         if (ErrFlag != 0)
                         {
+                            btnBiometric.Enabled = true;
+                            panBioBtn.BackColor = Color.White;
                             MsgBox.Show_Hide(ErrDesc);
                             return;
                         }
@@ -361,6 +373,8 @@ namespace Kiosk_Win_NEW
                         cn.GetUserDetails(txtUserID.Text.Trim(), ref Rs_UserActive, ref ErrFlag, ref ErrDesc);
                         if (ErrFlag != 0)
                         {
+                            btnBiometric.Enabled = true;
+                            panBioBtn.BackColor = Color.White;
                             MsgBox.Show_Hide(ErrDesc);
                             return;
                         }
@@ -445,6 +459,8 @@ namespace Kiosk_Win_NEW
             }
             catch (Exception ex)
             {
+                btnBiometric.Enabled = true;
+                panBioBtn.BackColor = Color.White;
                 MsgBox.Show_Hide(ex.Message);
                 return;
             }
