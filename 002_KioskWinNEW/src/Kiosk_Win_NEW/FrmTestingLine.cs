@@ -225,6 +225,33 @@ namespace Kiosk_Win_NEW
                 {
                     CrDate = DateTime.ParseExact(txtDate.Text.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                     trip_no = Globals.RTD_TRIPNO.ToString();
+                    if (btnSave.Text == "Edit")
+                    {
+                        Recordset Rs_Chk = new Recordset();
+                        if (!BLL.Globals.MODE)
+                        {
+                            // "_________________ Offline  ___________________ "
+                            max_sql = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + this.DutyNo + "' and RTD_ROSNO =" + Globals.RT_ROSNO +
+                                    "  and RTD_EMPLOYEE_CODE = '" + Globals.LoggedInEmployee + "' and RTD_DATE = #" + CrDate.ToString("yyyy-MM-dd") + "#" +
+                                  "  and RTD_TRIPNO <> " + trip_no + " and  RTD_TIME between " + StartTime.ToString("HHmm") + " and  " + EndTime.ToString("HHmm") + " ";
+                            DAL.DAL_PRILEREN.FireAccess_Off(max_sql, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        else
+                        {
+                            //  " _____________________Online_________________ "
+                            max_sql = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + this.DutyNo + "' and RTD_ROSNO =" + Globals.RT_ROSNO +
+                                     "  and RTD_EMPLOYEE_CODE = '" + Globals.LoggedInEmployee + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'" +
+                                   "  and RTD_TRIPNO <> " + trip_no + " and  RTD_TIME between '" + StartTime.ToString("HHmm") + "' and  '" + EndTime.ToString("HHmm") + "' ";
+                            DAL.DAL_PRILEREN.Execute_SQL(max_sql, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        if (ErrFlag != 0 || !(Rs_Chk.EOF))
+                        {
+                            btnSave.Enabled = true;
+                            btnSave.BackColor = Color.FromArgb(20, 79, 160);
+                            this.MsgBox.Show_Hide(ErrFlag != 0 ? ErrDesc : "Selected trip time already exist");
+                            return;
+                        }
+                    }
                     IsNetworkAvailable = cn.GetIsNetworkAvailable_single(BLL.Globals.SiteURL);
                     if (!BLL.Globals.MODE)
                     {
@@ -311,6 +338,9 @@ namespace Kiosk_Win_NEW
                             this.Dispose();
                             return;
                         }
+                        btnSave.Enabled = true;
+                        btnSave.BackColor = Color.FromArgb(20, 79, 160);
+                        return;
                     }
                 }
 
@@ -596,7 +626,7 @@ namespace Kiosk_Win_NEW
                     {
                         // "First Trip server cannot connect___ "
                         SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM,LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksLocal + "',0,0 )";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksLocal + "',0,0 )";
 
 
 
@@ -606,13 +636,13 @@ namespace Kiosk_Win_NEW
                     {
                         // " _____________________Online_________________ "
                         SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM,LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksLocal + "',1,1 )";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksLocal + "',1,1 )";
 
                         DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref result, ref ErrFlag, ref ErrDesc);
 
 
                         SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM,LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksServer + "',1,1)";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + startlocation + ",'" + starttime + "',2,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksServer + "',1,1)";
 
                         DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref result, ref ErrFlag, ref ErrDesc);
                     }
@@ -709,7 +739,7 @@ namespace Kiosk_Win_NEW
                         {
                             // "Second Trip server cannot connect___ "
                             SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM, LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksLocal + "',0,0 )";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksLocal + "',0,0 )";
 
                             DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref result, ref ErrFlag, ref ErrDesc);
                         }
@@ -717,12 +747,12 @@ namespace Kiosk_Win_NEW
                         {
                             // " _____________________Online_________________ "
                             SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM, LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksLocal + "',1,1 )";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksLocal + "',1,1 )";
 
                             DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref result, ref ErrFlag, ref ErrDesc);
 
                             SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG,RTD_TRIP_KM,RTD_ROSNO,RTD_TRAIN_NO,RTD_TRIP_REM, LOCAL_TO_SERVER,TRANS_MODE) VALUES "
-                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + txtTrainNo.Text + ",'" + remarksServer + "',1,1 )";
+                        + "('" + rtdid + "','" + this.DutyNo + "','" + trip_no + "','" + Globals.LoggedInEmployee + "','" + srno + "' ,'" + location_Type + "'," + endlocation + ",'" + endtime + "',2,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1," + km.ToString() + "," + Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",'" + remarksServer + "',1,1 )";
 
                             DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref result, ref ErrFlag, ref ErrDesc);
                         }
@@ -833,7 +863,7 @@ namespace Kiosk_Win_NEW
                         if (!BLL.Globals.MODE)
                         {
                             // "_________________ Offline  ___________________ "
-                            SqlQry = " select  RTD_LOC_CODE,Loc_time,RTD_LOC_CODE,FORMAT( RTD_DATE,'dd-MM-yyyy')as DUTY_DATE , LEFT(Format( RTD_TIME,'0000'),2) , ':' , RIGHT(RTD_TIME,2)as Loc_time from TO_ROSTER_DETAIL   "
+                            SqlQry = " select  RTD_LOC_CODE,FORMAT( RTD_DATE,'dd-MM-yyyy')as DUTY_DATE , LEFT(Format( RTD_TIME,'0000'),2) & ':' & RIGHT(RTD_TIME,2)as Loc_time from TO_ROSTER_DETAIL   "
                                 + "where  RTD_DATE = #" + Globals.RTD_DATE + "#  and RTD_EMPLOYEE_CODE  = '" + Globals.LoggedInEmployee + "' and RTD_DUTYNO='" + Globals.RTD_DUTYNO + "' and RTD_ROSNO = " + Globals.RT_ROSNO + " and   RTD_TRIPNO = '" + Globals.RTD_TRIPNO + "' and RTD_FLAG in(8, 9) and RTD_TRIP_TYPE = '" + Globals.RTD_TRIP_TYPE + "'   order by RTD_DATE,RTD_DUTYNO, RTD_TRIPNO , RTD_SRNO ";
 
                             DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref rstData, ref ErrFlag, ref ErrDesc);
