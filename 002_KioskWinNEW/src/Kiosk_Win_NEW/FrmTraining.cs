@@ -136,7 +136,7 @@ namespace Kiosk_Win_NEW
                     Dr.ItemArray = new object[] { "0", "--Select--" };
                     Dt.Rows.InsertAt(Dr, 0);
                     CmbTrainingType.DataSource = Dt;
-                    CmbTrainingType.SelectedValue = KIOSK.BLL.Globals.Location_Code;
+                    CmbTrainingType.SelectedIndex = 0;
 
                 }
 
@@ -166,7 +166,7 @@ namespace Kiosk_Win_NEW
                         IsNetworkAvailable = cn.GetIsNetworkAvailable_single(KIOSK.BLL.Globals.SiteURL);
                         if (!KIOSK.BLL.Globals.MODE)
                         {
-                            string STr = " select  RTD_LOC_CODE,RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES, RTD_TRIP_TRAINING_TYPE,FORMAT( RTD_DATE,'yyyy-MM-dd')as DUTY_DATE ,LEFT(FORMAT( RTD_TIME,'0000')   ,2) & ':' & RIGHT(RTD_TIME,2))as Loc_time from TO_ROSTER_DETAIL   where  RTD_DATE = #" + KIOSK.BLL.Globals.RTD_DATE + "#  and RTD_EMPLOYEE_CODE  = '"
+                            string STr = " select  RTD_LOC_CODE,RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES, RTD_TRIP_TRAINING_TYPE,FORMAT( RTD_DATE,'yyyy-MM-dd')as DUTY_DATE ,LEFT(FORMAT( RTD_TIME,'0000')   ,2) & ':' & RIGHT(RTD_TIME,2) as Loc_time from TO_ROSTER_DETAIL   where  RTD_DATE = #" + KIOSK.BLL.Globals.RTD_DATE + "#  and RTD_EMPLOYEE_CODE  = '"
                                 + KIOSK.BLL.Globals.LoggedInEmployee + "' and RTD_DUTYNO='" + KIOSK.BLL.Globals.RTD_DUTYNO + "' and   RTD_TRIPNO = '" + KIOSK.BLL.Globals.RTD_TRIPNO + "' and  RTD_FLAG in(8, 9) and RTD_TRIP_TYPE = '"
                                 + KIOSK.BLL.Globals.RTD_TRIP_TYPE + "'   order by RTD_DATE,RTD_DUTYNO, RTD_TRIPNO , RTD_SRNO ";
                             KIOSK.DAL.DAL_PRILEREN.FireAccess_Off(STr, ref SRs, ref ErrFlag, ref ErrDesc);
@@ -431,7 +431,9 @@ namespace Kiosk_Win_NEW
                             this.Dispose();
                             return;
                         }
-
+                        btnTesting.Enabled = true;
+                        btnTesting.BackColor = System.Drawing.Color.FromArgb(20, 79, 160);
+                        return;
                     }
                 }
 
@@ -633,7 +635,7 @@ namespace Kiosk_Win_NEW
                 {
                     SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + LocCode + "','" + DutyNo + "','" + RTDTRIPNO + "','" + KIOSK.BLL.Globals.LoggedInEmployee + "','" + TestTime + "' ,'" + LocType + "'," + EndTExists + ",'" + StrtTExists + "',5,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + TestKm + ", '" + Rem + "' ,'" + BatchNo + "','" + TestNo + "','" + TestType + "'," + KIOSK.BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text +  ",1,1 )";
                     KIOSK.DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref index, ref ErrFlag, ref ErrDesc);
-                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + LocCode + "','" + DutyNo + "','" + RTDTRIPNO + "','" + KIOSK.BLL.Globals.LoggedInEmployee + "','" + TestTime + "' ,'" + LocType + "'," + EndTExists + ",'" + StrtTExists + "',5,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + TestKm + ", '" + Rem + "' ,'" + BatchNo + "','" + TestNo + "','" + TestType + "'," + KIOSK.BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text +  ",1,1 )";
+                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + LocCode + "','" + DutyNo + "','" + RTDTRIPNO + "','" + KIOSK.BLL.Globals.LoggedInEmployee + "','" + TestTime + "' ,'" + LocType + "'," + EndTExists + ",'" + StrtTExists + "',5,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + TestKm + ", '" + Rem.Replace("\\", "\\\\") + "' ,'" + BatchNo.Replace("\\", "\\\\") + "','" + TestNo + "','" + TestType + "'," + KIOSK.BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text +  ",1,1 )";
                     KIOSK.DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref index, ref ErrFlag, ref ErrDesc);
                 }
 
