@@ -423,6 +423,12 @@ namespace Kiosk_Win_NEW
                                 }
                             }
                         }
+                        if (btnSave.Text == "Delete")
+                        {
+                            btnSave.Enabled = true;
+                            btnSave.BackColor = Color.FromArgb(20, 79, 160);
+                            return;
+                        }
                     }
                 }
 
@@ -681,7 +687,7 @@ namespace Kiosk_Win_NEW
                     // an end row inserted below. Trip type 3 and flag 1 are written on every row
                     // this form creates. When the API check fails, the row goes only to the local
                     // store, with LOCAL_TO_SERVER and TRANS_MODE set to 0.
-                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + " ,0,0 )";
+                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + " ,0,0 )";
 
                     DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
                 }
@@ -691,11 +697,11 @@ namespace Kiosk_Win_NEW
                     // LOCAL_TO_SERVER and TRANS_MODE set to 1: first locally with quote-doubled
                     // text and a #date# literal, then to the server with MySQL-escaped text and a
                     // quoted date. Only the flags from the second call are checked below.
-                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + ",1,1  )";
+                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",1,1  )";
 
                     DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
 
-                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + km.ToString() + ", '" + remOnline + "','" + batchNoOnline + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + ",1,1  )";
+                    SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdLocCode + ",'" + RtdTime + "',3,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + km.ToString() + ", '" + remOnline + "','" + batchNoOnline + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",1,1  )";
 
                     DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
                 }
@@ -789,17 +795,17 @@ namespace Kiosk_Win_NEW
                         // The end row stores the end location code and end time, which are held in
                         // RtdReDutyNo and RtdReDtno. Km, remarks, batch, trainee count and
                         // training type are repeated from the start row.
-                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + ",0,0 )";
+                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",0,0 )";
 
                         DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
                     }
                     else
                     {
-                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + ",1,1 )";
+                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,#" + CrDate.ToString("yyyy-MM-dd") + "#,'" + operator_log + "',1,  " + km.ToString() + ", '" + txtrem + "','" + BatchNo + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + ",1,1 )";
 
                         DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
 
-                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + km.ToString() + ", '" + remOnline + "','" + batchNoOnline + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + txtTrainNo.Text + " ,1,1)";
+                        SqlQry = " INSERT INTO TO_ROSTER_DETAIL(RTD_ID,RTD_DUTYNO,RTD_TRIPNO,RTD_EMPLOYEE_CODE,RTD_SRNO,RTD_LOC_TYPE,RTD_LOC_CODE,  RTD_TIME,RTD_TRIP_TYPE,RTD_DATE, RTD_OPRLOG,RTD_FLAG, RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES,RTD_TRIP_TRAINING_TYPE,RTD_ROSNO,RTD_TRAIN_NO, LOCAL_TO_SERVER,TRANS_MODE) VALUES ('" + RtdAutoNo + "','" + DutyNo + "','" + RtdTripNo + "','" + BLL.Globals.LoggedInEmployee + "','" + RtdSrno + "' ,'" + RtdLocType + "'," + RtdReDutyNo + ",'" + RtdReDtno + "',3,'" + CrDate.ToString("yyyy-MM-dd") + "','" + operator_log + "',1,  " + km.ToString() + ", '" + remOnline + "','" + batchNoOnline + "','" + Trainee_Count + "','" + ddlTType + "'," + BLL.Globals.RT_ROSNO + "," + (string.IsNullOrEmpty(txtTrainNo.Text) ? "''" : txtTrainNo.Text) + " ,1,1)";
 
                         DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref toIinsert, ref ErrFlag, ref ErrDesc);
                     }
@@ -922,7 +928,7 @@ namespace Kiosk_Win_NEW
                     toInsert.ItemArray = new object[] { "0", "--Select--" };
                     dtLoadLocation.Rows.InsertAt(toInsert, 0);
                     CmbTrainingType.DataSource = dtLoadLocation;
-                    CmbTrainingType.SelectedValue = BLL.Globals.Location_Code;
+                    CmbTrainingType.SelectedIndex = 0;
                 }
 
 
@@ -963,7 +969,7 @@ namespace Kiosk_Win_NEW
                             // Rows are ordered by SRNO, so the first row is the trip's start and
                             // the next is its end. Loc_time pads RTD_TIME to four digits and
                             // inserts a colon, for example 745 becomes "07:45".
-                            fi_Command = " select    RTD_LOC_CODE,RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES, RTD_TRIP_TRAINING_TYPE,DATE_FORMAT( RTD_DATE,'%Y-%m-%d')as DUTY_DATE ,CONCAT( LEFT(LPAD( RTD_TIME,4,'0')   ,2) , ':' , RIGHT(RTD_TIME,2))as Loc_time from TO_ROSTER_DETAIL   where  RTD_DATE = #" + BLL.Globals.RTD_DATE + "#  and RTD_EMPLOYEE_CODE  = '" + BLL.Globals.LoggedInEmployee + "' and RTD_DUTYNO='" + BLL.Globals.RTD_DUTYNO + "' and   RTD_TRIPNO = '" + BLL.Globals.RTD_TRIPNO + "' and RTD_FLAG in(8, 9) and RTD_TRIP_TYPE = '" + BLL.Globals.RTD_TRIP_TYPE + "'   order by RTD_DATE,RTD_DUTYNO, RTD_TRIPNO , RTD_SRNO ";
+                            fi_Command = " select    RTD_LOC_CODE,RTD_TRIP_KM,RTD_TRIP_REM,RTD_TRIP_BATCHNO,RTD_TRIP_TOTAL_TRAINEES, RTD_TRIP_TRAINING_TYPE,FORMAT( RTD_DATE,'yyyy-mm-dd')as DUTY_DATE ,LEFT(RIGHT('000' & RTD_TIME,4),2) & ':' & RIGHT(RTD_TIME,2) as Loc_time from TO_ROSTER_DETAIL   where  RTD_DATE = #" + BLL.Globals.RTD_DATE + "#  and RTD_EMPLOYEE_CODE  = '" + BLL.Globals.LoggedInEmployee + "' and RTD_DUTYNO='" + BLL.Globals.RTD_DUTYNO + "' and   RTD_TRIPNO = '" + BLL.Globals.RTD_TRIPNO + "' and RTD_FLAG in(8, 9) and RTD_TRIP_TYPE = '" + BLL.Globals.RTD_TRIP_TYPE + "'   order by RTD_DATE,RTD_DUTYNO, RTD_TRIPNO , RTD_SRNO ";
                             DAL.DAL_PRILEREN.FireAccess_Off(fi_Command, ref Rs1, ref ErrFlag, ref ErrDesc);
                         }
                         else
