@@ -203,7 +203,7 @@ namespace Kiosk_Win_NEW
                     string SQLStr = "select   RTD_TRIPNO ,RTD_TRAIN_NO, RTD_TRIP_TYPE, count(RTD_SRNO) as RowCnt   " +
                                "from TO_ROSTER_DETAIL  " +
                                "where RTD_EMPLOYEE_CODE  = '" + SqlText(EmployeeID) + "' and RTD_DUTYNO='" + SqlText(Dutyno) + "' and RTD_DATE = '" + date.ToString("yyyy-MM-dd") + "' " +
-                               "  and RTD_ROSNO = " + RT_ROSNO + " and RTD_TRIP_TYPE = 0 and RTD_FLAG = 0 group by RTD_TRIPNO,RTD_TRAIN_NO,RTD_TRIP_TYPE order by  RTD_TIME";
+                               "  and RTD_ROSNO = " + RT_ROSNO + " and RTD_TRIP_TYPE = 0 and RTD_FLAG = 0 group by RTD_TRIPNO,RTD_TRAIN_NO,RTD_TRIP_TYPE order by  MAX(RTD_TIME)";
 
                     cn.GetData(SQLStr, ref rs, ref ErrFlag, ref ErrDesc);
                 }
