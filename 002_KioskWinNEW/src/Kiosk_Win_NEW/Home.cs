@@ -36,6 +36,12 @@ namespace Kiosk_Win_NEW
                 this.Close();
               
             }
+            else if (ErrFlag == 69)
+            {
+                // LoadData has already sent the user back to the login form, and the caller still
+                // shows this form, so it closes as soon as it is shown.
+                this.Shown += (s, e) => this.Close();
+            }
             else
             {
                 // When the biometric step is already acknowledged, its button and check box stay
@@ -371,6 +377,7 @@ namespace Kiosk_Win_NEW
                         {
                            
                             MsgBox.Show_Hide("User details not found please try again");
+                            ErrFlag = 69;
 
                             List<Form> openForms = new List<Form>();
 
