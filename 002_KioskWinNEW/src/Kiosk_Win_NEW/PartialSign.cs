@@ -102,6 +102,13 @@ namespace Kiosk_Win_NEW
                     }
                     else
                     {
+                        // During construction the form has no parent yet, so the return to the
+                        // dashboard waits until the form is shown.
+                        if (!this.IsHandleCreated)
+                        {
+                            this.Shown += (s, e) => GetLoadData();
+                            return;
+                        }
                         MsgBox.Show("Data not found try again");
                         // Any open dashboard is closed first, so a fresh one is opened inside the
                         // same MDI parent.
