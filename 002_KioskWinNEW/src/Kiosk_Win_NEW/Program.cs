@@ -32,6 +32,7 @@ namespace Kiosk_Win_NEW
                     Process[] localByName = Process.GetProcessesByName("Kiosk_Win_New");
                     foreach (Process toKill in localByName)
                     {
+                        if (toKill.Id == Process.GetCurrentProcess().Id) continue;
                         toKill.Kill();
                         toKill.Dispose();
                         System.GC.Collect(2);
