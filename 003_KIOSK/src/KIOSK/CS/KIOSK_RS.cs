@@ -82,7 +82,8 @@ namespace KIOSK.CS
                 data = value;
                 // Assigning a table resets the cursor to row 1, or 0 when empty, through
                 // HandleDataChange.
-                OnDataChange();
+                if (OnDataChange != null) OnDataChange();
+                else HandleDataChange();
             }
         }
         /// <summary>
@@ -331,9 +332,11 @@ namespace KIOSK.CS
             {
                 if (rowid > 0)
                 {
-                    // DataRow.Delete only marks the row; a row added since the last AcceptChanges
-                    // is removed at once and shifts later positions.
-                    data.Rows[rowid - 1].Delete();
+                    // DataRow.Delete marks the row and AcceptChanges then removes it from the
+                    // collection, shifting later positions.
+                    DataRow row = data.Rows[rowid - 1];
+                    row.Delete();
+                    if (row.RowState == DataRowState.Deleted) row.AcceptChanges();
                 }
             }
         }
