@@ -62,6 +62,11 @@ namespace KIOSK.CS
         }
 
 
+        public RecordSet()
+        {
+            Recordset();
+        }
+
         public void Recordset()
         {
             data = new DataTable();
