@@ -214,6 +214,15 @@ namespace KIOSK.DAL
                                 Err_Flag = 79;
                             }
                         }
+                        else
+                        {
+                            Err_Flag = 79;
+                        }
+                    }
+                    else
+                    {
+                        Err_Flag = 69;
+                        Err_Desc = "Network is not available";
                     }
                 }
                 catch (Exception ex)
