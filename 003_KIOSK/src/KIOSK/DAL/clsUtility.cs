@@ -140,7 +140,7 @@ namespace KIOSK.DAL
                 return;
             }
 
-            lAmount = (long)(amount * 100);
+            lAmount = (long)Math.Round(amount * 100);
 
             if (truncate_flag == 0)
                 lRoundedAmount = (lAmount + (round_off_amt / 2)) / round_off_amt;
@@ -186,7 +186,7 @@ namespace KIOSK.DAL
                 return;
             }
 
-            lAmount = (long)(amount * 100);
+            lAmount = (long)Math.Round((double)amount * 100);
 
             if (truncate_flag == 0)
                 lRoundedAmount = (lAmount + (round_off_amt / 2)) / round_off_amt;
