@@ -75,6 +75,7 @@ namespace KioskSync
                    LD_TECHCELL_FLAG, LD_STATUS, LD_CONC_REMARK, LD_EMP_CODE, LD_RSTYPE;
 
                 DateTime LD_DATE, LD_TRAN_DATE, LD_DEFF_DATE, LD_RPT_DATE, LD_CDI_DATE, LD_LS_DATE, LD_AM_DATE, LD_DYHOD_DATE, LD_TECHCELL_DATE;
+                int fp_row = 0;
 
                 //================ Employee fingerprints =========================
 
@@ -106,7 +107,7 @@ namespace KioskSync
                         var data2 = new DataTable();
                         data2 = RS_select.BaseDataTable;
 
-                        DataRow row = data2.Rows[0];
+                        DataRow row = data2.Rows[fp_row];
                         file1 = (byte[])row["EMP_PER_FIRST_FING"];
                         file2 = (byte[])row["EMP_PER_SEC_FING"];
                         file3 = (byte[])row["EMP_PER_THIRED_FING"];
@@ -198,6 +199,7 @@ namespace KioskSync
                             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
                             if (err_flag != 0) goto err1;
                         }
+                        fp_row++;
                         RS_select.MoveNext();
                     }
                     Application.DoEvents();
@@ -453,24 +455,25 @@ namespace KioskSync
                                     "'" + sign_on_code + "','" + emp_code2 + "','" + line_code + "',  " +
                                     "'" + loc_type + "','" + loc_code + "','" + sign_mode + "','" + duty_no + "','" + bio_val + "','" + single_ans + "','" + double_ans + "','" + third_ans + "',  " +
                                     "'" + fourth_ans + "','" + fifth_ans + "','" + active_status + "','" + or_log + "','" + hr_line + "','" + hr_type + "',  " +
-                                    "'" + hr_loc + "','" + hr_duty_no + "','" + ck + "','" + ck_status + "','" + test_dept + "','" + fd + "','" + sign_on_date.ToString("yyyy-MM-dd") + "','" + emp_name + "','" + oprlog + "',  " +
+                                    "'" + hr_loc + "','" + SqlText(hr_duty_no) + "','" + ck + "','" + ck_status + "','" + test_dept + "','" + fd + "','" + sign_on_date.ToString("yyyy-MM-dd") + "','" + emp_name + "','" + oprlog + "',  " +
                                     "'" + b_code + "','" + code + "','" + key_type + "','" + thumb_path + "','" + image_path + "','" + in_time.ToString("HH:mm:ss") + "','" + mascon_key1 + "','" + mascon_key2 + "',  " +
                                     "'" + Square_key1 + "','" + Square_key2 + "','" + PSL_key1 + "','" + PSL_key2 + "','" + ATP_key1 + "','" + ATP_key2 + "',  " +
                                     "'" + schina_on_time + "','" + user_loc_type + "','" + user_loc + "','" + mascon_flag + "',  " +
                                     "'" + square_flag + "','" + psl_flag + "','" + atp_flag + "','" + machine_id + "','" + cal_on.ToString("yyyy-MM-dd") + "','" + ba_record_no + "','" + ba_srno + "',  " +
-                                    "'" + res_char + "','" + exhale_vol + "','" + exhale_time + "','" + full_res + "','" + ba_app_by + "','" + ba_app_date.ToString("yyyy-MM-dd") + "','" + req_app_by + "',  " +
-                                    "'" + req_app_date.ToString("yyyy-MM-dd") + "','" + ba_remark + "','" + remark + "','" + kiosk_code + "','" + kl_line + "','" + kl_loc_type + "','" + kl_loc + "','" + train_fitness.ToString("yyyy-MM-dd HH:mm:ss") + "',1,'" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "',0 );";
+                                    "'" + res_char + "','" + exhale_vol + "','" + exhale_time + "','" + SqlText(full_res) + "','" + ba_app_by + "','" + ba_app_date.ToString("yyyy-MM-dd") + "','" + req_app_by + "',  " +
+                                    "'" + req_app_date.ToString("yyyy-MM-dd") + "','" + SqlText(ba_remark) + "','" + SqlText(remark) + "','" + kiosk_code + "','" + kl_line + "','" + kl_loc_type + "','" + kl_loc + "','" + train_fitness.ToString("yyyy-MM-dd HH:mm:ss") + "',1,'" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "',0 );";
 
 
                             DAL_PRILEREN.FireSql_DataSync(Str, ref rows_effected, ref err_flag, ref err_desc);
                             if (err_flag != 0) goto err1;
 
-                            if (!string.IsNullOrEmpty(image_path))
+                            if (!string.IsNullOrEmpty(image_path) && File.Exists(MachineDtl[4] + image_path.ToString()))
                             {
                                 imageArr = File.ReadAllBytes(MachineDtl[4] + image_path.ToString());
                                 imageStr2 = Convert.ToBase64String(imageArr);
 
                                 UploadImage(imageStr2, MachineDtl[5].ToString() + "KioskImg/" + image_path.ToString(), ref err_flag, ref err_desc);
+                                if (err_flag != 0) goto err1;
                             }
 
                             Str = " UPDATE  SIGN_ON_DETAIL SET LOCAL_TO_SERVER = 1 WHERE SIGN_ON_CODE = " + sign_on_code + " and SIGN_ON_EMP_CODE = '" + emp_code2 + "' ";
@@ -747,7 +750,7 @@ namespace KioskSync
                                        " TRANS_TIME , " +
                                        " OPRLOG_LOG )  " +
                                        "  VALUES ( '" + sign_on_code2 + "','" + emp_code3 + "','" + mode3 + "','" + duty_no3 + "','" + single_ans3 + "', " +
-                                       " '" + sign_off_date.ToString("yyyy-MM-dd HH:mm:ss") + "','" + hod_desc + "','" + hod_name + "','" + image_path + "','" + logtime.ToString() + "','" + sign_on_emp_code + "', " +
+                                       " '" + sign_off_date.ToString("yyyy-MM-dd HH:mm:ss") + "','" + hod_desc + "','" + hod_name + "','" + image_path + "','" + logtime.ToString("HH:mm:ss") + "','" + sign_on_emp_code + "', " +
                                        "'" + machine_id + "','" + kiosk_code + "',0,0,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "', '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + ", " + Machine_Code.ToString() + ", Offline Data delete in sync when dulicate'  " +
                                        ")";
                               
@@ -814,12 +817,13 @@ namespace KioskSync
                                 DAL_PRILEREN.FireSql_DataSync(Str, ref rows_effected, ref err_flag, ref err_desc);
                                 if (err_flag != 0) goto err1;
 
-                                if (!string.IsNullOrEmpty(image_path))
+                                if (!string.IsNullOrEmpty(image_path) && File.Exists(MachineDtl[4] + image_path.ToString()))
                                 {
                                     imageArr = File.ReadAllBytes(MachineDtl[4] + image_path.ToString());
                                     imageStr2 = Convert.ToBase64String(imageArr);
 
                                     UploadImage(imageStr2, MachineDtl[5].ToString() + "KioskImg/" + image_path.ToString(), ref err_flag, ref err_desc);
+                                    if (err_flag != 0) goto err1;
                                 }
 
                                 Str = " UPDATE  SIGN_OFF_DETAIL SET LOCAL_TO_SERVER = 1 WHERE SIGN_OFF_CODE = " + sign_on_code2 + "   and SIGN_OFF_EMP_CODE = '" + emp_code3 + "'  ";
@@ -1101,10 +1105,10 @@ namespace KioskSync
                               "LD_TECHCELL_FLAG, LD_STATUS, LD_CONC_REMARK, OPRLOG, LD_EMP_CODE, LD_RSTYPE,LD_DATE,   " +
                               "LD_TRAN_DATE, LD_DEFF_DATE, LD_RPT_DATE, LD_CDI_DATE, LD_LS_DATE, LD_AM_DATE, LD_DYHOD_DATE, LD_TECHCELL_DATE, LOCAL_TO_SERVER,TRANS_TIME,TRANS_MODE ) " +
                               "Values ('" + des_id + "','" + LD_LINE + "','" + LD_LOCA_TYPE + "','" + LD_DEPT + "','" + LD_LOCA + "','" + LD_TRAIN_SET_NO + "','" + LD_TRAIN_NO + "'," +
-                              "'" + LD_OBS_TME + "','" + LD_DEFF_DESC + "','" + LD_REMA + "','" + LD_ATTA + "','" + LD_CDI + "','" + LD_CDI_REMARK + "'," +
-                              "'" + LD_CDI_FLAG + "','" + LD_LS + "','" + LD_LS_REMARK + "','" + LD_LS_FLAG + "','" + LD_AM + "','" + LD_AM_REMARK + "'," +
-                              "'" + LD_AM_FLAG + "','" + LD_DYHOD + "','" + LD_DYHOD_REMARK + "','" + LD_DYHOD_FLAG + "','" + LD_TECHCELL + "'," +
-                              "'" + LD_TECHCELL_REMARK + "','" + LD_TECHCELL_FLAG + "','" + LD_STATUS + "','" + LD_CONC_REMARK + "','" + op_log4 + "'," +
+                              "'" + LD_OBS_TME + "','" + SqlText(LD_DEFF_DESC) + "','" + SqlText(LD_REMA) + "','" + LD_ATTA + "','" + LD_CDI + "','" + SqlText(LD_CDI_REMARK) + "'," +
+                              "'" + LD_CDI_FLAG + "','" + LD_LS + "','" + SqlText(LD_LS_REMARK) + "','" + LD_LS_FLAG + "','" + LD_AM + "','" + SqlText(LD_AM_REMARK) + "'," +
+                              "'" + LD_AM_FLAG + "','" + LD_DYHOD + "','" + SqlText(LD_DYHOD_REMARK) + "','" + LD_DYHOD_FLAG + "','" + LD_TECHCELL + "'," +
+                              "'" + SqlText(LD_TECHCELL_REMARK) + "','" + LD_TECHCELL_FLAG + "','" + LD_STATUS + "','" + SqlText(LD_CONC_REMARK) + "','" + op_log4 + "'," +
                               "'" + LD_EMP_CODE + "','" + LD_RSTYPE + "','" + LD_DATE.ToString("yyyy-MM-dd") + "','" + LD_TRAN_DATE.ToString("yyyy-MM-dd") + "','" + LD_DEFF_DATE.ToString("yyyy-MM-dd") + "','" + LD_RPT_DATE.ToString("yyyy-MM-dd") + "'," +
                               "'" + LD_CDI_DATE.ToString("yyyy-MM-dd") + "','" + LD_LS_DATE.ToString("yyyy-MM-dd") + "','" + LD_AM_DATE.ToString("yyyy-MM-dd") + "','" + LD_DYHOD_DATE.ToString("yyyy-MM-dd") + "','" + LD_TECHCELL_DATE.ToString("yyyy-MM-dd") + "',1,'" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "',0 );";
                         DAL_PRILEREN.FireSql_DataSync(Str, ref RS_Check, ref rows_effected, ref err_flag, ref err_desc);
