@@ -47,6 +47,7 @@ namespace KioskSync
 
             lblSyncTable.Text = "Sign ON OFF Start";
             Boolean first_flag = false;
+            Boolean row_read = false;
             
             String tb = "";
             LAST_DATA_UPDATE_TIME = CrDate;
@@ -379,6 +380,7 @@ namespace KioskSync
                 SIGN_ON_KL_LOC_TYPE = (string)RS_select["SIGN_ON_KL_LOC_TYPE"];
                 SIGN_ON_KL_LOC = (string)RS_select["SIGN_ON_KL_LOC"];
                 TRANS_TIME = (DateTime)RS_select["TRANS_TIME"];
+                row_read = true;
                 TRNS_MODE = (string)RS_select["TRANS_MODE"];
 
 
@@ -424,8 +426,8 @@ namespace KioskSync
                 }
 
                 // The date columns are written as yyyy-MM-dd, so their time of day is dropped.
-                // TRANS_TIME is written with the default ToString, so its text follows the current
-                // culture's format. LOCAL_TO_SERVER is written as 1 for every pulled row.
+                // TRANS_TIME is written as yyyy-MM-dd HH:mm:ss. LOCAL_TO_SERVER is written as 1
+                // for every pulled row.
                 Str = " INSERT INTO SIGN_ON_DETAIL ( " +
                     "SIGN_ON_CODE,SIGN_ON_EMP_CODE,SIGN_ON_LINE_NUMBER," +
                     " SIGN_ON_LOC_TYPE,SIGN_ON_LOCATION,SIGN_ON_MODE,SIGN_ON_DUTY_NO,SIGN_ON_BIOMETRIC_CHECK,SIGN_ON_BA_RESULT,SIGN_ON_DUTY_DETAILS_CONF,SIGN_ON_CIRCULAR_ASSU," +
@@ -447,7 +449,7 @@ namespace KioskSync
                                   "'" + SqlText(SIGN_ON_Square_key_FLAG) + "','" + SqlText(SIGN_ON_PSL_key_FLAG) + "','" + SqlText(SIGN_ON_ATP_key_FLAG) + "','" + SqlText(SIGN_ON_MACINE_ID) + "','" + SIGN_ON_CAL_ON.ToString("yyyy-MM-dd") + "','" + SqlText(SIGN_ON_BA_RECORD_NO) + "','" + SqlText(SIGN_ON_BA_SRNO) + "',  " +
                                   "'" + SqlText(SIGN_ON_RES_CHAR) + "','" + SqlText(SIGN_ON_EXHALE_VOL) + "','" + SqlText(SIGN_ON_EXHALE_TIME) + "','" + SqlText(SIGN_ON_FULL_RES) + "','" + SqlText(SIGN_ON_BA_APP_BY) + "','" + SIGN_ON_BA_APP_DATETIME.ToString("yyyy-MM-dd") + "','" + SqlText(SIGN_ON_REQ_APP_BY) + "',  " +
                                   "'" + SIGN_ON_REQ_APP_DATETIME.ToString("yyyy-MM-dd") + "','" + SqlText(SIGN_ON_BA_REMARK) + "','" + SqlText(SIGN_ON_REMARK) + "','" + SqlText(SIGN_ON_KIOSK_CODE) + "','" + SqlText(SIGN_ON_KL_LINE) + "',"+
-                                  "'" + SqlText(SIGN_ON_KL_LOC_TYPE) + "','" + SqlText(SIGN_ON_KL_LOC) + "',1,'" + TRANS_TIME.ToString() + "'," + SqlNumber(TRNS_MODE) + " );";
+                                  "'" + SqlText(SIGN_ON_KL_LOC_TYPE) + "','" + SqlText(SIGN_ON_KL_LOC) + "',1,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "'," + SqlNumber(TRNS_MODE) + " );";
 
                 DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
@@ -505,6 +507,7 @@ namespace KioskSync
             // The watermark is reset here so the sign-off pass does not inherit the sign-on value
             // when SIGN_OFF_DETAIL has no watermark row yet.
             LAST_DATA_UPDATE_TIME = Convert.ToDateTime("1900-01-01");
+            row_read = false;
 
             // Logs this kiosk's qualifying sign-off rows before the delete below. It uses the same
             // OPRLOG_LOG stamp format as the sign-on pass.
@@ -814,6 +817,7 @@ namespace KioskSync
                 SIGN_OFF_KL_LOC_TYPE = (string)RS_select["SIGN_OFF_KL_LOC_TYPE"];
                 SIGN_OFF_KL_LOC = (string)RS_select["SIGN_OFF_KL_LOC"];
                 TRANS_TIME = (DateTime)RS_select["TRANS_TIME"];
+                row_read = true;
                 TRNS_MODE = (string)RS_select["TRANS_MODE"];
 
 
@@ -855,7 +859,7 @@ namespace KioskSync
                 }
 
                 // As in the sign-on insert, the date columns keep only the date part, TRANS_TIME
-                // uses the default ToString, and LOCAL_TO_SERVER is written as 1.
+                // is written as yyyy-MM-dd HH:mm:ss, and LOCAL_TO_SERVER is written as 1.
                 Str = " INSERT INTO SIGN_OFF_DETAIL (" +
                     " SIGN_OFF_CODE,SIGN_OFF_EMP_CODE,SIGN_OFF_LINE_NO,SIGN_OFF_LOC,SIGN_OFF_MODE,SIGN_OFF_DUTY_NO,SIGN_OFF_BIO_CHECK,SIGN_OFF_BA_RESULT,"+
                     " SIGN_OFF_DUTY_DTL_CONF,SIGN_OFF_PLA_TRIP_DTL,SIGN_OFF_DEV,SIGN_OFF_DEV_KM,SIGN_OFF_TEST_TRIP_DTL,SIGN_OFF_TEST_TRIP_LOC,SIGN_OFF_TEST_TRIP_KM,"+
@@ -892,7 +896,7 @@ namespace KioskSync
                     "'" + SqlText(SIGN_OFF_KEY_DESC) + "','" + SqlText(SIGN_OFF_Mascon_key_FLAG) + "','" + SqlText(SIGN_OFF_Square_key_FLAG) + "','" + SqlText(SIGN_OFF_PSL_key_FLAG) + "','" + SqlText(SIGN_OFF_ATP_key_FLAG) + "','" + SqlText(SIGN_OFF_Mascon_key1) + "','" + SqlText(SIGN_OFF_Mascon_key2) + "',  " +
                     "'" + SqlText(SIGN_OFF_Square_key1) + "','" + SqlText(SIGN_OFF_Square_key2) + "','" + SqlText(SIGN_OFF_PSL_key1) + "','" + SqlText(SIGN_OFF_PSL_key2) + "','" + SqlText(SIGN_OFF_ATP_key1) + "','" + SqlText(SIGN_OFF_ATP_key2) + "','" + SqlText(SIGN_OFF_ISCARRYING_LOGBOOK) + "',  " +
                     "'" + SqlText(SIGN_OFF_REMARK) + "','" + SqlText(SIGN_OFF_TRAI_LINE_TRIPNO) + "','" + SqlText(SIGN_OFF_TEST_LINE_TRIPNO) + "','" + SqlText(SIGN_OFF_TRAI_LINE_STATUS) + "','" + SqlText(SIGN_OFF_TRAI_DEPO_STATUS) + "','" + SqlText(SIGN_OFF_TEST_LINE_STATUS) + "',  " +
-                    "'" + SqlText(SIGN_OFF_TEST_DEPO_STATUS) + "','" + SqlText(SIGN_OFF_BA_REMARK) + "','" + SqlText(SIGN_OFF_KIOSK_CODE) + "','" + SqlText(SIGN_OFF_KL_LINE) + "','" + SqlText(SIGN_OFF_KL_LOC_TYPE) + "','" + SqlText(SIGN_OFF_KL_LOC) + "',1,'" + TRANS_TIME.ToString() + "'," + SqlNumber(TRNS_MODE) + "  );";
+                    "'" + SqlText(SIGN_OFF_TEST_DEPO_STATUS) + "','" + SqlText(SIGN_OFF_BA_REMARK) + "','" + SqlText(SIGN_OFF_KIOSK_CODE) + "','" + SqlText(SIGN_OFF_KL_LINE) + "','" + SqlText(SIGN_OFF_KL_LOC_TYPE) + "','" + SqlText(SIGN_OFF_KL_LOC) + "',1,'" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "'," + SqlNumber(TRNS_MODE) + "  );";
 
                 DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
@@ -956,14 +960,17 @@ step:
                     
                     return;
                 }
-                // For other errors, the watermark of the table being processed is set to the
-                // TRANS_TIME of the last row read. The error is then logged and shown on the label
-                // with that table's name.
-                Str = " UPDATE TABLE_UPDATE_DETAILS SET " +
-                  " TABLE_LAST_UPDATE_DATE = '" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "'" +
-                  "  WHERE TABLE_NAME = '" + tb + "'";
+                // For other errors, when a row of the table being processed was read, its watermark
+                // is set to the TRANS_TIME of the last row read. The error is then logged and shown
+                // on the label with that table's name.
+                if (row_read)
+                {
+                    Str = " UPDATE TABLE_UPDATE_DETAILS SET " +
+                      " TABLE_LAST_UPDATE_DATE = '" + TRANS_TIME.ToString("yyyy-MM-dd HH:mm:ss") + "'" +
+                      "  WHERE TABLE_NAME = '" + tb + "'";
 
-                DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
+                    DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
+                }
 
                 cn.WriteLog("-Error In Connection " + err_desc + " : qUERY: " + Str);
                 lblSyncTable.Text = "Sign ON OFF  tablename " + tb + " and error " + err_desc;
