@@ -195,8 +195,19 @@ public class NKeyboard : Form
     {
         // StopOSK kills every process named NKeyboard, which includes this keypad when it runs
         // under that name. The launch must therefore come first.
-        StartOSK();
-        StopOSK();
+        if (HasStarted(StartOSK())) StopOSK();
+    }
+
+    private static bool HasStarted(Process process)
+    {
+        try
+        {
+            return process.Id != 0;
+        }
+        catch (InvalidOperationException)
+        {
+            return false;
+        }
     }
 
     /// <summary>
