@@ -469,10 +469,13 @@ namespace sysdll
                 }
 
                 currentConnectionTrans = dbConnetion.BeginTransaction(IsolationLevel.ReadCommitted);
-                // The transaction is attached to whatever dbCommand holds at this moment. Callers
-                // that build a new command afterwards must attach it again, as RunSqlTransaction
-                // does.
-                dbCommand.Transaction = currentConnectionTrans;
+                // The transaction is attached to whatever dbCommand holds at this moment, if any.
+                // Callers that build a new command afterwards must attach it again, as
+                // RunSqlTransaction does.
+                if (dbCommand != null)
+                {
+                    dbCommand.Transaction = currentConnectionTrans;
+                }
 
                 // The flag is set only after BeginTransaction succeeded, so End and Rollback act
                 // only on a real transaction.
