@@ -147,12 +147,12 @@ namespace VKeyboard
         private void Alphabate(object sender, EventArgs e)
         {
             Button button = (Button)sender;
-            // Ctrl wins over Caps and Shift and sends "^" plus the key text as a chord. Ctrl is
+            // Ctrl wins over Caps and Shift and sends "^" plus the lowercased key text as a chord. Ctrl is
             // one-shot and clears itself after a single key, but Shift stays set when Ctrl was
             // used.
             if (BtnControl.Checked)
             {
-                SendKeys.Send("^" + button.Text);
+                SendKeys.Send("^" + button.Text.ToLower());
                 BtnControl.Checked = false;
             }
             else if (btnCaps.Checked || BtnShift.Checked)
@@ -398,8 +398,20 @@ namespace VKeyboard
         {
             // The companion keyboard is started before StopOSK runs. If the running executable is
             // named VKeyboard, StopOSK ends this process, and nothing after it executes.
-            StartOSK();
-            StopOSK();
+            if (HasStarted(StartOSK()))
+                StopOSK();
+        }
+
+        private static bool HasStarted(Process prc)
+        {
+            try
+            {
+                return prc.Id != 0;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
