@@ -59,6 +59,12 @@ namespace Kiosk_Win_NEW
             {
                 this.Close();
             }
+            else if (ErrFlag == 69)
+            {
+                // LoadData has already sent the user back to the login form, and the caller still
+                // shows this form, so it closes as soon as it is shown.
+                this.Shown += (s, e) => this.Close();
+            }
             else
             {
                 
@@ -273,6 +279,7 @@ namespace Kiosk_Win_NEW
                     if (Rs_EMP.EOF)
                     {
                         this.MsgBox.Show_Hide("User details not found please try again");
+                        ErrFlag = 69;
                         var forms = new List<Form>();
                         foreach (Form form in Application.OpenForms)
                         {
