@@ -60,13 +60,13 @@ namespace KIOSK.CS
             {
                 return (data);
             }
-            // OnDataChange resets the cursor to row 1, or to 0 for an empty table. It has no
-            // handler before a Recordset method runs, so setting this earlier throws
-            // NullReferenceException.
+            // OnDataChange resets the cursor to row 1, or to 0 for an empty table, through
+            // HandleDataChange.
             set
             {
                 data = value;
-                OnDataChange();
+                if (OnDataChange != null) OnDataChange();
+                else HandleDataChange();
             }
         }
         /// <summary>
@@ -270,13 +270,12 @@ namespace KIOSK.CS
             BaseDataTable = data;
         }
         /// <summary>
-        /// Delete() marks the row instead of removing it, except for rows added and not yet
-        /// accepted. The position is unchanged.
+        /// Takes the current row out of the table. The position is unchanged.
         /// </summary>
         public void DeleteRow()
         {
             if (EOF != true && rowid > 0)
-                data.Rows[rowid - 1].Delete();
+                data.Rows.RemoveAt(rowid - 1);
         }
         public void Sort(String[] Fields)
         {
