@@ -118,9 +118,11 @@ public class KioskLoginTests : IDisposable
     {
         Kiosk.Reset();
         foreach (string table in new[] { "users", "EMPLOYEEPERSONAL", "EMPLOYEE_PROFESSIONAL" }) Kiosk.Scalar("KioskDB", "delete from " + table);
-        Kiosk.Login();
+        var login = Kiosk.Login();
         Assert.NotNull(Application.OpenForms["SelfDashboard"]);
         Assert.Equal("E1001|E1001", Kiosk.Scalar("KioskDB", "select concat(USER_EMP_CODE, '|', EMP_PRO_PER_CODE) from users, EMPLOYEE_PROFESSIONAL where USER_LOGIN = '1001'"));
+        login.EmployeeSync("1001");
+        Assert.Equal(1L, Convert.ToInt64(Kiosk.Scalar("KioskDB", "select count(*) from users where USER_LOGIN = '1001'")));
     }
 }
 
@@ -387,8 +389,10 @@ public class KioskHomeStepTests : IDisposable
         if (entry == "12") Assert.Equal(0, Convert.ToInt32(Kiosk.Scalar(Kiosk.Store, "select MP_STATUS_FLG from MOBILE_POUCH_STATUS where MP_EMP = 'E1001' and MP_POUCH_NO = 12")));
     }
 
-    [Fact]
-    public void ACircularIsAcknowledgedFromTheAssuranceStep()
+    [Theory]
+    [InlineData(2)]
+    [InlineData(1)]
+    public void ACircularIsAcknowledgedFromTheAssuranceStep(int acceptance)
     {
         Kiosk.Reset();
         Kiosk.Scalar("KioskDB", "delete from DOCUMENT_ACKNOWLEDGE where DA_EMPCODE = 'E1001'");
@@ -397,7 +401,7 @@ public class KioskHomeStepTests : IDisposable
         Kiosk.Scalar("KioskDB", "delete from DOCUMENT_PUBLISH_DTL where DTL_DP_ID = 3");
         Kiosk.Scalar("KioskDB", "delete from DOCUMENTTYPE where DOC_TYPE_CODE = 1");
         Kiosk.Scalar("KioskDB", "insert into DOCUMENTTYPE values (1, 'CIRCULAR')");
-        Kiosk.Scalar("KioskDB", "insert into DOCUMENT_UPLOAD (DU_ID, DU_ACK, DU_ASS, DU_DATE, DU_DOC_NAME, DU_DOC_TYPE, DU_STATUS, DU_SUB_LINE, DU_UPL_DOCU) values (9, 1, 2, CURDATE(), 'Speed limits', 1, 0, 3, 'about:blank')");
+        Kiosk.Scalar("KioskDB", "insert into DOCUMENT_UPLOAD (DU_ID, DU_ACK, DU_ASS, DU_DATE, DU_DOC_NAME, DU_DOC_TYPE, DU_STATUS, DU_SUB_LINE, DU_UPL_DOCU) values (9, 1, @p0, CURDATE(), 'Speed limits', 1, 0, 3, 'about:blank')", acceptance);
         Kiosk.Scalar("KioskDB", "insert into DOCUMENT_PUBLISH (DP_ID, DP_DOC_UPLOAD_ID, DP_PUB_DATE, DP_STATUS) values (3, '9', CURDATE(), 0)");
         Kiosk.Scalar("KioskDB", "insert into DOCUMENT_PUBLISH_DTL values (3, 3, 11, 1)");
         Kiosk.Login();
@@ -408,8 +412,15 @@ public class KioskHomeStepTests : IDisposable
         var grid = (DataGridView)Kiosk.Field(step, "dgvData");
         Assert.Equal("Speed limits", grid.Rows[0].Cells["DU_DOC_NAME"].Value);
         typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
-        ((CheckBox)Kiosk.Field(Application.OpenForms["FrmCirAck"], "chkAck")).Checked = true;
-        Assert.Equal("1|2", Kiosk.Scalar("KioskDB", "select concat(DA_ACK, '|', DA_ASS) from DOCUMENT_ACKNOWLEDGE where DA_EMPCODE = 'E1001' and DA_DOCID = 9"));
+        var ack = Application.OpenForms["FrmCirAck"];
+        ((CheckBox)Kiosk.Field(ack, "chkAck")).Checked = true;
+        if (acceptance == 1)
+        {
+            Assert.NotNull(Application.OpenForms["FrmCirAck"]);
+            ((CheckBox)Kiosk.Field(ack, "chkAss")).Checked = true;
+        }
+        Assert.Null(Application.OpenForms["FrmCirAck"]);
+        Assert.Equal("1|" + acceptance, Kiosk.Scalar("KioskDB", "select concat(DA_ACK, '|', DA_ASS) from DOCUMENT_ACKNOWLEDGE where DA_EMPCODE = 'E1001' and DA_DOCID = 9"));
         KioskSignOnTests.Submit(step);
         Assert.Equal("Y", KioskSignOnTests.SignOn("SIGN_ON_CIRCULAR_ASSU"));
     }
@@ -620,7 +631,7 @@ public class KioskSignOffStepTests : IDisposable
             Kiosk.Call(home.panel2.Controls[0], button);
             (line ? home.rbLine : home.rbDipot).Checked = true;
             var screen = home.panel2.Controls[0];
-            foreach (var (name, value) in new (string, object)[] { ("cmbStartLoc", 11), ("cmbEndLoc", 12), ("cmbLoc", 13), ("CmbTrainingType", 1), ("txtKm", "5"), ("txtTrainNo", "303"), ("txtBatchNo", "B1"), ("txtNo", "4"),
+            foreach (var (name, value) in new (string, object)[] { ("cmbStartLoc", 11), ("cmbEndLoc", 12), ("cmbLoc", 13), ("CmbTrainingType", 1), ("txtKm", "5"), ("txtTrainNo", i == 2 ? "" : "303"), ("txtBatchNo", "B1"), ("txtNo", "4"),
                 ("txtStrDate", DateTime.Today.AddHours(i + 1)), ("TxtEndtime", DateTime.Today.AddHours(i + 1).AddMinutes(30)) })
             {
                 var control = screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(screen);
