@@ -111,7 +111,7 @@ namespace KIOSK.DAL
 
                     Globals.MODE = false;
 
-                    MsgBox asd = new MsgBox();
+                    MsgBox msgBox = new MsgBox();
                     List<Form> frmToBeClose = new List<Form>();
                     foreach (Form frmStore in Application.OpenForms) frmToBeClose.Add(frmStore);
                     foreach (Form frmStore in frmToBeClose)
@@ -190,7 +190,7 @@ namespace KIOSK.DAL
 
                     Globals.MODE = false;
 
-                    MsgBox asd = new MsgBox();
+                    MsgBox msgBox = new MsgBox();
 
 
                     try
@@ -225,7 +225,7 @@ namespace KIOSK.DAL
                     }
                     catch (Exception ee)
                     {
-                        asd.Show_Hide(ee.Message);
+                        msgBox.Show_Hide(ee.Message);
                     }
 
                     return;
@@ -296,7 +296,7 @@ namespace KIOSK.DAL
 
                     Globals.MODE = false;
 
-                    MsgBox asd = new MsgBox();
+                    MsgBox msgBox = new MsgBox();
 
 
                     try
@@ -331,7 +331,7 @@ namespace KIOSK.DAL
                     }
                     catch (Exception ee)
                     {
-                        asd.Show_Hide(ee.Message);
+                        msgBox.Show_Hide(ee.Message);
                     }
 
                     return;
@@ -946,7 +946,7 @@ namespace KIOSK.DAL
         public static void getDatSet(string JSONData, string APIName, ref RALBERO.Recordset RsGet, [Optional][DefaultParameterValue("")] ref string API_TYPE)
         {
 
-            MsgBox asd = new MsgBox();
+            MsgBox msgBox = new MsgBox();
             int count = 0;
 
             while (33 > 32)
@@ -967,11 +967,11 @@ namespace KIOSK.DAL
 
                         if (network == true)
                         {
-                            asd.Show_Hide("Network is available. system will be change in online mode please do your process again");
+                            msgBox.Show_Hide("Network is available. system will be change in online mode please do your process again");
                         }
                         else
                         {
-                            asd.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
+                            msgBox.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
 
                         }
 
@@ -1052,7 +1052,7 @@ namespace KIOSK.DAL
 
                         if (count > 3)
                         {
-                            asd.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
+                            msgBox.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
                             Globals.MODE = false;
                             List<Form> frmToBeClose = new List<Form>();
                             foreach (Form frmStore in Application.OpenForms)
@@ -1094,7 +1094,7 @@ namespace KIOSK.DAL
 
                     if (count > 3)
                     {
-                        asd.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
+                        msgBox.Show_Hide("Network is not available. system will be change in offline mode please do your process again");
                         Globals.MODE = false;
 
                         List<Form> frmToBeClose = new List<Form>();
@@ -1222,7 +1222,7 @@ namespace KIOSK.DAL
         public static void getDatSet_DataSync(string JSONData, string APIName, ref RALBERO.Recordset RsGet, [Optional][DefaultParameterValue("")] ref string API_TYPE)
         {
 
-            MsgBox asd = new MsgBox();
+            MsgBox msgBox = new MsgBox();
 
             bool network = false;
 
@@ -1305,7 +1305,7 @@ namespace KIOSK.DAL
         {
 
 
-            MsgBox asd = new MsgBox();
+            MsgBox msgBox = new MsgBox();
 
             bool network = false;
 
@@ -1340,7 +1340,7 @@ namespace KIOSK.DAL
 
                         if (!network)
                         {
-                            asd.Show_Hide("Network is not available - 2");
+                            msgBox.Show_Hide("Network is not available - 2");
                             break;
                         }
 
@@ -1360,7 +1360,7 @@ namespace KIOSK.DAL
 
                             if (count > 3)
                             {
-                                asd.Show_Hide("Network is not available - 1");
+                                msgBox.Show_Hide("Network is not available - 1");
                                 List<Form> frmToBeClose = new List<Form>();
                                 foreach (Form frmStore in Application.OpenForms)
                                 {
@@ -1409,7 +1409,7 @@ namespace KIOSK.DAL
                             }
 
                         }
-                        asd.Show_Hide("Network is not available - 2");
+                        msgBox.Show_Hide("Network is not available - 2");
                         break;
 
                     }
@@ -1460,7 +1460,7 @@ namespace KIOSK.DAL
 
                     Globals.MODE = network;
 
-                    MsgBox asd = new MsgBox();
+                    MsgBox msgBox = new MsgBox();
 
 
                     List<Form> frmToBeClose = new List<Form>();
