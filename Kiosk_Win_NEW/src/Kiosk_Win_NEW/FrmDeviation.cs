@@ -447,7 +447,6 @@ namespace Kiosk_Win_NEW
 
             string Dutyno = "0";
             string TripNo = "0";
-            string EmpCode = "";
             Int16 Trip_Type = 0;
 
             Boolean bConfirm = MsgBox.ShowDefConfirm("Do you want to remove this record ?",true);
@@ -459,10 +458,9 @@ namespace Kiosk_Win_NEW
                     if (chkDel)
                     {
                         Dutyno = row.Cells["RTD_DUTYNO"].Value.ToString();
-                        EmpCode =DateTime.ParseExact(row.Cells["RTD_DATE"].Value.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                        CrDate = DateTime.ParseExact(row.Cells["RTD_DATE"].Value.ToString(), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                         TripNo =  row.Cells["RTD_TRIPNO"].Value.ToString();
                         Trip_Type =Convert.ToInt16(row.Cells["RTD_TRIP_TYPE"].Value.ToString());
-                        CrDate = Convert.ToDateTime(EmpCode);
                         Recordset Rs = new Recordset();
 
                         if (Trip_Type >= 1)
