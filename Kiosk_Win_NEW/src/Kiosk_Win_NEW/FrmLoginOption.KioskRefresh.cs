@@ -236,7 +236,7 @@ namespace Kiosk_Win_NEW
                     // This rechecks EOF because the online path may have refilled Rs_UserActive.
                     if (Rs_UserActive.EOF == false)
                     {
-                        if (string.IsNullOrEmpty(((object)Rs_UserActive["EMP_PER_CODE"]).ToString()))
+                        if (string.IsNullOrEmpty(Rs_UserActive["EMP_PER_CODE"].ToString()))
                         {
                             this.MsgBox.Show_Hide("Employee code wrong or not exist");
                             BtnLogin.Enabled = true;

@@ -146,12 +146,12 @@ namespace Kiosk_Win_NEW
                             if (Cntr == 1)
                             {
                                 lbl.Text = "Caution order " + Cntr + " - ";
-                                lbl2.Text = "Valid from - " + ((object)rs_cau["CAU_VALID_FROM"]).ToString() + " hrs , Valid till - " + ((object)rs_cau["CAU_VALID_TILL"]).ToString() + " hrs , Location from / Mast no. - " + ((object)rs_cau["CAU_FROM_LOC"]).ToString() + ", Location to / Mast No. - " + ((object)rs_cau["CAU_TO_LOC"]).ToString() + ", Caution order will be issued at - " + ((object)rs_cau["CAU_ISSUE_LOC"]).ToString() + ", Reason - " + ((object)rs_cau["CAU_REASON"]).ToString();
+                                lbl2.Text = "Valid from - " + rs_cau["CAU_VALID_FROM"].ToString() + " hrs , Valid till - " + rs_cau["CAU_VALID_TILL"].ToString() + " hrs , Location from / Mast no. - " + rs_cau["CAU_FROM_LOC"].ToString() + ", Location to / Mast No. - " + rs_cau["CAU_TO_LOC"].ToString() + ", Caution order will be issued at - " + rs_cau["CAU_ISSUE_LOC"].ToString() + ", Reason - " + rs_cau["CAU_REASON"].ToString();
                             }
                             else
                             {
                                 lbl.Text = "       * Caution order " + Cntr + " - ";
-                                lbl2.Text = "Valid from - " + ((object)rs_cau["CAU_VALID_FROM"]).ToString() + " hrs , Valid till - " + ((object)rs_cau["CAU_VALID_TILL"]).ToString() + " hrs , Location from / Mast no. - " + ((object)rs_cau["CAU_FROM_LOC"]).ToString() + ", Location to / Mast No. - " + ((object)rs_cau["CAU_TO_LOC"]).ToString() + ", Caution order will be issued at - " + ((object)rs_cau["CAU_ISSUE_LOC"]).ToString() + ", Reason - " + ((object)rs_cau["CAU_REASON"]).ToString();
+                                lbl2.Text = "Valid from - " + rs_cau["CAU_VALID_FROM"].ToString() + " hrs , Valid till - " + rs_cau["CAU_VALID_TILL"].ToString() + " hrs , Location from / Mast no. - " + rs_cau["CAU_FROM_LOC"].ToString() + ", Location to / Mast No. - " + rs_cau["CAU_TO_LOC"].ToString() + ", Caution order will be issued at - " + rs_cau["CAU_ISSUE_LOC"].ToString() + ", Reason - " + rs_cau["CAU_REASON"].ToString();
 
                             }
                             lbl.AutoSize = true;
@@ -222,7 +222,7 @@ namespace Kiosk_Win_NEW
 
                     panel5.Visible = true;
                     slogun.Text = "SLOGAN FOR THE DAY : ";
-                    lblSlogun.Text = ((object)rs_Pen["SLOG_TEXT"]).ToString().Trim();
+                    lblSlogun.Text = rs_Pen["SLOG_TEXT"].ToString().Trim();
                 }
                 else
                 {
@@ -1517,20 +1517,20 @@ namespace Kiosk_Win_NEW
                     {
                         if (!rs_Data.EOF)
                         {
-                            lblName.Text = ": " + ((object)KIOSK.BLL.Globals.Rs_EMP["NAME"]).ToString() + " - " + KIOSK.BLL.Globals.ShowEmployeeID + " ";
-                            lblLine.Text = ": " + ((object)rs_Data["Line"]).ToString();
-                            LblDesig.Text = ": " + ((object)KIOSK.BLL.Globals.Rs_EMP["DESIG_NAME"]).ToString();
-                            lblLocation.Text = ": " + ((object)rs_Data["Location"]).ToString();
-                            KIOSK.BLL.Globals.KioskLocationName = ((object)rs_Data["Location"]).ToString();
-                            if (!string.IsNullOrEmpty(((object)rs_Data["EMP_COMP_VALIDITY_EXPR_DATE"]).ToString().Trim()))
+                            lblName.Text = ": " + KIOSK.BLL.Globals.Rs_EMP["NAME"].ToString() + " - " + KIOSK.BLL.Globals.ShowEmployeeID + " ";
+                            lblLine.Text = ": " + rs_Data["Line"].ToString();
+                            LblDesig.Text = ": " + KIOSK.BLL.Globals.Rs_EMP["DESIG_NAME"].ToString();
+                            lblLocation.Text = ": " + rs_Data["Location"].ToString();
+                            KIOSK.BLL.Globals.KioskLocationName = rs_Data["Location"].ToString();
+                            if (!string.IsNullOrEmpty(rs_Data["EMP_COMP_VALIDITY_EXPR_DATE"].ToString().Trim()))
                             {
-                                lblComp.Text = ": " + Convert.ToDateTime(((object)rs_Data["EMP_COMP_VALIDITY_EXPR_DATE"]).ToString()).ToString("dd-MM-yyyy");
+                                lblComp.Text = ": " + Convert.ToDateTime(rs_Data["EMP_COMP_VALIDITY_EXPR_DATE"].ToString()).ToString("dd-MM-yyyy");
                             }
-                            if (!string.IsNullOrEmpty(((object)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_PME_DUE_DT"]).ToString().Trim()))
+                            if (!string.IsNullOrEmpty(KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_PME_DUE_DT"].ToString().Trim()))
                             {
-                                lblPME.Text = ": " + Convert.ToDateTime(((object)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_PME_DUE_DT"]).ToString()).ToString("dd-MM-yyyy");
+                                lblPME.Text = ": " + Convert.ToDateTime(KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_PME_DUE_DT"].ToString()).ToString("dd-MM-yyyy");
                             }
-                            if (!string.IsNullOrEmpty(((object)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_SCH_REST"]).ToString().Trim()))
+                            if (!string.IsNullOrEmpty(KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_SCH_REST"].ToString().Trim()))
                             {
                                 rs_Data1 = new RALBERO.Recordset();
                                 cn.GetGenricDetails((short)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_SCH_REST"], 7, ref rs_Data1, ref ErrFlag, ref ErrDesc);
@@ -1541,13 +1541,13 @@ namespace Kiosk_Win_NEW
                                 }
                                 if (!rs_Data1.EOF)
                                 {
-                                    lblRest.Text = ": " + ((object)rs_Data1["GEN_TYPE_DTL_NAME"]).ToString();
+                                    lblRest.Text = ": " + rs_Data1["GEN_TYPE_DTL_NAME"].ToString();
                                 }
                             }
-                            if (!string.IsNullOrEmpty(((object)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_NOMNT_LS"]).ToString().Trim()))
+                            if (!string.IsNullOrEmpty(KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_NOMNT_LS"].ToString().Trim()))
                             {
                                 rs_Data1 = new RALBERO.Recordset();
-                                cn.GetOtherEmpDetails(((object)KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_NOMNT_LS"]).ToString(), ref rs_Data1, ref ErrFlag, ref ErrDesc);
+                                cn.GetOtherEmpDetails(KIOSK.BLL.Globals.Rs_EMP["EMP_PRO_NOMNT_LS"].ToString(), ref rs_Data1, ref ErrFlag, ref ErrDesc);
                                 if (ErrFlag != 0)
                                 {
                                     MsgBox.Show_Hide(ErrDesc);
@@ -1557,12 +1557,12 @@ namespace Kiosk_Win_NEW
                                 {
                                     if (!rs_Data1.EOF)
                                     {
-                                        lblLS.Text = ": " + ((object)rs_Data1["EMP_PER_FULL_NAME"]).ToString() + " - " + ((object)rs_Data1["EMP_PER_PELTATIA_CODE"]).ToString();
+                                        lblLS.Text = ": " + rs_Data1["EMP_PER_FULL_NAME"].ToString() + " - " + rs_Data1["EMP_PER_PELTATIA_CODE"].ToString();
                                     }
                                 }
 
                             }
-                            if (!string.IsNullOrEmpty(((object)KIOSK.BLL.Globals.Rs_EMP["PHOTO"]).ToString().Trim()))
+                            if (!string.IsNullOrEmpty(KIOSK.BLL.Globals.Rs_EMP["PHOTO"].ToString().Trim()))
                             {
                                 if (KIOSK.BLL.Globals.PhotoTypeFlag == 1)
                                 {

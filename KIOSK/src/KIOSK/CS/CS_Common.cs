@@ -414,7 +414,7 @@ namespace KIOSK.CS
             }
             else if (!RS_GetDuty.EOF)
             {
-                DutyNo = ((object)RS_GetDuty["RT_DUTYNO"]).ToString();
+                DutyNo = RS_GetDuty["RT_DUTYNO"].ToString();
                 Globals.DutyNo = DutyNo;
                 Globals.Duty_StartTime = (DateTime)RS_GetDuty["fromtime"];
             }
