@@ -25,7 +25,7 @@ namespace KioskSync
         {
             byte[] imageArr;
             string imageStr2 = "";
-            KisokRefresh();
+            KioskRefresh();
             Application.DoEvents();
 
             if (MODE == false)

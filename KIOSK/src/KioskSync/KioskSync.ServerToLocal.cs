@@ -38,7 +38,7 @@ namespace KioskSync
 
         // The mode (the sync API answers or not) and this kiosk's row: from the server when
         // online, else from the offline store.
-        public void KisokRefresh()
+        public void KioskRefresh()
         {
             MODE = cn.GetIsNetworkAvailable_withapi(Globals.SiteURL);
             Globals.MODE = MODE;
@@ -61,7 +61,7 @@ namespace KioskSync
 
         public void Server_To_local()
         {
-            KisokRefresh();
+            KioskRefresh();
             if (!MODE)
             {
                 lblSyncTable.Text = "Internet Not available syncing is not running ";

@@ -28,7 +28,7 @@ namespace KioskSync
         /// </summary>
         public void SignON_OFF()
         {
-            KisokRefresh();
+            KioskRefresh();
                Application.DoEvents();
 
             // With MODE false nothing is read or written: no time file, no server call and no

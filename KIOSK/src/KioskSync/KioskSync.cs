@@ -90,7 +90,7 @@ namespace KioskSync
             GetMachineDetails();
             cn.GetMachineDetails();
             CrDate = cn.GetCrDate();
-            KisokRefresh();
+            KioskRefresh();
             timer2.Enabled = true;
         }
 

@@ -455,7 +455,7 @@ namespace Kiosk_Win_NEW
         /// column stay as they are. A null or empty number does nothing and leaves CheckFingure
         /// unchanged.
         /// </summary>
-        public void EmployeeFingureSync(string EmployeeNo)
+        public void EmployeeFingerSync(string EmployeeNo)
         {
 
             if (!string.IsNullOrEmpty(EmployeeNo))
@@ -593,13 +593,13 @@ namespace Kiosk_Win_NEW
                 if (IsNetworkAvailable)
                 {
                     // DoSync is called directly from this click handler, so the controls are
-                    // re-enabled only after it returns. KisokDetails runs last.
+                    // re-enabled only after it returns. KioskDetails runs last.
                     DoSync();
                     txtUserID.Enabled = true;
                     btnBiometric.Enabled = true;
                     BtnLogin.Enabled = true;
                     lblSyncTable.Text = "";
-                    KisokDetails();
+                    KioskDetails();
                 }
                 else
                 {

@@ -12,7 +12,7 @@ namespace Kiosk_Win_NEW
 {
 	public partial class FrmLoginOption : Form
     {
-        public void KisokRefresh()
+        public void KioskRefresh()
         {
             IsNetworkAvailable = cn.GetIsNetworkAvailable_withapi(KIOSK.BLL.Globals.SiteURL);
 
@@ -253,7 +253,7 @@ namespace Kiosk_Win_NEW
                             return;
                         }
                         // The employee's line must equal the kiosk's line code loaded in
-                        // KisokRefresh.
+                        // KioskRefresh.
                         if (Convert.ToInt32(Rs_UserActive["EMP_PRO_LINECODE_CODE"].value) != KIOSK.BLL.Globals.Kiosk_Line_Code)
                         {
                             this.MsgBox.Show_Hide("User is not authorized for this line ");
@@ -444,12 +444,12 @@ namespace Kiosk_Win_NEW
             this.txtUserID.Focus();
             Screen_Idle_flag = 0;
             // Machine details load each time the form loads and each time the ID box is tapped.
-            KisokDetails();
+            KioskDetails();
             System.Windows.Forms.Application.DoEvents();
         }
         private void txtUserID_Click(object sender, EventArgs e)
         {
-            KisokDetails();
+            KioskDetails();
             BtnLogin.Enabled = true;
             this.panLoginBtn.BackColor = Color.White;
             btnBiometric.Enabled = true;

@@ -31,7 +31,7 @@ namespace Kiosk_Win_NEW
 	{
             byte[] imageArray;
             string base64ImageRepresentation = "";
-            KisokRefresh(); System.Windows.Forms.Application.DoEvents(); string Oprlog = "0";
+            KioskRefresh(); System.Windows.Forms.Application.DoEvents(); string Oprlog = "0";
             string SIGN_ON_CODE; string SIGN_ON_EMP_CODE; string SIGN_ON_LINE_NUMBER; string SIGN_ON_LOC_TYPE; string SIGN_ON_LOCATION; string SIGN_ON_MODE; string SIGN_ON_DUTY_NO;
             string SIGN_ON_BIOMETRIC_CHECK; string SIGN_ON_BA_RESULT; string SIGN_ON_DUTY_DETAILS_CONF; string SIGN_ON_CIRCULAR_ASSU; string SIGN_ON_CUTION_ORDER_ASSU;
             string SIGN_ON_SAFETY_EVENTS_DAY; string SIGN_ON_KIT_BAG_CONF; string SIGN_ON_MOBILE_POUCH_CONF;

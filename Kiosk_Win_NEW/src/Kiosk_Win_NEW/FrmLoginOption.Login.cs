@@ -143,7 +143,7 @@ namespace Kiosk_Win_NEW
 
                                 if (CheckFingure == 0)
                                 {
-                                    EmployeeFingureSync(txtUserID.Text);
+                                    EmployeeFingerSync(txtUserID.Text);
                                     this.btnBiometric_Click(null, null);
                                 }
                                 else
@@ -644,7 +644,7 @@ namespace Kiosk_Win_NEW
             }
             return _Result;
         }
-        public void KisokDetails()
+        public void KioskDetails()
         {
             CrDate = new DateTime();
             CrDate = cn.GetCrDate();

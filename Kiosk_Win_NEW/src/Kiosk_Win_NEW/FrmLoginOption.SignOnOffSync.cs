@@ -13,7 +13,7 @@ namespace Kiosk_Win_NEW
     {
         public void SignON_OFF()
         {
-            KisokRefresh();
+            KioskRefresh();
             Application.DoEvents();
             if (!Globals.MODE)
             {

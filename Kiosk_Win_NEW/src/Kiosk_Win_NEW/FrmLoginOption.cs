@@ -86,7 +86,7 @@ namespace Kiosk_Win_NEW
                     panel5.Visible = false;
                 }
                 ControlBox = false;
-                KisokDetails();
+                KioskDetails();
                 txtUserID.Text = "";
                 txtUserID.Focus();
                 KIOSK.CS.Common.StartOSKU();
