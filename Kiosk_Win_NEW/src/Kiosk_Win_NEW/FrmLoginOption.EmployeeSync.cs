@@ -452,7 +452,7 @@ namespace Kiosk_Win_NEW
         /// <summary>
         /// Refreshes only the five fingerprint templates of one employee. The employee is found by
         /// EMP_PER_PELTATIA_CODE rather than EMP_PER_CODE, and the photo and every other local
-        /// column stay as they are. A null or empty number does nothing and leaves CheckFingure
+        /// column stay as they are. A null or empty number does nothing and leaves CheckFinger
         /// unchanged.
         /// </summary>
         public void EmployeeFingerSync(string EmployeeNo)
@@ -547,7 +547,7 @@ namespace Kiosk_Win_NEW
                     // This is set whenever the online row was found, whether or not the local
                     // UPDATE matched a row. An online miss or a query error leaves it at its
                     // previous value.
-                    CheckFingure = 1;
+                    CheckFinger = 1;
                 }
 
             }

@@ -459,7 +459,7 @@ namespace Kiosk_Win_NEW
             KIOSK.CS.Common.StartOSKU();
             // Tapping the ID box resets the fingerprint state and both login buttons so a fresh
             // attempt starts.
-            CheckFingure = 0;
+            CheckFinger = 0;
         }
         private void txtPassword_Click(object sender, EventArgs e)
         {
@@ -475,7 +475,7 @@ namespace Kiosk_Win_NEW
         private void txtUserID_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Any key in the ID box marks the screen active and restarts the tmvalue counter.
-            CheckFingure = 0;
+            CheckFinger = 0;
             tmvalue = 0;
             Screen_Idle_flag = 1;
         }

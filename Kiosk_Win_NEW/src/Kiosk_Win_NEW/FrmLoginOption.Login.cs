@@ -141,7 +141,7 @@ namespace Kiosk_Win_NEW
                             if (IsNetworkAvailable)
                             {
 
-                                if (CheckFingure == 0)
+                                if (CheckFinger == 0)
                                 {
                                     EmployeeFingerSync(txtUserID.Text);
                                     this.btnBiometric_Click(null, null);

@@ -27,7 +27,7 @@ namespace Kiosk_Win_NEW
         byte rowseffected = 0;
         RALBERO.Recordset RS_Check = new Recordset();
         int rows_effected = 0;
-        int CheckFingure = 0;
+        int CheckFinger = 0;
         byte err_flag = 0;
         string Str = "", err_desc = "";
         KIOSK.CS.Common cn = new KIOSK.CS.Common();
