@@ -144,7 +144,7 @@ namespace VKeyboard
             SendKeys.Send(button.Text);
         }
 
-        private void Alphabate(object sender, EventArgs e)
+        private void Alphabet(object sender, EventArgs e)
         {
             Button button = (Button)sender;
             // Ctrl wins over Caps and Shift and sends "^" plus the lowercased key text as a chord. Ctrl is
@@ -331,7 +331,7 @@ namespace VKeyboard
         }
 
         /// <summary>
-        /// Relabels only the 26 letter keys; digits and symbols keep their text. Alphabate reads
+        /// Relabels only the 26 letter keys; digits and symbols keep their text. Alphabet reads
         /// these labels, so the two must stay in step.
         /// </summary>
         public void LowerBtn()
@@ -591,7 +591,7 @@ namespace VKeyboard
             button10.TabIndex = 30;
             button10.Text = "0";
             button10.UseVisualStyleBackColor = false;
-            button10.Click += Alphabate;
+            button10.Click += Alphabet;
             button10.MouseClick += button71_MouseClick;
             button10.MouseLeave += button72_MouseLeave;
             button10.MouseHover += button71_MouseHover;
@@ -609,7 +609,7 @@ namespace VKeyboard
             button9.TabIndex = 29;
             button9.Text = "9";
             button9.UseVisualStyleBackColor = false;
-            button9.Click += Alphabate;
+            button9.Click += Alphabet;
             button9.MouseClick += button71_MouseClick;
             button9.MouseLeave += button72_MouseLeave;
             button9.MouseHover += button71_MouseHover;
@@ -627,7 +627,7 @@ namespace VKeyboard
             button8.TabIndex = 28;
             button8.Text = "8";
             button8.UseVisualStyleBackColor = false;
-            button8.Click += Alphabate;
+            button8.Click += Alphabet;
             button8.MouseClick += button71_MouseClick;
             button8.MouseLeave += button72_MouseLeave;
             button8.MouseHover += button71_MouseHover;
@@ -645,7 +645,7 @@ namespace VKeyboard
             button7.TabIndex = 27;
             button7.Text = "7";
             button7.UseVisualStyleBackColor = false;
-            button7.Click += Alphabate;
+            button7.Click += Alphabet;
             button7.MouseClick += button71_MouseClick;
             button7.MouseLeave += button72_MouseLeave;
             button7.MouseHover += button71_MouseHover;
@@ -663,7 +663,7 @@ namespace VKeyboard
             button6.TabIndex = 26;
             button6.Text = "6";
             button6.UseVisualStyleBackColor = false;
-            button6.Click += Alphabate;
+            button6.Click += Alphabet;
             button6.MouseClick += button71_MouseClick;
             button6.MouseLeave += button72_MouseLeave;
             button6.MouseHover += button71_MouseHover;
@@ -681,7 +681,7 @@ namespace VKeyboard
             button5.TabIndex = 25;
             button5.Text = "5";
             button5.UseVisualStyleBackColor = false;
-            button5.Click += Alphabate;
+            button5.Click += Alphabet;
             button5.MouseClick += button71_MouseClick;
             button5.MouseLeave += button72_MouseLeave;
             button5.MouseHover += button71_MouseHover;
@@ -699,7 +699,7 @@ namespace VKeyboard
             button4.TabIndex = 24;
             button4.Text = "4";
             button4.UseVisualStyleBackColor = false;
-            button4.Click += Alphabate;
+            button4.Click += Alphabet;
             button4.MouseClick += button71_MouseClick;
             button4.MouseLeave += button72_MouseLeave;
             button4.MouseHover += button71_MouseHover;
@@ -717,7 +717,7 @@ namespace VKeyboard
             button3.TabIndex = 23;
             button3.Text = "3";
             button3.UseVisualStyleBackColor = false;
-            button3.Click += Alphabate;
+            button3.Click += Alphabet;
             button3.MouseClick += button71_MouseClick;
             button3.MouseLeave += button72_MouseLeave;
             button3.MouseHover += button71_MouseHover;
@@ -735,7 +735,7 @@ namespace VKeyboard
             button2.TabIndex = 22;
             button2.Text = "2";
             button2.UseVisualStyleBackColor = false;
-            button2.Click += Alphabate;
+            button2.Click += Alphabet;
             button2.MouseClick += button71_MouseClick;
             button2.MouseLeave += button72_MouseLeave;
             button2.MouseHover += button71_MouseHover;
@@ -753,7 +753,7 @@ namespace VKeyboard
             button1.TabIndex = 21;
             button1.Text = "1";
             button1.UseVisualStyleBackColor = false;
-            button1.Click += Alphabate;
+            button1.Click += Alphabet;
             button1.MouseClick += button71_MouseClick;
             button1.MouseLeave += button72_MouseLeave;
             button1.MouseHover += button71_MouseHover;
@@ -771,7 +771,7 @@ namespace VKeyboard
             button__P.TabIndex = 40;
             button__P.Text = "p";
             button__P.UseVisualStyleBackColor = false;
-            button__P.Click += Alphabate;
+            button__P.Click += Alphabet;
             button__P.MouseClick += button71_MouseClick;
             button__P.MouseLeave += button72_MouseLeave;
             button__P.MouseHover += button71_MouseHover;
@@ -789,7 +789,7 @@ namespace VKeyboard
             button__O.TabIndex = 39;
             button__O.Text = "o";
             button__O.UseVisualStyleBackColor = false;
-            button__O.Click += Alphabate;
+            button__O.Click += Alphabet;
             button__O.MouseClick += button71_MouseClick;
             button__O.MouseLeave += button72_MouseLeave;
             button__O.MouseHover += button71_MouseHover;
@@ -807,7 +807,7 @@ namespace VKeyboard
             button__I.TabIndex = 38;
             button__I.Text = "i";
             button__I.UseVisualStyleBackColor = false;
-            button__I.Click += Alphabate;
+            button__I.Click += Alphabet;
             button__I.MouseClick += button71_MouseClick;
             button__I.MouseLeave += button72_MouseLeave;
             button__I.MouseHover += button71_MouseHover;
@@ -825,7 +825,7 @@ namespace VKeyboard
             button__U.TabIndex = 37;
             button__U.Text = "u";
             button__U.UseVisualStyleBackColor = false;
-            button__U.Click += Alphabate;
+            button__U.Click += Alphabet;
             button__U.MouseClick += button71_MouseClick;
             button__U.MouseLeave += button72_MouseLeave;
             button__U.MouseHover += button71_MouseHover;
@@ -843,7 +843,7 @@ namespace VKeyboard
             button__Y.TabIndex = 36;
             button__Y.Text = "y";
             button__Y.UseVisualStyleBackColor = false;
-            button__Y.Click += Alphabate;
+            button__Y.Click += Alphabet;
             button__Y.MouseClick += button71_MouseClick;
             button__Y.MouseLeave += button72_MouseLeave;
             button__Y.MouseHover += button71_MouseHover;
@@ -861,7 +861,7 @@ namespace VKeyboard
             button__T.TabIndex = 35;
             button__T.Text = "t";
             button__T.UseVisualStyleBackColor = false;
-            button__T.Click += Alphabate;
+            button__T.Click += Alphabet;
             button__T.MouseClick += button71_MouseClick;
             button__T.MouseLeave += button72_MouseLeave;
             button__T.MouseHover += button71_MouseHover;
@@ -879,7 +879,7 @@ namespace VKeyboard
             button__R.TabIndex = 34;
             button__R.Text = "r";
             button__R.UseVisualStyleBackColor = false;
-            button__R.Click += Alphabate;
+            button__R.Click += Alphabet;
             button__R.MouseClick += button71_MouseClick;
             button__R.MouseLeave += button72_MouseLeave;
             button__R.MouseHover += button71_MouseHover;
@@ -897,7 +897,7 @@ namespace VKeyboard
             button__E.TabIndex = 33;
             button__E.Text = "e";
             button__E.UseVisualStyleBackColor = false;
-            button__E.Click += Alphabate;
+            button__E.Click += Alphabet;
             button__E.MouseClick += button71_MouseClick;
             button__E.MouseLeave += button72_MouseLeave;
             button__E.MouseHover += button71_MouseHover;
@@ -915,7 +915,7 @@ namespace VKeyboard
             button__w.TabIndex = 32;
             button__w.Text = "w";
             button__w.UseVisualStyleBackColor = false;
-            button__w.Click += Alphabate;
+            button__w.Click += Alphabet;
             button__w.MouseClick += button71_MouseClick;
             button__w.MouseLeave += button72_MouseLeave;
             button__w.MouseHover += button71_MouseHover;
@@ -933,7 +933,7 @@ namespace VKeyboard
             button__Q.TabIndex = 31;
             button__Q.Text = "q";
             button__Q.UseVisualStyleBackColor = false;
-            button__Q.Click += Alphabate;
+            button__Q.Click += Alphabet;
             button__Q.MouseClick += button71_MouseClick;
             button__Q.MouseLeave += button72_MouseLeave;
             button__Q.MouseHover += button71_MouseHover;
@@ -951,7 +951,7 @@ namespace VKeyboard
             button__Z.TabIndex = 50;
             button__Z.Text = "z";
             button__Z.UseVisualStyleBackColor = false;
-            button__Z.Click += Alphabate;
+            button__Z.Click += Alphabet;
             button__Z.MouseClick += button71_MouseClick;
             button__Z.MouseLeave += button72_MouseLeave;
             button__Z.MouseHover += button71_MouseHover;
@@ -969,7 +969,7 @@ namespace VKeyboard
             button__L.TabIndex = 49;
             button__L.Text = "l";
             button__L.UseVisualStyleBackColor = false;
-            button__L.Click += Alphabate;
+            button__L.Click += Alphabet;
             button__L.MouseClick += button71_MouseClick;
             button__L.MouseLeave += button72_MouseLeave;
             button__L.MouseHover += button71_MouseHover;
@@ -987,7 +987,7 @@ namespace VKeyboard
             button__K.TabIndex = 48;
             button__K.Text = "k";
             button__K.UseVisualStyleBackColor = false;
-            button__K.Click += Alphabate;
+            button__K.Click += Alphabet;
             button__K.MouseClick += button71_MouseClick;
             button__K.MouseLeave += button72_MouseLeave;
             button__K.MouseHover += button71_MouseHover;
@@ -1005,7 +1005,7 @@ namespace VKeyboard
             button__J.TabIndex = 47;
             button__J.Text = "j";
             button__J.UseVisualStyleBackColor = false;
-            button__J.Click += Alphabate;
+            button__J.Click += Alphabet;
             button__J.MouseClick += button71_MouseClick;
             button__J.MouseLeave += button72_MouseLeave;
             button__J.MouseHover += button71_MouseHover;
@@ -1023,7 +1023,7 @@ namespace VKeyboard
             button__H.TabIndex = 46;
             button__H.Text = "h";
             button__H.UseVisualStyleBackColor = false;
-            button__H.Click += Alphabate;
+            button__H.Click += Alphabet;
             button__H.MouseClick += button71_MouseClick;
             button__H.MouseLeave += button72_MouseLeave;
             button__H.MouseHover += button71_MouseHover;
@@ -1041,7 +1041,7 @@ namespace VKeyboard
             button__G.TabIndex = 45;
             button__G.Text = "g";
             button__G.UseVisualStyleBackColor = false;
-            button__G.Click += Alphabate;
+            button__G.Click += Alphabet;
             button__G.MouseClick += button71_MouseClick;
             button__G.MouseLeave += button72_MouseLeave;
             button__G.MouseHover += button71_MouseHover;
@@ -1059,7 +1059,7 @@ namespace VKeyboard
             button__F.TabIndex = 44;
             button__F.Text = "f";
             button__F.UseVisualStyleBackColor = false;
-            button__F.Click += Alphabate;
+            button__F.Click += Alphabet;
             button__F.MouseClick += button71_MouseClick;
             button__F.MouseLeave += button72_MouseLeave;
             button__F.MouseHover += button71_MouseHover;
@@ -1077,7 +1077,7 @@ namespace VKeyboard
             button__D.TabIndex = 43;
             button__D.Text = "d";
             button__D.UseVisualStyleBackColor = false;
-            button__D.Click += Alphabate;
+            button__D.Click += Alphabet;
             button__D.MouseClick += button71_MouseClick;
             button__D.MouseLeave += button72_MouseLeave;
             button__D.MouseHover += button71_MouseHover;
@@ -1095,7 +1095,7 @@ namespace VKeyboard
             button__S.TabIndex = 42;
             button__S.Text = "s";
             button__S.UseVisualStyleBackColor = false;
-            button__S.Click += Alphabate;
+            button__S.Click += Alphabet;
             button__S.MouseClick += button71_MouseClick;
             button__S.MouseLeave += button72_MouseLeave;
             button__S.MouseHover += button71_MouseHover;
@@ -1113,7 +1113,7 @@ namespace VKeyboard
             button__A.TabIndex = 41;
             button__A.Text = "a";
             button__A.UseVisualStyleBackColor = false;
-            button__A.Click += Alphabate;
+            button__A.Click += Alphabet;
             button__A.MouseClick += button71_MouseClick;
             button__A.MouseLeave += button72_MouseLeave;
             button__A.MouseHover += button71_MouseHover;
@@ -1131,7 +1131,7 @@ namespace VKeyboard
             button__M.TabIndex = 56;
             button__M.Text = "m";
             button__M.UseVisualStyleBackColor = false;
-            button__M.Click += Alphabate;
+            button__M.Click += Alphabet;
             button__M.MouseClick += button71_MouseClick;
             button__M.MouseLeave += button72_MouseLeave;
             button__M.MouseHover += button71_MouseHover;
@@ -1149,7 +1149,7 @@ namespace VKeyboard
             button__N.TabIndex = 55;
             button__N.Text = "n";
             button__N.UseVisualStyleBackColor = false;
-            button__N.Click += Alphabate;
+            button__N.Click += Alphabet;
             button__N.MouseClick += button71_MouseClick;
             button__N.MouseLeave += button72_MouseLeave;
             button__N.MouseHover += button71_MouseHover;
@@ -1167,7 +1167,7 @@ namespace VKeyboard
             button__B.TabIndex = 54;
             button__B.Text = "b";
             button__B.UseVisualStyleBackColor = false;
-            button__B.Click += Alphabate;
+            button__B.Click += Alphabet;
             button__B.MouseClick += button71_MouseClick;
             button__B.MouseLeave += button72_MouseLeave;
             button__B.MouseHover += button71_MouseHover;
@@ -1185,7 +1185,7 @@ namespace VKeyboard
             button__V.TabIndex = 53;
             button__V.Text = "v";
             button__V.UseVisualStyleBackColor = false;
-            button__V.Click += Alphabate;
+            button__V.Click += Alphabet;
             button__V.MouseClick += button71_MouseClick;
             button__V.MouseLeave += button72_MouseLeave;
             button__V.MouseHover += button71_MouseHover;
@@ -1203,7 +1203,7 @@ namespace VKeyboard
             button__C.TabIndex = 52;
             button__C.Text = "c";
             button__C.UseVisualStyleBackColor = false;
-            button__C.Click += Alphabate;
+            button__C.Click += Alphabet;
             button__C.MouseClick += button71_MouseClick;
             button__C.MouseLeave += button72_MouseLeave;
             button__C.MouseHover += button71_MouseHover;
@@ -1221,7 +1221,7 @@ namespace VKeyboard
             button__X.TabIndex = 51;
             button__X.Text = "x";
             button__X.UseVisualStyleBackColor = false;
-            button__X.Click += Alphabate;
+            button__X.Click += Alphabet;
             button__X.MouseClick += button71_MouseClick;
             button__X.MouseLeave += button72_MouseLeave;
             button__X.MouseHover += button71_MouseHover;

@@ -276,7 +276,7 @@ namespace Kiosk_Win_NEW
                     KIOSK.BLL.Globals.LoginStatus = 0;
                     KIOSK.BLL.Globals.LoggedInEmployee = LoggedInEmployee;
                     KIOSK.BLL.Globals.ShowEmployeeID = this.txtUserID.Text.Trim();
-                    KIOSK.BLL.Globals.EmpDegination = DeginationCode;
+                    KIOSK.BLL.Globals.EmpDesignation = DeginationCode;
                     this.panlogin.Visible = true;
                     this.lblOR.Visible = false;
                     this.lblMsg.Text = "";

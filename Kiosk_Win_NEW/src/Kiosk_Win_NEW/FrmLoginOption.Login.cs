@@ -72,14 +72,14 @@ namespace Kiosk_Win_NEW
                   
 
                             String designation = "";
-                            if (Globals.EmpDegination > 4)
+                            if (Globals.EmpDesignation > 4)
                             {
                                 btnBiometric.Enabled = true;
                                 panBioBtn.BackColor = Color.White;
                                 MsgBox.Show("You are not authorized for login");
                                 return;
                             }
-                            else if (Globals.EmpDegination > 1)
+                            else if (Globals.EmpDesignation > 1)
                             {
                                 picBox1.Visible = true;
                                 lblMsg.Text = "Please wait...";
@@ -407,7 +407,7 @@ namespace Kiosk_Win_NEW
                         Application.DoEvents();
                         panlogin.Visible = false;
                         Application.DoEvents();
-                        if (Globals.EmpDegination > 4)
+                        if (Globals.EmpDesignation > 4)
                         {
                             btnCredential.Enabled = true;
                             btnCredential.BackColor = Color.Green;
@@ -415,7 +415,7 @@ namespace Kiosk_Win_NEW
                             Application.DoEvents();
                             return;
                         }
-                        else if (Globals.EmpDegination > 1)
+                        else if (Globals.EmpDesignation > 1)
                         {
                             txtUserID.Text = "";
                             txtUserID.Focus();
@@ -461,7 +461,7 @@ namespace Kiosk_Win_NEW
                                 Application.DoEvents();
                                 panlogin.Visible = false;
                                 Application.DoEvents();
-                                if (Globals.EmpDegination > 4)
+                                if (Globals.EmpDesignation > 4)
                                 {
                                     btnCredential.Enabled = true;
                                     btnCredential.BackColor = Color.Green;
@@ -469,7 +469,7 @@ namespace Kiosk_Win_NEW
                                     Application.DoEvents();
                                     return;
                                 }
-                                else if (Globals.EmpDegination > 1)
+                                else if (Globals.EmpDesignation > 1)
                                 {
                                     txtUserID.Text = "";
                                     txtUserID.Focus();

@@ -424,7 +424,7 @@ namespace Kiosk_Win_NEW
                 }
                 KIOSK.BLL.Globals.LoginBy = "Bio";
                 KIOSK.BLL.Globals.LoginStatus = 0;
-                KIOSK.BLL.Globals.EmpDegination = DeginationCode;
+                KIOSK.BLL.Globals.EmpDesignation = DeginationCode;
                 KIOSK.BLL.Globals.LoggedInEmployee = str;  
                 KIOSK.BLL.Globals.ShowEmployeeID = txtUserID.Text.Trim();
                 panlogin.Visible = false;

@@ -49,7 +49,7 @@ namespace Kiosk_Win_NEW
 
             ControlBox = false;
 
-            BindTraingType();
+            BindTrainingType();
             BindLocation();
             CrDate = cn.GetCrDate();
             KIOSK.CS.Common.StopOSK();
@@ -103,7 +103,7 @@ namespace Kiosk_Win_NEW
                 MessageBox.Show(ex.Message);
             }
         }
-        private void BindTraingType()
+        private void BindTrainingType()
         {
             try
             {

@@ -33,7 +33,7 @@ namespace Kiosk_Win_NEW
             btnSave.Enabled = true;
             btnSave.BackColor = Color.FromArgb(20, 79, 160);
 
-            BindTraingType();
+            BindTrainingType();
             BindStartLocation();
             BindEndLocation();
             KIOSK.CS.Common.StopOSK();
@@ -892,7 +892,7 @@ namespace Kiosk_Win_NEW
         /// <summary>
         /// Loads the active training types by name, with a "--Select--" row coded "0" first.
         /// </summary>
-        private void BindTraingType()
+        private void BindTrainingType()
         {
             try
             {

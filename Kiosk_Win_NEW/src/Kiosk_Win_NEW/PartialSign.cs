@@ -98,7 +98,7 @@ namespace Kiosk_Win_NEW
                         lblFitnes.Text = "Stabling time";
                         lblformName.Text = "Partial Sign OFF";
                         groupBox7.Visible = false;
-                        LoadStatblingData();
+                        LoadStablingData();
                     }
                     else
                     {
@@ -230,7 +230,7 @@ namespace Kiosk_Win_NEW
             }
         }
 
-        public void LoadStatblingData()
+        public void LoadStablingData()
         {
             try
             {

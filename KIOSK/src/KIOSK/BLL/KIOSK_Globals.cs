@@ -67,7 +67,7 @@ namespace KIOSK.BLL
         public static DateTime Duty_EndTime { get; set; }
         public static string ShowEmployeeID { get; set; }
         public static string LoggedInEmployee { get; set; }
-        public static int EmpDegination { get; set; }
+        public static int EmpDesignation { get; set; }
 
         public static string BlowImageLoc { get; set; }
         public static string LoginBy { get; set; }
@@ -146,7 +146,7 @@ namespace KIOSK.BLL
             DutyNo = "";
             ShowEmployeeID = "";
             LoggedInEmployee = "";
-            EmpDegination = 0;
+            EmpDesignation = 0;
             MachineDtl = null;
             BlowImageLoc = "";
             LoginBy = "";

@@ -122,7 +122,7 @@ namespace KIOSK.BLL
         // storing LoggedIn Employee's ID
         public static string LoggedInEmployee { get; set; } = "";
         // storing LoggedIn Employee's Deg
-        public static int EmpDegination { get; set; }
+        public static int EmpDesignation { get; set; }
         // storing LoggedIn Employee's Image Location
         public static string BlowImageLoc { get; set; }
         // storing Login type
@@ -224,7 +224,7 @@ namespace KIOSK.BLL
 
             SignOff_Code = ""; SIGN_ON_CODE = ""; DutyNo = "";
 
-            ShowEmployeeID = ""; LoggedInEmployee = ""; EmpDegination = 0;
+            ShowEmployeeID = ""; LoggedInEmployee = ""; EmpDesignation = 0;
             MachineDtl = null; BlowImageLoc = ""; LoginBy = "";
             LoginStatus = 0; KioskLocationName = "";
             SignON_statusCode = 0; Signoff_statusCode = 0;
