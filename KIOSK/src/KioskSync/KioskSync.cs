@@ -140,8 +140,7 @@ namespace KioskSync
 
         /// <summary>
         /// Fixed order: purge old local rows, push local records, handle sign-on and sign-off, then
-        /// pull server updates. Purging runs first, so rows past the cutoff are gone before the
-        /// push.
+        /// pull server updates. Purging runs first and spares the rows the push has still to send.
         /// </summary>
         public void DoSync()
         {
@@ -163,21 +162,22 @@ namespace KioskSync
             Application.DoEvents();
             Recordset rs = new Recordset();
 
-            Str = "  DELETE FROM  SIGN_ON_DETAIL WHERE  SIGN_ON_DATE < #2024-03-08#  ";
+            Str = "  DELETE FROM  SIGN_ON_DETAIL WHERE  SIGN_ON_DATE < #2024-03-08# and not (LOCAL_TO_SERVER = 0 and TRANS_MODE = 0 and SIGN_ON_STATUS in (3,7))  ";
 
             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
-            Str = "  DELETE FROM  SIGN_OFF_DETAIL WHERE  SIGN_OFF_DATE < #2024-03-08#  ";
+            Str = "  DELETE FROM  SIGN_OFF_DETAIL WHERE  SIGN_OFF_DATE < #2024-03-08# and not (LOCAL_TO_SERVER = 0 and TRANS_MODE = 0 and SIGN_OFF_STATUS in (3,6))  ";
 
             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
-            // Sign-on and sign-off rows dated strictly before CrDate minus 3 days are removed. For
-            // example, with CrDate on the 10th, rows dated the 7th stay and rows dated the 6th go.
-            Str = "  DELETE FROM  SIGN_ON_DETAIL WHERE  SIGN_ON_DATE < #" + CrDate.AddDays(-3).ToString("yyyy-MM-dd") + "#  ";
+            // Sign-on and sign-off rows dated strictly before CrDate minus 3 days are removed, but
+            // not those that Local_To_Server has still to push. For example, with CrDate on the
+            // 10th, rows dated the 7th stay and rows dated the 6th go.
+            Str = "  DELETE FROM  SIGN_ON_DETAIL WHERE  SIGN_ON_DATE < #" + CrDate.AddDays(-3).ToString("yyyy-MM-dd") + "# and not (LOCAL_TO_SERVER = 0 and TRANS_MODE = 0 and SIGN_ON_STATUS in (3,7))  ";
 
             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
-            Str = "  DELETE FROM  SIGN_OFF_DETAIL WHERE  SIGN_OFF_DATE < #" + CrDate.AddDays(-3).ToString("yyyy-MM-dd") + "# ";
+            Str = "  DELETE FROM  SIGN_OFF_DETAIL WHERE  SIGN_OFF_DATE < #" + CrDate.AddDays(-3).ToString("yyyy-MM-dd") + "# and not (LOCAL_TO_SERVER = 0 and TRANS_MODE = 0 and SIGN_OFF_STATUS in (3,6)) ";
 
             DAL_PRILEREN.FireAccess_Off(Str, ref rows_effected, ref err_flag, ref err_desc);
 
