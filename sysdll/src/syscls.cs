@@ -563,13 +563,14 @@ namespace sysdll
 
                 currentConnectionTrans.Rollback();
 
-                // This is cleared only after Rollback returns. If Rollback throws, the flag stays
-                // 1.
                 prilerenBeginTransFlag = 0;
 
             }
             catch (Exception ex)
             {
+                // A transaction that the server has already ended cannot be rolled back; it is
+                // no longer pending either, so a later BeginTrans does not try to commit it.
+                prilerenBeginTransFlag = 0;
                 errFlag = 201;
                 errDesc = ex.Message;
             }
