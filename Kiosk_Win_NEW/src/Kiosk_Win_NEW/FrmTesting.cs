@@ -298,6 +298,29 @@ namespace Kiosk_Win_NEW
                     CrDate = DateTime.ParseExact(txtDate.Text, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture); 
 
                     RTdTripNo = Globals.RTD_TRIPNO;
+                    // An edit is checked against the other trips before the stored trip is
+                    // removed, so a rejected edit keeps it.
+                    if (btnTesting.Text == "Edit")
+                    {
+                        RALBERO.Recordset Rs_Chk = new RALBERO.Recordset();
+                        if (Globals.MODE == false)
+                        {
+                            SQLStr = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + DutyNo.Replace("'", "''") + "' and RTD_EMPLOYEE_CODE = '" + Globals.LoggedInEmployee.Replace("'", "''") + "' and RTD_DATE = #" + CrDate.ToString("yyyy-MM-dd") + "#  and RTD_TRIPNO <> " + RTdTripNo + " and  RTD_TIME between " + StrDepTime.ToString("HHmm") + " and  " + EndDepTime.ToString("HHmm") + " ";
+                            DAL_PRILEREN.FireAccess_Off(SQLStr, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        else
+                        {
+                            SQLStr = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + MySqlHelper.EscapeString(DutyNo) + "' and RTD_EMPLOYEE_CODE = '" + MySqlHelper.EscapeString(Globals.LoggedInEmployee) + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'  and RTD_TRIPNO <> " + RTdTripNo + " and  RTD_TIME between '" + StrDepTime.ToString("HHmm") + "' and  '" + EndDepTime.ToString("HHmm") + "' ";
+                            DAL_PRILEREN.Execute_SQL(SQLStr, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        if (ErrFlag != 0 || !Rs_Chk.EOF)
+                        {
+                            btnTesting.Enabled = true;
+                            btnTesting.BackColor = System.Drawing.Color.FromArgb(20, 79, 160);
+                            MsgBox.Show_Hide(ErrFlag != 0 ? ErrDesc : "Selected trip time already exist");
+                            return;
+                        }
+                    }
                     IsNetworkAvailable = cn.GetIsNetworkAvailable_single(Globals.SiteURL);
                     if (Globals.MODE == false)
                     {

@@ -359,6 +359,30 @@ namespace Kiosk_Win_NEW
 
                     RTDTRIPNO = KIOSK.BLL.Globals.RTD_TRIPNO;
 
+                    // An edit is checked against the other trips before the stored trip is
+                    // removed, so a rejected edit keeps it.
+                    if (btnTesting.Text == "Edit")
+                    {
+                        RALBERO.Recordset Rs_Chk = new RALBERO.Recordset();
+                        if (!KIOSK.BLL.Globals.MODE)
+                        {
+                            SqlQry = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + DutyNo.Replace("'", "''") + "' and RTD_EMPLOYEE_CODE = '" + KIOSK.BLL.Globals.LoggedInEmployee.Replace("'", "''") + "' and RTD_DATE = #" + CrDate.ToString("yyyy-MM-dd") + "#  and RTD_TRIPNO <> " + RTDTRIPNO + " and  RTD_TIME between " + StrTime.ToString("HHmm") + " and  " + EndTime.ToString("HHmm") + " ";
+                            KIOSK.DAL.DAL_PRILEREN.FireAccess_Off(SqlQry, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        else
+                        {
+                            SqlQry = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(DutyNo) + "' and RTD_EMPLOYEE_CODE = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(KIOSK.BLL.Globals.LoggedInEmployee) + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'  and RTD_TRIPNO <> " + RTDTRIPNO + " and  RTD_TIME between '" + StrTime.ToString("HHmm") + "' and  '" + EndTime.ToString("HHmm") + "' ";
+                            KIOSK.DAL.DAL_PRILEREN.Execute_SQL(SqlQry, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                        }
+                        if (ErrFlag != 0 || !Rs_Chk.EOF)
+                        {
+                            btnTesting.Enabled = true;
+                            btnTesting.BackColor = System.Drawing.Color.FromArgb(20, 79, 160);
+                            MsgBox.Show_Hide(ErrFlag != 0 ? ErrDesc : "Selected trip time already exist");
+                            return;
+                        }
+                    }
+
                     IsNetworkAvailable = cn.GetIsNetworkAvailable_single(KIOSK.BLL.Globals.SiteURL);
                     if (!KIOSK.BLL.Globals.MODE)
                     {

@@ -319,14 +319,37 @@ namespace Kiosk_Win_NEW
                 else // update existing trip with new one
                 {
                     // Button text is set by UpLoadData from RTD_FLAG. "Delete" removes the stored
-                    // trip and stops. "Edit" removes it and then falls through to the normal
-                    // insert, so the edited trip is saved as a new trip number.
+                    // trip and stops. "Edit" first checks the new times against the other trips,
+                    // then removes it and falls through to the normal insert, so the edited trip
+                    // is saved as a new trip number.
                     if (btnSave.Text == "Edit" || btnSave.Text == "Delete")
                     {
                         // CrDate is replaced with the shown duty date so the delete and the
                         // sign-off update target the trip's own day.
                         CrDate = DateTime.ParseExact(txtDate.Text, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         RtdTripNo = BLL.Globals.RTD_TRIPNO;
+
+                        if (btnSave.Text == "Edit")
+                        {
+                            Recordset Rs_Chk = new Recordset();
+                            if (!BLL.Globals.MODE)
+                            {
+                                fi_Command = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + DutyNo.Replace("'", "''") + "' and RTD_ROSNO =" + BLL.Globals.RT_ROSNO + "  and RTD_EMPLOYEE_CODE = '" + BLL.Globals.LoggedInEmployee.Replace("'", "''") + "' and RTD_DATE = #" + CrDate.ToString("yyyy-MM-dd") + "#  and RTD_TRIPNO <> " + RtdTripNo + " and  RTD_TIME between " + strDt1.ToString("HHmm") + " and  " + endDt1.ToString("HHmm") + " ";
+                                DAL.DAL_PRILEREN.FireAccess_Off(fi_Command, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                            }
+                            else
+                            {
+                                fi_Command = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + MySqlHelper.EscapeString(DutyNo) + "' and RTD_ROSNO =" + BLL.Globals.RT_ROSNO + "  and RTD_EMPLOYEE_CODE = '" + MySqlHelper.EscapeString(BLL.Globals.LoggedInEmployee) + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'  and RTD_TRIPNO <> " + RtdTripNo + " and  RTD_TIME between '" + strDt1.ToString("HHmm") + "' and  '" + endDt1.ToString("HHmm") + "' ";
+                                DAL.DAL_PRILEREN.Execute_SQL(fi_Command, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
+                            }
+                            if (ErrFlag != 0 || !(Rs_Chk.EOF))
+                            {
+                                btnSave.Enabled = true;
+                                btnSave.BackColor = Color.FromArgb(20, 79, 160);
+                                MsgBox.Show_Hide(ErrFlag != 0 ? ErrDesc : "Selected trip time already exist");
+                                return;
+                            }
+                        }
 
                         IsNetworkAvailable = cn.GetIsNetworkAvailable_single(BLL.Globals.SiteURL);
                         if (!BLL.Globals.MODE)
