@@ -239,14 +239,15 @@ namespace Kiosk_Win_NEW
                 if (ErrFlag != 0) { btnLineDEf.Enabled = true; btnLineDEf.BackColor = Color.FromArgb(20, 79, 160); MessageBox.Show(ErrDesc); return; }
                 if (!(rs.EOF)) ldId = (string)rs["LB_ID"];
                 int start = 0;
+                DateTime dt = DateTime.ParseExact(txtdate.Text, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime dtt = DateTime.ParseExact(txtTime.Text, "HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                 if (btnLineDEf.Text == "Edit"  )
                 {
                     SqlQry = " Delete from LINE_DEFFECT where ld_id = " + lbllineid.Text + " ";
                     KIOSK.DAL.DAL_PRILEREN.FireSql_On_Online(SqlQry, ref start, ref ErrFlag, ref ErrDesc);
                     if (ErrFlag > 0) { btnLineDEf.Enabled = true; btnLineDEf.BackColor = Color.FromArgb(20, 79, 160); MessageBox.Show(ErrDesc); return; }
+                    ldId = lbllineid.Text;
                 }
-                DateTime dt = DateTime.ParseExact(txtdate.Text, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                DateTime dtt = DateTime.ParseExact(txtTime.Text, "HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                 SqlQry = " INSERT INTO LINE_DEFFECT ( ld_id,ld_line,ld_loca_type,ld_loca ,ld_date,ld_tran_date,ld_dept,LD_RSTYPE,ld_train_set_no,ld_train_no ,ld_deff_date,LD_OBS_TME,ld_deff_desc,ld_rema,LD_RPT_DATE, ld_status,oprlog,LD_EMP_CODE)" +
                       "VALUES" +
                       "  ("
