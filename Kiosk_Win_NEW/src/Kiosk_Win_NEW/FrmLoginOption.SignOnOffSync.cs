@@ -513,7 +513,9 @@ namespace Kiosk_Win_NEW
                 RS_select.MoveNext();
 
             }
-            if (Big_Q)
+            // The marker jumps to now only when the batch of up to 1000 held every waiting row;
+            // otherwise it stays at the last row written, and the next run goes on from there.
+            if (Big_Q && RS_select.RecordCount < 1000)
             {
                 Big_Q = false;
                 Str = " UPDATE TABLE_UPDATE_DETAILS SET  TABLE_LAST_UPDATE_DATE = '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + "'  WHERE TABLE_NAME = '" + TableName + "'";
