@@ -110,8 +110,8 @@ namespace Kiosk_Win_NEW
             try
             {
                 RALBERO.Recordset rs_cau = new RALBERO.Recordset();
-                DateTime Frmdate = DateTime.ParseExact(CrDate.ToString("dd/MM/yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
-                DateTime Todate = DateTime.ParseExact(CrDate.ToString("dd/MM/yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                DateTime Frmdate = DateTime.ParseExact(CrDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                DateTime Todate = DateTime.ParseExact(CrDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                 DateTime dt = Todate;
                 dt = Todate;
 
@@ -196,8 +196,8 @@ namespace Kiosk_Win_NEW
             {
                 lblSlogun.Text = "";
                 RALBERO.Recordset rs_Pen = new RALBERO.Recordset();
-                DateTime Frmdate = DateTime.ParseExact(CrDate.ToString("dd/MM/yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
-                DateTime Todate = DateTime.ParseExact(CrDate.ToString("dd/MM/yyyy"), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                DateTime Frmdate = DateTime.ParseExact(CrDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture);
+                DateTime Todate = DateTime.ParseExact(CrDate.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture), "dd-MM-yyyy", CultureInfo.InvariantCulture);
                 DateTime dt = Todate;
                 dt = Todate;
                 IsNetworkAvailable = cn.GetIsNetworkAvailable_single(KIOSK.BLL.Globals.SiteURL);
@@ -998,7 +998,7 @@ namespace Kiosk_Win_NEW
                         }
                         else
                         {
-                            SelectSQL = "  INSERT INTO SIGN_ON_DETAIL_LOG (SIGN_ON_CODE ,  SIGN_ON_EMP_CODE ,  SIGN_ON_MODE,  SIGN_ON_DUTY_NO ,  SIGN_ON_BA_RESULT ,  SIGN_ON_DATE , SIGN_ON_STATUS ,  OPRLOG ,  SIGN_ON_BAIMG_PATH,  SIGN_ON_BATIME ,  SIGN_ON_KIOSK_CODE,  SIGN_ON_KL_LINE, SIGN_ON_KL_LOC_TYPE ,  SIGN_ON_KL_LOC ,  LOCAL_TO_SERVER ,  TRANS_MODE ,  TRANS_TIME ,  OPRLOG_LOG )  select SIGN_ON_CODE ,  SIGN_ON_EMP_CODE ,  SIGN_ON_MODE,  SIGN_ON_DUTY_NO ,  SIGN_ON_BA_RESULT ,  SIGN_ON_DATE , SIGN_ON_STATUS ,  OPRLOG ,  SIGN_ON_BAIMG_PATH,  SIGN_ON_BATIME ,  SIGN_ON_KIOSK_CODE,  SIGN_ON_KL_LINE, SIGN_ON_KL_LOC_TYPE ,  SIGN_ON_KL_LOC ,  LOCAL_TO_SERVER ,  TRANS_MODE ,  TRANS_TIME , '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + ", " + KIOSK.BLL.Globals.Machine_Code + ", SignComp Delete '  From SIGN_ON_DETAIL  WHERE SIGN_ON_LINE_NUMBER = " + KIOSK.BLL.Globals.Kiosk_Line_Code + " AND    SIGN_ON_STATUS not in(3,7,9) and SIGN_ON_BA_APP_BY = ''  ";
+                            SelectSQL = "  INSERT INTO SIGN_ON_DETAIL_LOG (SIGN_ON_CODE ,  SIGN_ON_EMP_CODE ,  SIGN_ON_MODE,  SIGN_ON_DUTY_NO ,  SIGN_ON_BA_RESULT ,  SIGN_ON_DATE , SIGN_ON_STATUS ,  OPRLOG ,  SIGN_ON_BAIMG_PATH,  SIGN_ON_BATIME ,  SIGN_ON_KIOSK_CODE,  SIGN_ON_KL_LINE, SIGN_ON_KL_LOC_TYPE ,  SIGN_ON_KL_LOC ,  LOCAL_TO_SERVER ,  TRANS_MODE ,  TRANS_TIME ,  OPRLOG_LOG )  select SIGN_ON_CODE ,  SIGN_ON_EMP_CODE ,  SIGN_ON_MODE,  SIGN_ON_DUTY_NO ,  SIGN_ON_BA_RESULT ,  SIGN_ON_DATE , SIGN_ON_STATUS ,  OPRLOG ,  SIGN_ON_BAIMG_PATH,  SIGN_ON_BATIME ,  SIGN_ON_KIOSK_CODE,  SIGN_ON_KL_LINE, SIGN_ON_KL_LOC_TYPE ,  SIGN_ON_KL_LOC ,  LOCAL_TO_SERVER ,  TRANS_MODE ,  TRANS_TIME , '" + CrDate.ToString("yyyy-MM-dd HH:mm:ss") + ", " + KIOSK.BLL.Globals.Machine_Code + ", SignComp Delete '  From SIGN_ON_DETAIL  WHERE SIGN_ON_LINE_NUMBER = " + KIOSK.BLL.Globals.Kiosk_Line_Code + " AND SIGN_ON_EMP_CODE = '" + KIOSK.BLL.Globals.LoggedInEmployee + "' AND SIGN_ON_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "' AND    SIGN_ON_STATUS not in(3,7,9) and SIGN_ON_BA_APP_BY = ''  ";
                             KIOSK.DAL.DAL_PRILEREN.FireSql_On_Online(SelectSQL, ref rowEffected, ref ErrFlag, ref ErrDesc);
                             SelectSQL = " Delete From SIGN_ON_DETAIL   where SIGN_ON_LINE_NUMBER = " + KIOSK.BLL.Globals.Kiosk_Line_Code + " AND SIGN_ON_EMP_CODE = '" + KIOSK.BLL.Globals.LoggedInEmployee + "' AND SIGN_ON_DATE =   '" + CrDate.ToString("yyyy-MM-dd") + "'  AND SIGN_ON_STATUS not in(3,7,9)    ";
                             KIOSK.DAL.DAL_PRILEREN.Update_SQL(SelectSQL, ref rowEffected, ref ErrFlags, ref ErrDesc);
