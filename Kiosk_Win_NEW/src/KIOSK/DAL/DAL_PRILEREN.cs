@@ -73,6 +73,8 @@ namespace KIOSK.DAL
                 {
 
                     Globals.MODE = false;
+                    err_flag = 69;
+                    err_desc = "Network is not available";
                     return;
                 }
 
