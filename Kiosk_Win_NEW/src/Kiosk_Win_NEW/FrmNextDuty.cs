@@ -218,7 +218,7 @@ namespace Kiosk_Win_NEW
                                         and RTD_ROSNO = " + RT_ROSNO + @"
                                         and RTD_FLAG = 0
                                         group by RTD_TRIPNO,RTD_TRAIN_NO, RTD_TRIP_TYPE 
-                                        order by  RTD_TIME ";
+                                        order by  MAX(RTD_TIME) ";
                     cn.GetData(SQL_rs44, ref rs44, ref ErrFlag, ref ErrDesc);
                 }
                 // Any error flag ends the load before the trip grid is rebuilt, so the trips shown
