@@ -219,7 +219,7 @@ namespace KIOSK.CS
 
                 HttpClient client = new HttpClient();
 
-                HttpResponseMessage respons = (HttpResponseMessage)client.GetAsync(APITYPE + "/" + APIName).Result;
+                HttpResponseMessage respons = (HttpResponseMessage)client.GetAsync(APITYPE + APIName).Result;
 
                 if (respons.IsSuccessStatusCode)
                 {
