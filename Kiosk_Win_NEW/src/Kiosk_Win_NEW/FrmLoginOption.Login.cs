@@ -17,7 +17,7 @@ namespace Kiosk_Win_NEW
 {
     public partial class FrmLoginOption : Form
     {
-        private static string SqlText(string value, bool mySql)
+        internal static string SqlText(string value, bool mySql)
         {
             if (value == null) return "";
             if (mySql) value = value.Replace("\\", "\\\\");
