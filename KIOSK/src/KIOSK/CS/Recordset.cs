@@ -267,7 +267,7 @@ namespace KIOSK.CS
         {
             if (!EOF && rowid > 0)
             {
-                data.Rows[rowid - 1].Delete();
+                data.Rows.RemoveAt(rowid - 1);
             }
         }
 
