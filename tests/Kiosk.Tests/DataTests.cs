@@ -56,6 +56,15 @@ public class SysdllAccessTests
         db.PRILERENRollbackTrans(ref flag, ref desc);
         Assert.Equal(0, flag);
 
+        // A transaction that the server has already ended (as after a deadlock) does not block the next one.
+        db.PRILERENBeginTrans(ref flag, ref desc);
+        ((System.Data.Common.DbTransaction)typeof(syscls).GetField("currentConnectionTrans", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(db)).Rollback();
+        db.PRILERENRollbackTrans(ref flag, ref desc);
+        Assert.Equal(201, flag);
+        db.PRILERENBeginTrans(ref flag, ref desc);
+        Assert.Equal(0, flag);
+        db.PRILERENRollbackTrans(ref flag, ref desc);
+
         var table = new DataTable();
         db.FireSql("SELECT TABLE_NAME, Format(TABLE_LAST_UPDATE_DATE, 'dd-MM-yyyy') AS D FROM TABLE_UPDATE_DETAILS WHERE TABLE_NAME LIKE 'SYSDLL_%'", table, ref rows, ref flag, ref desc);
         Assert.Equal(0, flag);

@@ -124,6 +124,22 @@ public class KioskLoginTests : IDisposable
         login.EmployeeSync("1001");
         Assert.Equal(1L, Convert.ToInt64(Kiosk.Scalar("KioskDB", "select count(*) from users where USER_LOGIN = '1001'")));
     }
+
+    [Fact]
+    public void TheLoginScreensSyncBringsEveryPendingPouchChangeDown()
+    {
+        Kiosk.Reset();
+        var login = Kiosk.Login();
+        Kiosk.Scalar("kiosk", "insert into MOBILE_POUCH_STATUS (MP_NO, MP_EMP, MP_POUCH_NO, MP_SEAL_LINE, MP_SEAL_DATE, MP_OPEN_DATE, MP_SEAL_REMARK, TRANS_TIME) select 100000 + seq, 'E1001', seq, 3, CURDATE(), CURDATE(), 'Driver''s seal', NOW() - INTERVAL (2000 - seq) SECOND from seq_1_to_1001");
+        Kiosk.Scalar("KioskDB", "delete from TABLE_UPDATE_DETAILS where TABLE_NAME = 'MOBILE_POUCH_STATUS'");
+        for (int run = 0; run < 2; run++)
+        {
+            System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "ldb", "OfflTrnUpdTm.txt"));
+            Globals.MODE = true;
+            login.SignON_OFF();
+        }
+        Assert.Equal(1001L, Convert.ToInt64(Kiosk.Scalar("KioskDB", "select count(*) from MOBILE_POUCH_STATUS where MP_EMP = 'E1001' and MP_SEAL_REMARK = 'Driver''s seal'")));
+    }
 }
 
 public class KioskSignOnTests : IDisposable
@@ -311,6 +327,15 @@ public class KioskRuleTests : IDisposable
         Globals.MODE = false;
         Globals.KL_OFFLINE_FLAG = 1;
         return cn;
+    }
+
+    [Fact]
+    public void OfflineAServerQueryReportsTheMissingNetwork()
+    {
+        Offline();
+        var rs = new RALBERO.Recordset(); byte flag = 0; string desc = "";
+        KIOSK.DAL.DAL_PRILEREN.Execute_SQL("select 1", ref rs, ref flag, ref desc);
+        Assert.Equal("69|Network is not available", flag + "|" + desc);
     }
 
     [Fact]
@@ -507,17 +532,47 @@ public class KioskSelfScreenTests : IDisposable
     {
         Kiosk.Reset();
         Kiosk.Scalar("kiosk", "insert into EMPLOYEE_REST (ER_EMP_CD, ER_DATE) values ('E1001', CURDATE())");
+        // Another employee's sign-on in progress on the line is not logged as deleted.
+        Kiosk.Scalar("kiosk", "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_LINE_NUMBER, SIGN_ON_DATE, SIGN_ON_STATUS, SIGN_ON_BA_APP_BY) values (95, 'Z2', 3, CURDATE(), 2, '')");
         try
         {
             Kiosk.Login();
             var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
             Assert.Equal("Today is your rest", ((Label)Kiosk.Field(dash, "lblStatus")).Text);
             Assert.Equal(0, Globals.LoginStatus);
+            // The same check on a kiosk working online.
+            Globals.MODE = true;
+            bool rest = false;
+            dash.CheckRest(ref rest);
+            Assert.True(rest);
+            Assert.Equal(0L, Convert.ToInt64(Kiosk.Scalar("kiosk", "select count(*) from SIGN_ON_DETAIL_LOG where SIGN_ON_EMP_CODE = 'Z2'")));
         }
         finally
         {
             Kiosk.Scalar("kiosk", "delete from EMPLOYEE_REST where ER_EMP_CD = 'E1001'");
+            Kiosk.Scalar("kiosk", "delete from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'Z2'");
+            Kiosk.Scalar("kiosk", "delete from SIGN_ON_DETAIL_LOG where SIGN_ON_EMP_CODE = 'Z2'");
         }
+    }
+
+    [Fact]
+    public void CautionOrdersAndSloganLoadUnderASlashDateCulture()
+    {
+        Kiosk.Reset();
+        Kiosk.Login();
+        var dash = (SelfDashboard)Application.OpenForms["SelfDashboard"];
+        var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+        try
+        {
+            dash.LoadCautionData();
+            dash.LoadSlogunData();
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal("", Kiosk.LastMessage);
     }
 
     [Fact]
@@ -661,6 +716,41 @@ public class KioskSignOffStepTests : IDisposable
         Kiosk.Call(defect, "btnLineDEf_Click");
         Assert.Equal("Door fault", Kiosk.Scalar("kiosk", "select LD_DEFF_DESC from LINE_DEFFECT where LD_EMP_CODE = 'E1001' order by LD_ID desc limit 1"));
         Assert.IsType<FrmTetraSignOff>(home.panel2.Controls[0]);
+    }
+
+    /// <summary>A rejected trip (flag 8) opened from the deviation step and moved over the roster trip's 00:10 is refused and kept.</summary>
+    [Theory]
+    [InlineData(3, "button1_Click")]
+    [InlineData(4, "btnTesting_Click")]
+    [InlineData(5, "btnTRAIing_Click")]
+    public void AnEditedTripThatOverlapsAnotherIsRefusedAndKept(int type, string save)
+    {
+        var home = Open();
+        foreach (string db in new[] { "kiosk", "KioskDB" })
+            Kiosk.Scalar(db, "insert into TO_ROSTER_DETAIL (RTD_ID, RTD_ROSNO, RTD_DUTYNO, RTD_TRIPNO, RTD_EMPLOYEE_CODE, RTD_SRNO, RTD_LOC_TYPE, RTD_LOC_CODE, RTD_DATE, RTD_TIME, RTD_TRAIN_NO, RTD_TRIP_TYPE, RTD_FLAG, RTD_TRIP_KM, RTD_TRIP_REM, RTD_TRIP_BATCHNO, RTD_TRIP_TOTAL_TRAINEES, RTD_TRIP_TRAINING_TYPE) " +
+                "values (90, 1, '7', 2, 'E1001', 1, 1, 11, CURDATE(), '0500', 303, @p0, 8, '5', '', 'B1', '4', 1), (91, 1, '7', 2, 'E1001', 2, 1, 12, CURDATE(), '0530', 303, @p0, 8, '5', '', 'B1', '4', 1)", type);
+        Kiosk.Call(home, "BtnDeviation_Click");
+        var deviation = home.panel2.Controls[0];
+        var grid = (DataGridView)Kiosk.Field(deviation, "dgtraindetails");
+        int row = System.Linq.Enumerable.First(System.Linq.Enumerable.Range(0, grid.Rows.Count), r => grid.Rows[r].Cells["RTD_TRIPNO"].Value.ToString() == "2");
+        deviation.GetType().GetMethod("dgtraindetails_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(deviation, new object[] { grid, new DataGridViewCellEventArgs(((DataGridViewColumn)Kiosk.Field(deviation, "Action")).Index, row) });
+        var screen = home.panel2.Controls[0];
+        // UpLoadData sets the trip's date as yyyy-MM-dd, which .NET's DateTimePicker parses and Mono's refuses
+        // before the button turns to Edit; the test sets what it would have set.
+        ((Button)(screen.GetType().GetField("btnSave", BindingFlags.NonPublic | BindingFlags.Instance) ?? screen.GetType().GetField("btnTesting", BindingFlags.NonPublic | BindingFlags.Instance)).GetValue(screen)).Text = "Edit";
+        foreach (var (name, value) in new (string, object)[] { ("cmbStartLoc", 11), ("cmbEndLoc", 12), ("cmbLoc", 13), ("CmbTrainingType", 1), ("txtKm", "5"), ("txtTrainNo", "303"), ("txtBatchNo", "B1"), ("txtNo", "4"),
+            ("txtStrDate", DateTime.Today), ("TxtEndtime", DateTime.Today.AddMinutes(20)) })
+        {
+            var control = screen.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(screen);
+            if (control is ComboBox combo) combo.SelectedValue = value;
+            else if (control is DateTimePicker time) time.Value = (DateTime)value;
+            else if (control != null) ((Control)control).Text = (string)value;
+        }
+        Kiosk.Call(screen, save);
+        Assert.Equal("Selected trip time already exist", Kiosk.LastMessage);
+        Assert.Equal(2L, Convert.ToInt64(Kiosk.Scalar(Kiosk.Store, "select count(*) from TO_ROSTER_DETAIL where RTD_EMPLOYEE_CODE = 'E1001' and RTD_TRIPNO = 2")));
+        TryTrips();
     }
 
     [Fact]

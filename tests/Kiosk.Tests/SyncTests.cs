@@ -36,11 +36,15 @@ public class KioskSyncTests : IDisposable
         Kiosk.Scalar("KioskDB", "delete from TO_ROSTER where RT_EMPLOYEE_CODE = 'Z1'");
         for (int days = 3; days <= 5; days++)
         {
-            Kiosk.Scalar("KioskDB", "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE) values (@p0, 'E1001', CURDATE() - INTERVAL @p0 DAY)", days);
+            Kiosk.Scalar("KioskDB", "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, LOCAL_TO_SERVER, TRANS_MODE) values (@p0, 'E1001', CURDATE() - INTERVAL @p0 DAY, 1, 0)", days);
             Kiosk.Scalar("KioskDB", "insert into TO_ROSTER (RT_EMPLOYEE_CODE, RT_ROSNO, RT_TRAN_DATE) values ('Z1', @p0, CURDATE() - INTERVAL @p0 DAY)", days);
         }
+        // Completed offline and not yet pushed: kept until Local_To_Server has sent them.
+        Kiosk.Scalar("KioskDB", "insert into SIGN_ON_DETAIL (SIGN_ON_CODE, SIGN_ON_EMP_CODE, SIGN_ON_DATE, SIGN_ON_STATUS, LOCAL_TO_SERVER, TRANS_MODE) values (10, 'E1001', CURDATE() - INTERVAL 5 DAY, 7, 0, 0)");
+        Kiosk.Scalar("KioskDB", "insert into SIGN_OFF_DETAIL (SIGN_OFF_CODE, SIGN_OFF_EMP_CODE, SIGN_OFF_DATE, SIGN_OFF_STATUS, LOCAL_TO_SERVER, TRANS_MODE) values (11, 'E1001', CURDATE() - INTERVAL 5 DAY, 6, 0, 0)");
         sync.ZappData();
-        Assert.Equal(3, Count("KioskDB", "select sum(SIGN_ON_CODE) from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001'"));
+        Assert.Equal(3, Count("KioskDB", "select sum(SIGN_ON_CODE) from SIGN_ON_DETAIL where SIGN_ON_EMP_CODE = 'E1001' and SIGN_ON_CODE < 10"));
+        Assert.Equal(2, Count("KioskDB", "select (select count(*) from SIGN_ON_DETAIL where SIGN_ON_CODE = 10) + (select count(*) from SIGN_OFF_DETAIL where SIGN_OFF_CODE = 11)"));
         Assert.Equal(7, Count("KioskDB", "select sum(RT_ROSNO) from TO_ROSTER where RT_EMPLOYEE_CODE = 'Z1'"));
     }
 
