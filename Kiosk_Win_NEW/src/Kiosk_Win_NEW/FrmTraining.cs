@@ -371,7 +371,7 @@ namespace Kiosk_Win_NEW
                         }
                         else
                         {
-                            SqlQry = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(DutyNo) + "' and RTD_EMPLOYEE_CODE = '" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(KIOSK.BLL.Globals.LoggedInEmployee) + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'  and RTD_TRIPNO <> " + RTDTRIPNO + " and  RTD_TIME between '" + StrTime.ToString("HHmm") + "' and  '" + EndTime.ToString("HHmm") + "' ";
+                            SqlQry = "SELECT RTD_DUTYNO FROM TO_ROSTER_DETAIL where  RTD_DUTYNO ='" + DutyNo.Replace("'", "''") + "' and RTD_EMPLOYEE_CODE = '" + KIOSK.BLL.Globals.LoggedInEmployee.Replace("'", "''") + "' and RTD_DATE = '" + CrDate.ToString("yyyy-MM-dd") + "'  and RTD_TRIPNO <> " + RTDTRIPNO + " and  RTD_TIME between '" + StrTime.ToString("HHmm") + "' and  '" + EndTime.ToString("HHmm") + "' ";
                             KIOSK.DAL.DAL_PRILEREN.Execute_SQL(SqlQry, ref Rs_Chk, ref ErrFlag, ref ErrDesc);
                         }
                         if (ErrFlag != 0 || !Rs_Chk.EOF)
